@@ -1,0 +1,11 @@
+using TinMan;
+
+/// <summary>
+/// Has no fields, and its constructor does no work.
+/// </summary>
+class EmptyPlaceholder
+{
+    public EmptyPlaceholder()
+    {
+    }
+}
