@@ -647,9 +647,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_ko_by_ko_classOperationCompleted(object arg) {
-            if ((this.get_ko_by_ko_classCompleted != null)) {
+            if ((this.ae != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_ko_by_ko_classCompleted(this, new get_ko_by_ko_classCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ae(this, new get_ko_by_ko_classCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -681,9 +681,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_genes_by_koOperationCompleted(object arg) {
-            if ((this.get_genes_by_koCompleted != null)) {
+            if ((this.af != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_genes_by_koCompleted(this, new get_genes_by_koCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.af(this, new get_genes_by_koCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

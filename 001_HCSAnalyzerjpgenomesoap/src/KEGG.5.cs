@@ -6,10 +6,6 @@ namespace HCSAnalyzer.jp.genome.soap {
     using System.ComponentModel;
 
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="KEGGBinding", Namespace="SOAP/KEGG")]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(SSDBRelation))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(StructureAlignment))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(Subtype))]
@@ -36,9 +32,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
 
         private void Onget_genes_by_ko_classOperationCompleted(object arg) {
-            if ((this.get_genes_by_ko_classCompleted != null)) {
+            if ((this.ag != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_genes_by_ko_classCompleted(this, new get_genes_by_ko_classCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ag(this, new get_genes_by_ko_classCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -63,9 +59,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_elements_by_pathwayOperationCompleted(object arg) {
-            if ((this.get_elements_by_pathwayCompleted != null)) {
+            if ((this.ah != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_elements_by_pathwayCompleted(this, new get_elements_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ah(this, new get_elements_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -90,9 +86,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_element_relations_by_pathwayOperationCompleted(object arg) {
-            if ((this.get_element_relations_by_pathwayCompleted != null)) {
+            if ((this.ai != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_element_relations_by_pathwayCompleted(this, new get_element_relations_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ai(this, new get_element_relations_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -123,9 +119,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Oncolor_pathway_by_elementsOperationCompleted(object arg) {
-            if ((this.color_pathway_by_elementsCompleted != null)) {
+            if ((this.aj != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.color_pathway_by_elementsCompleted(this, new color_pathway_by_elementsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.aj(this, new color_pathway_by_elementsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -156,9 +152,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_html_of_colored_pathway_by_elementsOperationCompleted(object arg) {
-            if ((this.get_html_of_colored_pathway_by_elementsCompleted != null)) {
+            if ((this.ak != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_html_of_colored_pathway_by_elementsCompleted(this, new get_html_of_colored_pathway_by_elementsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ak(this, new get_html_of_colored_pathway_by_elementsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -185,9 +181,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onmark_pathway_by_objectsOperationCompleted(object arg) {
-            if ((this.mark_pathway_by_objectsCompleted != null)) {
+            if ((this.al != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.mark_pathway_by_objectsCompleted(this, new mark_pathway_by_objectsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.al(this, new mark_pathway_by_objectsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -218,9 +214,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Oncolor_pathway_by_objectsOperationCompleted(object arg) {
-            if ((this.color_pathway_by_objectsCompleted != null)) {
+            if ((this.am != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.color_pathway_by_objectsCompleted(this, new color_pathway_by_objectsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.am(this, new color_pathway_by_objectsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -247,9 +243,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_html_of_marked_pathway_by_objectsOperationCompleted(object arg) {
-            if ((this.get_html_of_marked_pathway_by_objectsCompleted != null)) {
+            if ((this.an != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_html_of_marked_pathway_by_objectsCompleted(this, new get_html_of_marked_pathway_by_objectsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.an(this, new get_html_of_marked_pathway_by_objectsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -280,9 +276,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_html_of_colored_pathway_by_objectsOperationCompleted(object arg) {
-            if ((this.get_html_of_colored_pathway_by_objectsCompleted != null)) {
+            if ((this.ao != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_html_of_colored_pathway_by_objectsCompleted(this, new get_html_of_colored_pathway_by_objectsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ao(this, new get_html_of_colored_pathway_by_objectsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -307,9 +303,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_genes_by_pathwayOperationCompleted(object arg) {
-            if ((this.get_genes_by_pathwayCompleted != null)) {
+            if ((this.ap != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_genes_by_pathwayCompleted(this, new get_genes_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ap(this, new get_genes_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -334,9 +330,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_enzymes_by_pathwayOperationCompleted(object arg) {
-            if ((this.get_enzymes_by_pathwayCompleted != null)) {
+            if ((this.aq != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_enzymes_by_pathwayCompleted(this, new get_enzymes_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.aq(this, new get_enzymes_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -361,9 +357,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_reactions_by_pathwayOperationCompleted(object arg) {
-            if ((this.get_reactions_by_pathwayCompleted != null)) {
+            if ((this.ar != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_reactions_by_pathwayCompleted(this, new get_reactions_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ar(this, new get_reactions_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -388,9 +384,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_pathways_by_genesOperationCompleted(object arg) {
-            if ((this.get_pathways_by_genesCompleted != null)) {
+            if ((this.at != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_pathways_by_genesCompleted(this, new get_pathways_by_genesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.at(this, new get_pathways_by_genesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -415,9 +411,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_pathways_by_enzymesOperationCompleted(object arg) {
-            if ((this.get_pathways_by_enzymesCompleted != null)) {
+            if ((this.au != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_pathways_by_enzymesCompleted(this, new get_pathways_by_enzymesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.au(this, new get_pathways_by_enzymesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -442,9 +438,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_pathways_by_reactionsOperationCompleted(object arg) {
-            if ((this.get_pathways_by_reactionsCompleted != null)) {
+            if ((this.av != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_pathways_by_reactionsCompleted(this, new get_pathways_by_reactionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.av(this, new get_pathways_by_reactionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -469,9 +465,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_linked_pathwaysOperationCompleted(object arg) {
-            if ((this.get_linked_pathwaysCompleted != null)) {
+            if ((this.aw != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_linked_pathwaysCompleted(this, new get_linked_pathwaysCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.aw(this, new get_linked_pathwaysCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -498,9 +494,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_genes_by_enzymeOperationCompleted(object arg) {
-            if ((this.get_genes_by_enzymeCompleted != null)) {
+            if ((this.ax != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_genes_by_enzymeCompleted(this, new get_genes_by_enzymeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ax(this, new get_genes_by_enzymeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -525,9 +521,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_enzymes_by_geneOperationCompleted(object arg) {
-            if ((this.get_enzymes_by_geneCompleted != null)) {
+            if ((this.ay != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_enzymes_by_geneCompleted(this, new get_enzymes_by_geneCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ay(this, new get_enzymes_by_geneCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -552,9 +548,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_enzymes_by_reactionOperationCompleted(object arg) {
-            if ((this.get_enzymes_by_reactionCompleted != null)) {
+            if ((this.az != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_enzymes_by_reactionCompleted(this, new get_enzymes_by_reactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.az(this, new get_enzymes_by_reactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -579,9 +575,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_reactions_by_enzymeOperationCompleted(object arg) {
-            if ((this.get_reactions_by_enzymeCompleted != null)) {
+            if ((this.ba != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_reactions_by_enzymeCompleted(this, new get_reactions_by_enzymeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ba(this, new get_reactions_by_enzymeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

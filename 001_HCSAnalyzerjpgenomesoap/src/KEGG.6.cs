@@ -6,9 +6,6 @@ using System.ComponentModel;
 
 namespace HCSAnalyzer.jp.genome.soap {
     /// <remarks/>
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="KEGGBinding", Namespace="SOAP/KEGG")]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(MotifResult))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(PathwayElement))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(PathwayElementRelation))]
@@ -17,7 +14,6 @@ namespace HCSAnalyzer.jp.genome.soap {
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(LinkDBRelation))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(SSDBRelation))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(Definition))]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public partial class KEGG : System.Web.Services.Protocols.SoapHttpClientProtocol {
         /// <remarks/>
         [System.Web.Services.Protocols.SoapRpcMethodAttribute("SOAP/KEGG#get_genes_by_organism", RequestNamespace="SOAP/KEGG", ResponseNamespace="SOAP/KEGG")]
@@ -47,9 +43,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_genes_by_organismOperationCompleted(object arg) {
-            if ((this.get_genes_by_organismCompleted != null)) {
+            if ((this.bb != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_genes_by_organismCompleted(this, new get_genes_by_organismCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bb(this, new get_genes_by_organismCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -77,9 +73,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_number_of_genes_by_organismOperationCompleted(object arg) {
-            if ((this.get_number_of_genes_by_organismCompleted != null)) {
+            if ((this.bc != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_number_of_genes_by_organismCompleted(this, new get_number_of_genes_by_organismCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bc(this, new get_number_of_genes_by_organismCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -107,9 +103,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_reactions_by_glycanOperationCompleted(object arg) {
-            if ((this.get_reactions_by_glycanCompleted != null)) {
+            if ((this.bd != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_reactions_by_glycanCompleted(this, new get_reactions_by_glycanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bd(this, new get_reactions_by_glycanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -137,9 +133,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_reactions_by_compoundOperationCompleted(object arg) {
-            if ((this.get_reactions_by_compoundCompleted != null)) {
+            if ((this.be != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_reactions_by_compoundCompleted(this, new get_reactions_by_compoundCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.be(this, new get_reactions_by_compoundCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -167,9 +163,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_enzymes_by_glycanOperationCompleted(object arg) {
-            if ((this.get_enzymes_by_glycanCompleted != null)) {
+            if ((this.bf != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_enzymes_by_glycanCompleted(this, new get_enzymes_by_glycanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bf(this, new get_enzymes_by_glycanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -197,9 +193,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_enzymes_by_compoundOperationCompleted(object arg) {
-            if ((this.get_enzymes_by_compoundCompleted != null)) {
+            if ((this.bg != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_enzymes_by_compoundCompleted(this, new get_enzymes_by_compoundCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bg(this, new get_enzymes_by_compoundCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -227,9 +223,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_pathways_by_compoundsOperationCompleted(object arg) {
-            if ((this.get_pathways_by_compoundsCompleted != null)) {
+            if ((this.bh != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_pathways_by_compoundsCompleted(this, new get_pathways_by_compoundsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bh(this, new get_pathways_by_compoundsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -257,9 +253,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_pathways_by_glycansOperationCompleted(object arg) {
-            if ((this.get_pathways_by_glycansCompleted != null)) {
+            if ((this.bi != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_pathways_by_glycansCompleted(this, new get_pathways_by_glycansCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bi(this, new get_pathways_by_glycansCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -287,9 +283,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_compounds_by_pathwayOperationCompleted(object arg) {
-            if ((this.get_compounds_by_pathwayCompleted != null)) {
+            if ((this.bj != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_compounds_by_pathwayCompleted(this, new get_compounds_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bj(this, new get_compounds_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -317,9 +313,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_glycans_by_pathwayOperationCompleted(object arg) {
-            if ((this.get_glycans_by_pathwayCompleted != null)) {
+            if ((this.bk != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_glycans_by_pathwayCompleted(this, new get_glycans_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bk(this, new get_glycans_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -347,9 +343,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_compounds_by_reactionOperationCompleted(object arg) {
-            if ((this.get_compounds_by_reactionCompleted != null)) {
+            if ((this.bl != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_compounds_by_reactionCompleted(this, new get_compounds_by_reactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bl(this, new get_compounds_by_reactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -377,9 +373,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_glycans_by_reactionOperationCompleted(object arg) {
-            if ((this.get_glycans_by_reactionCompleted != null)) {
+            if ((this.bm != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_glycans_by_reactionCompleted(this, new get_glycans_by_reactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bm(this, new get_glycans_by_reactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -407,9 +403,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_compounds_by_enzymeOperationCompleted(object arg) {
-            if ((this.get_compounds_by_enzymeCompleted != null)) {
+            if ((this.bn != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_compounds_by_enzymeCompleted(this, new get_compounds_by_enzymeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bn(this, new get_compounds_by_enzymeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -437,9 +433,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_glycans_by_enzymeOperationCompleted(object arg) {
-            if ((this.get_glycans_by_enzymeCompleted != null)) {
+            if ((this.bo != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_glycans_by_enzymeCompleted(this, new get_glycans_by_enzymeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bo(this, new get_glycans_by_enzymeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -467,9 +463,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onconvert_mol_to_kcfOperationCompleted(object arg) {
-            if ((this.convert_mol_to_kcfCompleted != null)) {
+            if ((this.bp != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.convert_mol_to_kcfCompleted(this, new convert_mol_to_kcfCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bp(this, new convert_mol_to_kcfCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -497,9 +493,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_kos_by_pathwayOperationCompleted(object arg) {
-            if ((this.get_kos_by_pathwayCompleted != null)) {
+            if ((this.bq != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_kos_by_pathwayCompleted(this, new get_kos_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bq(this, new get_kos_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -529,9 +525,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_pathways_by_kosOperationCompleted(object arg) {
-            if ((this.get_pathways_by_kosCompleted != null)) {
+            if ((this.br != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.get_pathways_by_kosCompleted(this, new get_pathways_by_kosCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.br(this, new get_pathways_by_kosCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -559,9 +555,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onsearch_compounds_by_nameOperationCompleted(object arg) {
-            if ((this.search_compounds_by_nameCompleted != null)) {
+            if ((this.bs != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.search_compounds_by_nameCompleted(this, new search_compounds_by_nameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bs(this, new search_compounds_by_nameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -589,9 +585,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onsearch_glycans_by_nameOperationCompleted(object arg) {
-            if ((this.search_glycans_by_nameCompleted != null)) {
+            if ((this.bt != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.search_glycans_by_nameCompleted(this, new search_glycans_by_nameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bt(this, new search_glycans_by_nameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -619,9 +615,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onsearch_compounds_by_compositionOperationCompleted(object arg) {
-            if ((this.search_compounds_by_compositionCompleted != null)) {
+            if ((this.bu != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.search_compounds_by_compositionCompleted(this, new search_compounds_by_compositionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bu(this, new search_compounds_by_compositionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -651,9 +647,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onsearch_compounds_by_massOperationCompleted(object arg) {
-            if ((this.search_compounds_by_massCompleted != null)) {
+            if ((this.bv != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.search_compounds_by_massCompleted(this, new search_compounds_by_massCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bv(this, new search_compounds_by_massCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
