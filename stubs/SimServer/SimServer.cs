@@ -291,8 +291,9 @@ public sealed class SimServer : IDisposable
             foreach (var l in Landmarks)
                 m.AppendFormat(" ({0} (pol {1}))", l.Name, Polar(a, l.X, l.Y, l.Z));
             m.AppendFormat(" (B (pol {0}))", Polar(a, options.BallX, options.BallY, 0.042));
+            // An empty team name is sent as no team entry, which the agent reads as the empty name.
             foreach (SimAgent p in ready.Where(p => p != a))
-                m.AppendFormat(" (P (team {0}) (id {1}) (head (pol {2})))", p.Team, p.Unum, Polar(a, p.X, p.Y, CameraHeight));
+                m.AppendFormat(" (P {0}(id {1}) (head (pol {2})))", p.Team == "" ? "" : "(team " + p.Team + ") ", p.Unum, Polar(a, p.X, p.Y, CameraHeight));
             m.Append(")");
             foreach (SimAgent s in speakers)
                 m.AppendFormat(Inv, "(hear {0:F2} {1} {2})", time, s == a ? "self" : Normalise(Bearing(a, s.X, s.Y) - a.Heading).ToString("F2", Inv), s.PendingSay);
