@@ -1,5 +1,3 @@
-using C;
-using gallevik;
 using weka.core;
 
 sealed class KickLeftLongHolder : ValueWrapper

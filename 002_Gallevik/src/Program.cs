@@ -28,10 +28,10 @@ public sealed class Program {
 			host.DesiredUniformNumber = uniformNumber;
 			host.TeamName = StringTable.Lookup(-2094385696);
 
-			// Shirt number 1 runs the ao agent and 2 to 11 run PlayerBrain; any other number is
+			// Shirt number 1 runs the SidekickMind goalkeeper and 2 to 11 run PlayerBrain; any other number is
 			// rejected before a connection starts.
 			if (uniformNumber == 1) {
-				host.Run(new ao(uniformNumber));
+				host.Run(new SidekickMind(uniformNumber));
 			} else if (uniformNumber > 1 && uniformNumber <= 11) {
 				host.Run(new PlayerBrain(uniformNumber));
 			} else {

@@ -1,10 +1,10 @@
-using C;
 using System;
 using weka.core;
 
 abstract class ValueWrapper
 {
     protected PlayerMotion Value;
+    public PlayerMotion GetMotion() { return Value; }
 
     protected ValueWrapper() { }
 
