@@ -17,6 +17,7 @@ public enum PlayerRole
 	LeftForward = 10,
 	RightForward = 11,
 	Unassigned = 12,
+	Goalkeeper = Attacker,
 }
 public enum PlayerTask
 {
@@ -39,6 +40,7 @@ public enum PlayerTask
 	TowardsTargetAvoidObstacle,
 	Stop,
 	Discard,
+	None = FaceBall,
 }
 /// <summary>
 /// Values follow declaration order, so adding a member mid-list renumbers every motion after it.
@@ -78,4 +80,6 @@ public enum PlayerMotion
 	DynamicRightTurnBW, 
 	DynamicLeftTurn, 
 	DynamicRightTurn, 
+	TurnMove = SmallTurn,
+	WalkAround = TurnTowardsBall,
 }
