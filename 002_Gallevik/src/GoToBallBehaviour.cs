@@ -11,6 +11,8 @@ internal sealed class GoToBallBehaviour : PlayerContext
 	{
 	}
 
+	public void Act(PerceptorState p) { Think(p); }
+
 	public void Think(PerceptorState p)
 	{
 		try

@@ -127,6 +127,8 @@ public sealed class ParticleLocaliser
     {
         return new TinMan.Vector3(estimatedX, estimatedY, 0);
     }
+    public TinMan.Vector3 GetPosition() { return GetEstimatedPosition(); }
+    public TinMan.Vector3 GetSelfFieldPosition() { return GetEstimatedPosition(); }
 
     /// <summary>
     /// Raw heading, which may be negative. After a pair-based update it holds the last solved
@@ -142,6 +144,8 @@ public sealed class ParticleLocaliser
     {
         return c_normalisedDirection;
     }
+    public double GetHeading() { return GetNormalisedHeading(); }
+    public double GetSelfDirection() { return GetNormalisedHeading(); }
 
     /// <summary>
     /// Keeps its previous value on frames where no landmark is seen.

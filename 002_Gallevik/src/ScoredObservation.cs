@@ -7,6 +7,7 @@ public sealed class ScoredObservation {
 	public Polar location;
 
 	public Vector3 offset;
+	public Vector3 Position { get { return offset; } }
 
 	public double range;
 

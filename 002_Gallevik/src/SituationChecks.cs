@@ -159,6 +159,8 @@ sealed class SituationChecks
         }
     }
 
+    public int FindClosestPost(TinMan.Vector3 target, out TinMan.Vector3? closestLocation, out double closestDistance) { return FindNearestOpponent(target, out closestLocation, out closestDistance); }
+
     //nearest to Target from opp team
     public int FindNearestOpponent(TinMan.Vector3 target, out TinMan.Vector3? closestLocation, out double closestDistance)
     {
@@ -239,6 +241,8 @@ sealed class SituationChecks
         else
             return false;
     }
+
+    public bool IsWalkBlocked(PerceptorState st) { return HasMultipleForces(st); }
 
     public bool HasMultipleForces(PerceptorState st)
     {
@@ -768,6 +772,8 @@ sealed class SituationChecks
         return false;
     }
 
+    public bool IsSpeedCapped(double offset) { return IsKickBlocked(offset); }
+
     public bool IsKickBlocked(double offset)
     {
         Vector3 me = localiser.GetEstimatedPosition();
@@ -1178,6 +1184,8 @@ sealed class SituationChecks
         return true;
     }
 
+    public bool IsAimedAt(Vector3 Target, double tolerance) { return IsFacingWithin(Target, tolerance); }
+
     public bool IsFacingWithin(Vector3 Target, double tolerance)
     {
         // tolerance is in radians. Only differences below -π are wrapped.
@@ -1189,6 +1197,8 @@ sealed class SituationChecks
             return true;
         return false;
     }
+
+    public bool CanKickRight() { return CanReachBallFromBehind(); }
 
     public bool CanReachBallFromBehind()
     {
@@ -1215,6 +1225,8 @@ sealed class SituationChecks
         return false;
     }
 
+    public bool CanKickLeft() { return CanReachBallFromSide(); }
+
     public bool CanReachBallFromSide()
     {
         Vector3 me = localiser.GetEstimatedPosition();
@@ -1239,6 +1251,8 @@ sealed class SituationChecks
         return false;
     }
 
+    public bool IsDeltaKickReady() { return IsGoalThreatenedFromFront(); }
+
     public bool IsGoalThreatenedFromFront()
     {
         Vector3 me = localiser.GetEstimatedPosition();
@@ -1260,6 +1274,8 @@ sealed class SituationChecks
         }
         return false;
     }
+
+    public bool IsLeftDeltaKickReady() { return IsGoalThreatenedFromSide(); }
 
     public bool IsGoalThreatenedFromSide()
     {
@@ -1359,6 +1375,8 @@ sealed class SituationChecks
         return IsPointInBodyBox(point, Math.PI / 2, 0.16, 0.1);
     }
 
+    public bool IsBallInFront(Vector3 point, Vector3 start, double angle) { return IsPointNearLine(point, start, angle); }
+
     public bool IsPointNearLine(Vector3 point, Vector3 start, double angle)
     {
         double sx = start.X + 0.05 * Math.Cos(angle);
@@ -1394,6 +1412,8 @@ sealed class SituationChecks
     {
         return this.IsPointInQuad(point, new Vector3(OwnGoalLineX, 0.9, 0), new Vector3(OwnGoalLineX + 0.6, 0.9, 0), new Vector3(OwnGoalLineX + 0.6, 1.15, 0), new Vector3(OwnGoalLineX, 1.15, 0));
     }
+
+    public double GetLocationConfidence(Vector3 start, Vector3 end, double heading) { return GetAngleDifference(start, end, heading); }
 
     public double GetAngleDifference(Vector3 start, Vector3 end, double heading)
     {

@@ -2038,6 +2038,9 @@ internal class SoccerAgent : AgentBase<NaoBody>
         }
         return ExecuteBehaviour(target, fallState, isForced, ref behaviour);
     }
+    public StepResult StartBehaviour(PlayerMotion motion) { return StartBehaviour(motion, null, null, false, new string[0]); }
+    public StepResult StartBehaviour(Vector3? target, ActionArgs? fallState, bool isForced, ref ValueWrapper action) { return ExecuteBehaviour(target, fallState, isForced, ref action); }
+    public StepResult PerformAction(Vector3? target, ActionArgs? fallState, bool isForced, ref ValueWrapper action) { return ExecuteBehaviour(target, fallState, isForced, ref action); }
 
     /// <summary>
     /// Returns the average of all ball reports heard this cycle, or the current BallPosition if

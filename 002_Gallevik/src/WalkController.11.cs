@@ -84,6 +84,9 @@ internal sealed partial class WalkController
        
     }
 
+    public void ImmediateStand() { MoveToZeroPose(); }
+    public void DiscreteActionStep() { MoveToZeroPose(); }
+
     //Moves every joint to zero
     public void MoveToZeroPose()
     {
@@ -111,6 +114,9 @@ internal sealed partial class WalkController
         HingeControlFunctions.MoveToWithGain(robot.LLJ6, Angle.FromDegrees(0), DefaultGain);
         HingeControlFunctions.MoveToWithGain(robot.RLJ6, Angle.FromDegrees(0), DefaultGain);
     }
+
+    public void ImmediateWalkTo() { MoveToNeutralLegPose(); }
+    public void DiscreteActionOneCycle() { MoveToNeutralLegPose(); }
 
     //Turns the hips slightly and straightens the rest of the legs
     public void MoveToNeutralLegPose()

@@ -80,6 +80,9 @@ sealed partial class WalkController
         return StepResult.GOALIE;
     }
 
+    public int Loops(PlayerMotion gait) { return GetGain(gait); }
+    public int SumGridToEnd(PlayerMotion gait) { return GetGain(gait); }
+
     /// <summary>
     /// Returns -1 for any gait not listed, so callers must treat a negative value as "no gain
     /// defined".

@@ -277,6 +277,9 @@ using TinMan;
       return StepResult.Running;
     }
 
+    public void ImmediateBackwardSlowWalk(double gain) { ResetPose(gain); }
+    public void DiscreteActionOneCycle(double gain) { ResetPose(gain); }
+
     /// <summary>
     /// Drives every arm and leg hinge straight to a fixed standing pose at one gain. Leg values
     /// match or are close to what UpdateWalkPose holds or centres on (±0.03 rolls, −0.805 for

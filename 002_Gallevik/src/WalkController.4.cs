@@ -532,6 +532,9 @@ internal sealed partial class WalkController
     #region move to ready poses
 
 
+    public void ImmediateSideLeftWalk(double gain) { MoveToReadyPose2(gain); }
+    public void DiscreteActionLeft(double gain) { MoveToReadyPose2(gain); }
+
     /// <summary>
     /// Move the players body to the ready pose with the hips turned slightly inwards
     /// </summary>
@@ -561,6 +564,9 @@ internal sealed partial class WalkController
         HingeControlFunctions.MoveToWithGain(robot.RLJ6, Angle.FromRadians(0.256), gain);
         //end of the planned move for this simulation cycle.
     }
+
+    public void ImmediateSideRightWalk(double gain) { MoveToNeutralPose(gain); }
+    public void DiscreteActionRight(double gain) { MoveToNeutralPose(gain); }
 
     /// <summary>
     /// Move the players body to the ready pose with the hips straight

@@ -3,6 +3,8 @@ using TinMan;
 
 internal sealed partial class WalkController
 {
+    public void DiscreteAction(double gain) { HoldReadyPose(gain); }
+
     /// <summary>
     /// Ready pose. LJ2 and LJ6 are sign-mirrored between legs, and the LJ3, LJ4 and LJ5 values
     /// (0.8, -0.8, 0.3) are the constant targets the gait steps hold, so the gait starts close to
@@ -491,6 +493,9 @@ internal sealed partial class WalkController
         HingeControlFunctions.MoveToWithGain(robot.RAJ4, Angle.FromRadians(0.52), gain);
     }
 
+    public void ImmediateRightTurn(double gain) { SetLeftKickPose(gain); }
+    public void DiscreteActionLeftTurn(double gain) { SetLeftKickPose(gain); }
+
     /// <summary>
     /// Only the arm joints use gain; the leg joints always move with gain 1. This pose mirrors
     /// SetRightKickPose: each leg takes the other side's values with LJ2 and LJ6 negated (LLJ6
@@ -520,6 +525,9 @@ internal sealed partial class WalkController
         HingeControlFunctions.MoveToWithGain(robot.RLJ5, Angle.FromRadians(0.4), 1);
         HingeControlFunctions.MoveToWithGain(robot.RLJ6, Angle.FromRadians(0.015), 1);
     }
+
+    public void ImmediateLeftTurn(double gain) { SetRightKickPose(gain); }
+    public void DiscreteActionRightTurn(double gain) { SetRightKickPose(gain); }
 
     /// <summary>
     /// Mirror of SetLeftKickPose, with the leg joints likewise fixed at gain 1.

@@ -17,8 +17,12 @@ internal sealed partial class WalkController
 
     private int LastStep;
     public double Gain;
+    public double StepCount { get { return Gain; } }
+    public double WalkDistance { get { return Gain; } }
     private double headingError;
     public TurnSide Phase;
+    public TurnSide Side { get { return Phase; } }
+    public TurnSide myFootSide { get { return Phase; } }
 
     private double targetHeading;
     private bool isStanding;
@@ -119,6 +123,9 @@ internal sealed partial class WalkController
         }
         return true;
     }
+
+    public void ImmediateWalkTo(double gain) { MoveToStance(gain); }
+    public void DiscreteActionFullSide(double gain) { MoveToStance(gain); }
 
     /// <summary>
     /// The leg values equal the centres of the walking sines (0.6, −0.9, 0.6 and ±0.03), so a walk
