@@ -1,0 +1,6 @@
+/// <summary>
+/// Common base of the weka predictors.
+/// </summary>
+abstract class PredictorBase
+{
+}
