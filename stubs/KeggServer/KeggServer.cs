@@ -132,7 +132,7 @@ public sealed partial class KeggServer
         catch (Exception e)
         {
             context.Response.StatusCode = 500;
-            body = "<SOAP-ENV:Fault><faultcode>SOAP-ENV:Server</faultcode><faultstring>" + SecurityElement.Escape(e.Message) + "</faultstring></SOAP-ENV:Fault>";
+            body = "<SOAP-ENV:Fault><faultcode>SOAP-ENV:Server</faultcode><faultstring>" + SecurityElement.Escape(e.Message) + "</faultstring><detail /></SOAP-ENV:Fault>";
         }
         byte[] bytes = Encoding.UTF8.GetBytes(Head + body + "</SOAP-ENV:Body></SOAP-ENV:Envelope>");
         context.Response.ContentType = "text/xml; charset=utf-8";
