@@ -493,8 +493,8 @@ internal sealed partial class WalkController
         HingeControlFunctions.MoveToWithGain(robot.RAJ4, Angle.FromRadians(0.52), gain);
     }
 
-    public void ImmediateRightTurn(double gain) { SetLeftKickPose(gain); }
-    public void DiscreteActionLeftTurn(double gain) { SetLeftKickPose(gain); }
+    public void ImmediateLeftTurn(double gain) { SetLeftKickPose(gain); }
+    public void DiscreteActionRightTurn(double gain) { SetLeftKickPose(gain); }
 
     /// <summary>
     /// Only the arm joints use gain; the leg joints always move with gain 1. This pose mirrors
@@ -526,8 +526,8 @@ internal sealed partial class WalkController
         HingeControlFunctions.MoveToWithGain(robot.RLJ6, Angle.FromRadians(0.015), 1);
     }
 
-    public void ImmediateLeftTurn(double gain) { SetRightKickPose(gain); }
-    public void DiscreteActionRightTurn(double gain) { SetRightKickPose(gain); }
+    public void ImmediateRightTurn(double gain) { SetRightKickPose(gain); }
+    public void DiscreteActionLeftTurn(double gain) { SetRightKickPose(gain); }
 
     /// <summary>
     /// Mirror of SetLeftKickPose, with the leg joints likewise fixed at gain 1.
