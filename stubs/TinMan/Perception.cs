@@ -5,8 +5,8 @@ using System.Globalization;
 
 namespace TinMan {
 	public enum PlayMode {
-		Unknown, BeforeKickOff, KickOffLeft, KickOffRight, PlayOn, KickInLeft, KickInRight, CornerKickLeft, CornerKickRight,
-		GoalKickLeft, GoalKickRight, OffsideLeft, OffsideRight, GameOver, GoalLeft, GoalRight, FreeKickLeft, FreeKickRight
+		Unknown, BeforeKickOff, KickOffLeft, KickOffRight, PlayOn, KickInLeft, KickInRight, GoalKickLeft, GoalKickRight,
+		GoalLeft, GoalRight
 	}
 
 	public enum FieldSide { Unknown, Left, Right }
@@ -85,11 +85,8 @@ namespace TinMan {
 		private static readonly Dictionary<string, PlayMode> PlayModes = new Dictionary<string, PlayMode> {
 			{ "BeforeKickOff", PlayMode.BeforeKickOff }, { "KickOff_Left", PlayMode.KickOffLeft }, { "KickOff_Right", PlayMode.KickOffRight },
 			{ "PlayOn", PlayMode.PlayOn }, { "KickIn_Left", PlayMode.KickInLeft }, { "KickIn_Right", PlayMode.KickInRight },
-			{ "corner_kick_left", PlayMode.CornerKickLeft }, { "corner_kick_right", PlayMode.CornerKickRight },
 			{ "goal_kick_left", PlayMode.GoalKickLeft }, { "goal_kick_right", PlayMode.GoalKickRight },
-			{ "offside_left", PlayMode.OffsideLeft }, { "offside_right", PlayMode.OffsideRight }, { "GameOver", PlayMode.GameOver },
-			{ "Goal_Left", PlayMode.GoalLeft }, { "Goal_Right", PlayMode.GoalRight },
-			{ "free_kick_left", PlayMode.FreeKickLeft }, { "free_kick_right", PlayMode.FreeKickRight }
+			{ "Goal_Left", PlayMode.GoalLeft }, { "Goal_Right", PlayMode.GoalRight }
 		};
 
 		private static readonly Dictionary<string, Landmark> Landmarks = new Dictionary<string, Landmark> {
