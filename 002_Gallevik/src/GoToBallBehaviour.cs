@@ -291,7 +291,7 @@ internal sealed class GoToBallBehaviour : PlayerContext
 					}
 					else if(state.GetRolePosition() == PlayerRole.RightMidField && BallPosition().Value.X < SituationChecks.OwnGoalLineX/2 && localizer.GetEstimatedPosition().X <= SituationChecks.OwnGoalLineX/2)
 					{
-						if(Geometry.Distance(localizer.GetEstimatedPosition(), ptLeft) > .5)
+						if(Geometry.Distance(localizer.GetEstimatedPosition(), new Vector3(SituationChecks.OwnGoalLineX/2 -1 , -3,0)) > .5)
 						{
 
 							// Holds a fixed spot 1 m goalward of the OwnGoalLineX/2 line at Y=-3
@@ -310,7 +310,7 @@ internal sealed class GoToBallBehaviour : PlayerContext
 					}
 					else if(state.GetRolePosition() == PlayerRole.LeftMidfield && BallPosition().Value.X < SituationChecks.OwnGoalLineX/2 && localizer.GetEstimatedPosition().X <= SituationChecks.OwnGoalLineX/2)
 					{
-						if(Geometry.Distance(localizer.GetEstimatedPosition(), ptRight) > .5)
+						if(Geometry.Distance(localizer.GetEstimatedPosition(), new Vector3(SituationChecks.OwnGoalLineX/2 -1, 3, 0)) > .5)
 						{
 							ApproachAction goToPt = new ApproachAction(new Vector3(SituationChecks.OwnGoalLineX/2 -1, 3, 0));
 							state.ExecuteCommand(goToPt);

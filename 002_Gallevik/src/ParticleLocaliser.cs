@@ -982,8 +982,9 @@ public sealed class ParticleLocaliser
                                 c_sumWeightY += c_particles[i, 1] * c_weights[i];
                             }
 
-                            estimatedX = c_sumWeightX;
-                            estimatedY = c_sumWeightY;
+                            // The particles sit in the landmarks' frame, mirrored for a right-side team.
+                            estimatedX = fieldSide == TinMan.FieldSide.Right ? -c_sumWeightX : c_sumWeightX;
+                            estimatedY = fieldSide == TinMan.FieldSide.Right ? -c_sumWeightY : c_sumWeightY;
                         }
                     }
                 }
@@ -1060,10 +1061,10 @@ public sealed class ParticleLocaliser
             weightSum += c_weights[i];
         }
 
-        // normalising weights of all particles
+        // normalising weights of all particles; when every error is the same, all weigh the same
         for (int i = 0; i < c_measurements; i++)
         {
-            c_weights[i] = c_weights[i] / weightSum;
+            c_weights[i] = weightSum > 0 ? c_weights[i] / weightSum : 1.0 / c_measurements;
             c_sumWeightX += c_particles[i, 0] * c_weights[i];
             c_sumWeightY += c_particles[i, 1] * c_weights[i];
         }
@@ -1085,6 +1086,14 @@ public sealed class ParticleLocaliser
             c_normalisedDirection = 2 * Math.PI + estimatedHeading;
         else
             c_normalisedDirection = estimatedHeading;
+
+        // As in the pair-based path, a right-side team's pose is mirrored through the origin.
+        if (c_teamSide == TinMan.FieldSide.Right)
+        {
+            estimatedX = -1 * estimatedX;
+            estimatedY = -1 * estimatedY;
+            c_normalisedDirection = c_normalisedDirection < Math.PI ? c_normalisedDirection + Math.PI : c_normalisedDirection - Math.PI;
+        }
     }
 
     #endregion

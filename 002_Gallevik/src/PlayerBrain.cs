@@ -669,7 +669,7 @@ class PlayerBrain : SoccerAgent {
         }
 
         if (KickEvaluator.IsPointInQuad(BallPosition.Value, new Vector3(leftX, leftY, 0), new Vector3(leftFarX, leftFarY, 0), new Vector3(rightFarX, rightFarY, 0), new Vector3(rightX, rightY, 0))) {
-            if (Localizer.GetPosition().Y > BallPosition.Value.Y) {
+            if (Localizer.GetPosition().Y < BallPosition.Value.Y) {
                 StartBehaviour(PlayerMotion.SideWalkRight, new Vector3(Localizer.GetPosition().X - 1, Localizer.GetPosition().Y, 0), null, false, new string[] { StringTable.Lookup(-2094383344), StringTable.Lookup(-2094383245) });
                 return; 
             } else {

@@ -58,9 +58,9 @@ sealed class SituationChecks
 
     public bool IsFacingBall()
     {
-        // Compares the field bearing from the agent to the ball, not a bearing relative to
-        // heading, against 1.31 rad (about 75°).
-        Double tt = Geometry.Angle(localiser.GetEstimatedPosition(), agent.BallPosition.Value);
+        // Compares the bearing from the agent to the ball, relative to its heading, against 1.31
+        // rad (about 75°).
+        Double tt = GetAngleDifference(localiser.GetEstimatedPosition(), agent.BallPosition.Value, localiser.GetNormalisedHeading());
 
         if (Math.Abs(tt) <= 1.31)
             return true;
@@ -266,7 +266,7 @@ sealed class SituationChecks
 
         if (leftSide) //left side
         {
-            if (heading < Math.PI / 2 & heading > Math.PI * 3 / 2)
+            if (heading < Math.PI / 2 | heading > Math.PI * 3 / 2)
                 return false;
             upperAngle = Geometry.Angle(localiser.GetEstimatedPosition(), new TinMan.Vector3(-8.5, 1, 0));
             upperAngleWrapped = upperAngle;
@@ -291,17 +291,19 @@ sealed class SituationChecks
             if (lowerAngle < 0)
                 lowerAngleWrapped = lowerAngle + 2 * Math.PI;
         }
-        // The upper post at or above zero and the lower post below zero means the goal straddles
-        // heading 0. The cone then wraps: [0, upperWrapped) or [lowerWrapped, 2π). Example: from
-        // (0,0) the right posts are at ±0.117 rad, so the lower one wraps to 6.166, and a heading
-        // of 0.05 or 6.2 passes.
+        // The upper post at or above zero and the lower post below zero means the right goal
+        // straddles heading 0. The cone then wraps: [0, upperWrapped) or [lowerWrapped, 2π).
+        // Example: from (0,0) the right posts are at ±0.117 rad, so the lower one wraps to 6.166,
+        // and a heading of 0.05 or 6.2 passes. The left goal seen from the field straddles π
+        // instead, and its cone is [upperWrapped, lowerWrapped).
         if (upperAngle >= 0 & lowerAngle < 0)
-            if (heading >= 0 & heading < upperAngleWrapped || heading >= lowerAngleWrapped & heading < Math.PI * 2)
+            if (leftSide ? heading >= upperAngleWrapped & heading < lowerAngleWrapped : heading >= 0 & heading < upperAngleWrapped || heading >= lowerAngleWrapped & heading < Math.PI * 2)
                 return true;
-        // With both posts on the same side of zero the cone is a plain interval. Other mixes, such
-        // as the upper post at exactly 0 with the lower one positive, return false.
+        // With both posts on the same side of zero the cone is a plain interval, which runs from
+        // the upper post to the lower one for the left goal. Other mixes, such as the upper post
+        // at exactly 0 with the lower one positive, return false.
         if ((upperAngle < 0 & lowerAngle < 0) || (upperAngle > 0 & lowerAngle > 0))
-            if (heading < upperAngleWrapped & heading > lowerAngleWrapped)
+            if (leftSide ? heading > upperAngleWrapped & heading < lowerAngleWrapped : heading < upperAngleWrapped & heading > lowerAngleWrapped)
                 return true;
         return false;
     }
@@ -696,7 +698,7 @@ sealed class SituationChecks
         // inside the touchlines.
         double yPo = agent.BallPosition.Value.Y + 3 * Math.Sin(angle);
 
-        if (Math.Abs(angle) < 50)
+        if (Math.Abs(angle) < 50 * Math.PI / 180)
             isInAngle = true;
         if (Math.Abs(yPo) < TouchlineY)
             isInField = true;
@@ -732,7 +734,7 @@ sealed class SituationChecks
         if (ballAngle > upperAngle && ballAngle < lowerAngle)
             isInAngle = true;
 
-        if (ball.X < -8 && Math.Abs(ball.Y) > 1.01 && Math.Abs(yAhead) < localiser.GetEstimatedPosition().Y)
+        if (ball.X < -8 && Math.Abs(ball.Y) > 1.01 && Math.Abs(yAhead) < Math.Abs(localiser.GetEstimatedPosition().Y))
             return true;
 
         if (isBehindGoalLine == true && isInAngle == true)
@@ -1439,7 +1441,7 @@ sealed class SituationChecks
         bool isIdire = false;
         if (yPo > -2 & yPo < 2) isIdire = true;
         bool isIdirection = false;
-        if (localiser.GetNormalisedHeading() > Math.PI / 2 || localiser.GetNormalisedHeading() < Math.PI * 3 / 2) isIdirection = true; //assuming goal is always at -10.5
+        if (localiser.GetNormalisedHeading() > Math.PI / 2 && localiser.GetNormalisedHeading() < Math.PI * 3 / 2) isIdirection = true; //assuming goal is always at -10.5
 
         return isIdire & isIdirection;
     }
@@ -1934,9 +1936,9 @@ sealed class SituationChecks
         double yh = yg + 0.15 * Math.Sin(heading);
 
 
-        if (this.IsPointInQuad(w, new Vector3(xe, ye, 0), new Vector3(xf, yf, 0), new Vector3(xg, yg, 0), new Vector3(xh, yh, 0)))
+        if (this.IsPointInQuad(w, new Vector3(xe, ye, 0), new Vector3(xf, yf, 0), new Vector3(xh, yh, 0), new Vector3(xg, yg, 0)))
             return true;
-        if (this.IsPointInQuad(w, new Vector3(xa, ya, 0), new Vector3(xb, yb, 0), new Vector3(xc, yc, 0), new Vector3(xd, yd, 0)))
+        if (this.IsPointInQuad(w, new Vector3(xa, ya, 0), new Vector3(xb, yb, 0), new Vector3(xd, yd, 0), new Vector3(xc, yc, 0)))
             return true;
 
         return false;

@@ -37,10 +37,11 @@ sealed class TurnAction : ValueWrapper
     }
 
     /// <summary>
-    /// Unlike the other constructors, this one skips the defaults, so Value is not assigned here.
+    /// Defaults run first so Value is set before the three values are overwritten.
     /// </summary>
     public TurnAction(double angle, double distance, bool backwards)
     {
+        initialisePublicPropertiesToDefault();
         this.angle = angle;
         this.distance = distance;
         this.backwards = backwards;

@@ -54,7 +54,7 @@ using TinMan;
       {
         // Ramp counted from LastStep: steps 0–19 after it give 4, 20–39 give 5, then 6, 7 and 8
         // for each following 10 steps. After 70, a Gain below 8 climbs by 1 on each step divisible
-        // by 10, using the absolute step, not the relative one.
+        // by 10, using the absolute step, not the relative one; otherwise Gain is kept.
         if (step < 20 + this.LastStep)
           gain = this.Gain = 4.0;
         else if (step < 40 + this.LastStep)
@@ -70,6 +70,8 @@ using TinMan;
           ++this.Gain;
           gain = this.Gain;
         }
+        else
+          gain = this.Gain;
       }
       else
       {

@@ -127,10 +127,10 @@ internal sealed partial class WalkController
             }
             int i;
             // Speed in rad/s is gain times the angle error. For example, target 0.42, current 0.30
-            // and gain 8 give 0.96 rad/s. This loop covers slots 0 to 12.
-            for (i = 0; i < 13; i++) { angleErrors[i] = gain * (targetAngles[i] - currentAngles[i]); }
-            robot.LLJ2.DesiredSpeed = TinMan.AngularSpeed.FromRadiansPerSecond(angleErrors[2]);
-            robot.RLJ2.DesiredSpeed = TinMan.AngularSpeed.FromRadiansPerSecond(angleErrors[13]);
+            // and gain 8 give 0.96 rad/s. This loop covers slots 0 to 13.
+            for (i = 0; i < 14; i++) { angleErrors[i] = gain * (targetAngles[i] - currentAngles[i]); }
+            robot.LLJ1.DesiredSpeed = TinMan.AngularSpeed.FromRadiansPerSecond(angleErrors[2]);
+            robot.RLJ1.DesiredSpeed = TinMan.AngularSpeed.FromRadiansPerSecond(angleErrors[13]);
             robot.LLJ2.DesiredSpeed = TinMan.AngularSpeed.FromRadiansPerSecond(angleErrors[5]);
             robot.RLJ2.DesiredSpeed = TinMan.AngularSpeed.FromRadiansPerSecond(angleErrors[6]);
             robot.LLJ3.DesiredSpeed = TinMan.AngularSpeed.FromRadiansPerSecond(angleErrors[3]);
@@ -445,8 +445,8 @@ internal sealed partial class WalkController
                 targetAngles[11] = -0.015 - (0.25 * (Math.Sin((2 * Math.PI * (time / period)) + 2.215))); targetAngles[12] = 0.675 + (0.56 * (Math.Sin((2 * Math.PI * (time / period)) - 1.69)));
             }
             for (int i = 0; i < 18; i++) { angleErrors[i] = gain * (targetAngles[i] - currentAngles[i]); }
-            robot.LLJ1.DesiredSpeed = TinMan.AngularSpeed.FromRadiansPerSecond(angleErrors[17]);
-            robot.RLJ1.DesiredSpeed = TinMan.AngularSpeed.FromRadiansPerSecond(angleErrors[17]);
+            robot.LLJ1.DesiredSpeed = TinMan.AngularSpeed.FromRadiansPerSecond(angleErrors[2]);
+            robot.RLJ1.DesiredSpeed = TinMan.AngularSpeed.FromRadiansPerSecond(angleErrors[2]);
             robot.LLJ2.DesiredSpeed = TinMan.AngularSpeed.FromRadiansPerSecond(angleErrors[5]);
             robot.RLJ2.DesiredSpeed = TinMan.AngularSpeed.FromRadiansPerSecond(angleErrors[6]);
             robot.LLJ3.DesiredSpeed = TinMan.AngularSpeed.FromRadiansPerSecond(angleErrors[3]);

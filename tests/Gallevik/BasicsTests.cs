@@ -117,18 +117,11 @@ public class BasicsTests
         }
     }
 
-    sealed class LeftSide : ISimulationContext
-    {
-        public FieldSide TeamSide { get { return FieldSide.Left; } }
-        public void Say(string message) { }
-        public void Beam(double x, double y, Angle rotation) { }
-    }
-
     [Fact]
     public void HeadSweepsWhenLandmarksAreLost()
     {
         PlayerBrain brain = new PlayerBrain(5);
-        ((IAgent)brain).Context = new LeftSide();
+        ((IAgent)brain).Context = new Match.LeftSide();
         double now = 0;
         for (int cycle = 1; cycle <= 40; cycle++)
         {
@@ -140,7 +133,7 @@ public class BasicsTests
         Assert.Equal(5 * 2 * Math.Sin(2 * Math.PI * now / 1.5 + 0.2), brain.Body.HJ1.Speed.RadiansPerSecond, 6);
     }
 
-    // Landmarks seen from a pose (x, y, heading in degrees) at their field spots, flat distances, head straight.
+    // Landmarks seen from a pose (x, y, heading in degrees) in the landmarks' frame.
     [Theory]
     [InlineData("G1R", "G2R", 5, 2, 30, "left", 5, 2, 30)]        // both opponent posts
     [InlineData("F1L", "F1R", -3, 4, -60, "left", -3, 4, 300)]    // flags along one touchline
@@ -149,21 +142,26 @@ public class BasicsTests
     public void LocalisesFromTwoLandmarks(string first, string second, double x, double y, double heading, string side,
         double ownX, double ownY, double ownHeading)
     {
-        string see = "(See";
-        foreach (string name in new[] { first, second })
-        {
-            double lx = name[2] == 'L' ? -15 : 15;
-            double ly = name == "G1L" || name == "G1R" ? 1.05 : name[0] == 'G' ? -1.05 : name[1] == '1' ? 10 : -10;
-            see += string.Format(CultureInfo.InvariantCulture, " ({0} (pol {1:F4} {2:F4} 0))", name,
-                Math.Sqrt((lx - x) * (lx - x) + (ly - y) * (ly - y)), Math.Atan2(ly - y, lx - x) * 180 / Math.PI - heading);
-        }
         ParticleLocaliser localiser = new ParticleLocaliser();
         FieldSide fieldSide = side == "left" ? FieldSide.Left : FieldSide.Right;
-        localiser.UpdateFromPerception(PerceptorState.Parse(see + ")", null), 0, PlayerMotion.Idle, fieldSide, 0, false);
+        localiser.UpdateFromPerception(Match.Seen(x, y, heading, first, second), 0, PlayerMotion.Idle, fieldSide, 0, false);
         Assert.Equal(2, localiser.localisationState);
         Assert.Equal(1, localiser.candidateCount);
         Assert.Equal(ownX, localiser.GetEstimatedPosition().X, 2);
         Assert.Equal(ownY, localiser.GetEstimatedPosition().Y, 2);
         Assert.Equal(ownHeading * Math.PI / 180, localiser.GetNormalisedHeading(), 2);
+    }
+
+    // With one landmark the particles weigh the pose; all still at one spot, they weigh the same. A right-side
+    // player's pose is mirrored into its own frame, as with two landmarks.
+    [Fact]
+    public void LocalisesFromOneLandmarkWithTheParticles()
+    {
+        ParticleLocaliser localiser = new ParticleLocaliser();
+        localiser.UpdateFromPerception(Match.Seen(0.02, 0, 30, "G1R"), 0, PlayerMotion.Idle, FieldSide.Right, 0, true);
+        Assert.Equal(1, localiser.localisationState);
+        Assert.Equal(-0.02, localiser.GetEstimatedPosition().X, 3);
+        Assert.Equal(0, localiser.GetEstimatedPosition().Y, 3);
+        Assert.Equal(210 * Math.PI / 180, localiser.GetNormalisedHeading(), 3);
     }
 }

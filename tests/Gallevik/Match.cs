@@ -2,6 +2,7 @@
 // loopback port.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -54,6 +55,37 @@ sealed class Match : IDisposable
             Thread.Sleep(20);
         }
         return true;
+    }
+
+    // Landmarks seen from a pose (x, y, heading in degrees) at their field spots, flat distances, head straight.
+    public static PerceptorState Seen(double x, double y, double heading, params string[] names)
+    {
+        string see = "(See";
+        foreach (string name in names)
+        {
+            double lx = name[2] == 'L' ? -15 : 15;
+            double ly = name == "G1L" || name == "G1R" ? 1.05 : name[0] == 'G' ? -1.05 : name[1] == '1' ? 10 : -10;
+            see += string.Format(CultureInfo.InvariantCulture, " ({0} (pol {1:F4} {2:F4} 0))", name,
+                Math.Sqrt((lx - x) * (lx - x) + (ly - y) * (ly - y)), Math.Atan2(ly - y, lx - x) * 180 / Math.PI - heading);
+        }
+        return PerceptorState.Parse(see + ")", null);
+    }
+
+    public sealed class LeftSide : ISimulationContext
+    {
+        public FieldSide TeamSide { get { return FieldSide.Left; } }
+        public void Say(string message) { }
+        public void Beam(double x, double y, Angle rotation) { }
+    }
+
+    // A left-side player off the server, in play, placed by two landmarks, with the ball at (ballX, ballY).
+    public static T Placed<T>(T brain, double x, double y, double heading, double ballX, double ballY) where T : SoccerAgent
+    {
+        ((IAgent)brain).Context = new LeftSide();
+        brain.Percepts = PerceptorState.Parse("(time (now 1.00))(GS (team left) (pm PlayOn))", null);
+        brain.Localizer.UpdateFromPerception(Seen(x, y, heading, "G1R", "G2R"), 0, PlayerMotion.Idle, FieldSide.Left, 0, false);
+        brain.BallPosition = new Vector3(ballX, ballY, 0);
+        return brain;
     }
 
     public void Dispose()

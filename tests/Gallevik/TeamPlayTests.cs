@@ -116,4 +116,25 @@ public class TeamPlayTests
         Assert.Equal(PlayerRole.LeftSupport, brain.TeamRoster.GetRole(brain));
         Assert.Equal(PlayerRole.LeftDefense, brain.TeamRoster.roles[2]);
     }
+
+    // With the ball behind the half-own line a midfielder goes to its fixed spot, even from a support spot.
+    [Theory]
+    [InlineData(PlayerRole.RightMidField, -10.5, -0.2, -9, 0, PlayerTask.ApproachPoint)]
+    [InlineData(PlayerRole.LeftMidfield, -10.5, 1.5, -9, 0, PlayerTask.ApproachPoint)]
+    public void MidfielderGoesToItsSpot(PlayerRole role, double x, double y, double ballX, double ballY, PlayerTask task)
+    {
+        PlayerBrain brain = Match.Placed(new PlayerBrain(11), x, y, 0, ballX, ballY);
+        brain.TeamRoster.roles[11] = role;
+        new GoToBallBehaviour(11, brain, null, brain.Localizer, brain.KickEvaluator).Act(brain.Percepts);
+        Assert.Equal(task, brain.Role);
+    }
+
+    // Going behind the ball with the ball in the corridor ahead, the player side-steps away from it.
+    [Fact]
+    public void PlayerSideStepsAwayFromABallInItsPath()
+    {
+        PlayerBrain brain = Match.Placed(new PlayerBrain(8), 2, 0.1, 0, 3, 0);
+        brain.ExecuteCommand(new GoBehindBallAction(new Vector3(0, 0, 0)));
+        Assert.Equal(PlayerMotion.SideWalkLeft, brain.CurrentBehaviour);
+    }
 }

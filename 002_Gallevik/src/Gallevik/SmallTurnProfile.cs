@@ -43,6 +43,7 @@ namespace Gallevik
     /// </summary>
     public SmallTurnProfile(rud stepLength, rud stepWidth, bool balanceEnabled)
     {
+      Initialize();
       this.stepLength = stepLength;
       this.stepWidth = stepWidth;
       this.balanceEnabled = balanceEnabled;
