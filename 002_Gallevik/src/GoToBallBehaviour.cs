@@ -415,7 +415,7 @@ internal sealed class GoToBallBehaviour : PlayerContext
 							state.ExecuteCommand (goToPt);
 						} else
 							state.ExecuteActionType (PlayerTask.FaceBall);
-					} else if (state.GetRolePosition () == PlayerRole.RightForward && localizer.GetEstimatedPosition().X > SituationChecks.OwnGoalLineX / 3) {
+					} else if (state.GetRolePosition () == PlayerRole.RightForward && BallPosition ().Value.X > SituationChecks.OwnGoalLineX / 3) {
 						if (Geometry.Distance (localizer.GetEstimatedPosition (), ptLeft) > .5) {
 							ApproachAction goToPt = new ApproachAction(ptLeft);
 							state.ExecuteCommand(goToPt);

@@ -164,13 +164,10 @@ sealed class SituationChecks
     //nearest to Target from opp team
     public int FindNearestOpponent(TinMan.Vector3 target, out TinMan.Vector3? closestLocation, out double closestDistance)
     {
-        // The starting candidate is the heard-ball sender, and its distance is measured from the
-        // ball rather than from target. A tracked opponent replaces it only when closer to target
-        // than that figure.
+        // The starting candidate is the heard-ball sender, at its distance from target. A tracked
+        // opponent replaces it only when closer to target than that figure.
         int nearest = agent.HeardBall.number;
-        // BallPosition must have a value. This line sits outside the try, so a null ball position
-        // throws to the caller instead of giving -1.
-        closestDistance = Geometry.Distance(agent.BallPosition.Value, agent.HeardBall.offset);
+        closestDistance = Geometry.Distance(target, agent.HeardBall.offset);
         closestLocation = agent.HeardBall.offset;
         try
         {

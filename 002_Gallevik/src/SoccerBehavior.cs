@@ -1863,7 +1863,7 @@ internal sealed class SoccerBehavior : SoccerAgent
         double DistanceMax = returnMaxValue(foundGoalPoles, 1);
         double OrientationMax = returnMaxValue(foundGoalPoles, 2);
         double MinPath = 1000;
-        int DesiredPath = UniformNumber;
+        int DesiredPath = 0;
         for (int ii = 0; ii <= 1; ii++)
         {
             foundGoalPoles[ii, 6] = foundGoalPoles[ii, 1] / DistanceMax;

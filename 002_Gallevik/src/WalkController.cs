@@ -341,11 +341,11 @@ internal sealed partial class WalkController
         this.State.BallVector = target;
         // Slot 1 entries hold commanded or target values, while slot 0 entries further down hold
         // the hinge angles read after the commands are issued.
-        this.State.HeadYawHistory[1] = -2.0 + 0.57 * Math.Sin(2 * Math.PI * time / period + Math.PI / 2 + 1);
+        this.State.HeadYawHistory[1] = -2.0;
         this.State.HeadPitchHistory[1] = 0.35;
         this.State.LeftFootHistory[1] = -1.4;
         this.State.RightFootHistory[1] = -0.52;
-        this.State.LeftHandHistory[1] = -2.0 + 0.57 * Math.Sin(2 * Math.PI * time / period - Math.PI / 2 + 1);
+        this.State.LeftHandHistory[1] = -2.0;
         this.State.RightHandHistory[1] = -0.35;
         this.State.LeftHipHistory[1] = 1.4;
         this.State.RightHipHistory[1] = 0.52;
