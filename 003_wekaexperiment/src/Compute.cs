@@ -5,7 +5,7 @@ namespace weka.experiment
 	{
 		// Queues the task and returns its id.
 		[global::IKVM.Attributes.ThrowsAttribute(new string[] { "java.rmi.RemoteException" })]
-		object executeTask(Task t);
+		object executeTask(Task task);
 
 		// Returns a copy of the status of the task with the given id.
 		[global::IKVM.Attributes.ThrowsAttribute(new string[] { "java.lang.Exception" })]

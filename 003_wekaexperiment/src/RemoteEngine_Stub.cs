@@ -101,7 +101,7 @@ namespace weka.experiment
 			}
 			catch (global::java.lang.NoSuchMethodException)
 			{
-				// The one-argument RemoteRef.invoke lookup failed, so every call takes the older
+				// The four-argument RemoteRef.invoke lookup failed, so every call takes the older
 				// newCall/invoke/done path instead. checkStatusMethod and executeTaskMethod stay
 				// unset, which is safe only because they are read only when useNewInvoke is true.
 				useNewInvoke = false;
@@ -116,27 +116,27 @@ namespace weka.experiment
 		// Remote calls go through this reference. The parameterless constructor leaves it unset,
 		// so it is presumably filled in when the stub is deserialized.
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public RemoteEngine_Stub(global::java.rmi.server.RemoteRef rr)
-			: base(rr)
+		public RemoteEngine_Stub(global::java.rmi.server.RemoteRef remoteRef)
+			: base(remoteRef)
 		{
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.ThrowsAttribute(new string[] { "java.lang.Exception" })]
-		public object checkStatus(object obj)
+		public object checkStatus(object taskId)
 		{
 			if (useNewInvoke)
 			{
 				// The final argument is the per-method hash that the server uses to pick
 				// checkStatus. It must stay paired with this method's signature.
-				return this.@ref.invoke(this, checkStatusMethod, new object[] { obj }, 8527603492100504454L);
+				return this.@ref.invoke(this, checkStatusMethod, new object[] { taskId }, 8527603492100504454L);
 			}
 			// Operation number 0 selects checkStatus from the operations array.
 			global::java.rmi.server.RemoteCall call = this.@ref.newCall(this, operations, 0, interfaceHash);
 			try
 			{
 				global::java.io.ObjectOutput output = call.getOutputStream();
-				output.writeObject(obj);
+				output.writeObject(taskId);
 			}
 			catch (global::java.io.IOException e)
 			{
@@ -168,7 +168,7 @@ namespace weka.experiment
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.ThrowsAttribute(new string[] { "java.rmi.RemoteException" })]
-		public object executeTask(global::weka.experiment.Task t)
+		public object executeTask(global::weka.experiment.Task task)
 		{
 			try
 			{
@@ -176,14 +176,14 @@ namespace weka.experiment
 				{
 					// The final argument is the per-method hash that identifies executeTask on the
 					// server.
-					return this.@ref.invoke(this, executeTaskMethod, new object[] { t }, 3272821424511182813L);
+					return this.@ref.invoke(this, executeTaskMethod, new object[] { task }, 3272821424511182813L);
 				}
 				// Operation number 1 selects executeTask from the operations array.
 				global::java.rmi.server.RemoteCall call = this.@ref.newCall(this, operations, 1, interfaceHash);
 				try
 				{
 					global::java.io.ObjectOutput output = call.getOutputStream();
-					output.writeObject(t);
+					output.writeObject(task);
 				}
 				catch (global::java.io.IOException e)
 				{
