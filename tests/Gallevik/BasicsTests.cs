@@ -1,5 +1,6 @@
-// Jobs J1-J5 and J13 of the soccer agent against the simulator stand-in; localisation from two landmarks and the
-// head sweep without landmarks, on perceptor states parsed as the host parses them.
+// Start, hold and beam, kick-off, localisation, radio and the head of the soccer agent against the simulator
+// stand-in; localisation from two landmarks and the head sweep without landmarks, on perceptor states parsed as the
+// host parses them.
 using System;
 using System.Globalization;
 using System.IO;
