@@ -43,9 +43,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_genes_by_organismOperationCompleted(object arg) {
-            if ((this.bb != null)) {
+            if ((this.get_genes_by_organismCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bb(this, new get_genes_by_organismCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_genes_by_organismCompletedHandler(this, new get_genes_by_organismCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -73,9 +73,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_number_of_genes_by_organismOperationCompleted(object arg) {
-            if ((this.bc != null)) {
+            if ((this.get_number_of_genes_by_organismCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bc(this, new get_number_of_genes_by_organismCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_number_of_genes_by_organismCompletedHandler(this, new get_number_of_genes_by_organismCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -103,9 +103,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_reactions_by_glycanOperationCompleted(object arg) {
-            if ((this.bd != null)) {
+            if ((this.get_reactions_by_glycanCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bd(this, new get_reactions_by_glycanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_reactions_by_glycanCompletedHandler(this, new get_reactions_by_glycanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -133,9 +133,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_reactions_by_compoundOperationCompleted(object arg) {
-            if ((this.be != null)) {
+            if ((this.get_reactions_by_compoundCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.be(this, new get_reactions_by_compoundCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_reactions_by_compoundCompletedHandler(this, new get_reactions_by_compoundCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -163,9 +163,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_enzymes_by_glycanOperationCompleted(object arg) {
-            if ((this.bf != null)) {
+            if ((this.get_enzymes_by_glycanCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bf(this, new get_enzymes_by_glycanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_enzymes_by_glycanCompletedHandler(this, new get_enzymes_by_glycanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -193,9 +193,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_enzymes_by_compoundOperationCompleted(object arg) {
-            if ((this.bg != null)) {
+            if ((this.get_enzymes_by_compoundCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bg(this, new get_enzymes_by_compoundCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_enzymes_by_compoundCompletedHandler(this, new get_enzymes_by_compoundCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -223,9 +223,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_pathways_by_compoundsOperationCompleted(object arg) {
-            if ((this.bh != null)) {
+            if ((this.get_pathways_by_compoundsCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bh(this, new get_pathways_by_compoundsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_pathways_by_compoundsCompletedHandler(this, new get_pathways_by_compoundsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -253,9 +253,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_pathways_by_glycansOperationCompleted(object arg) {
-            if ((this.bi != null)) {
+            if ((this.get_pathways_by_glycansCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bi(this, new get_pathways_by_glycansCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_pathways_by_glycansCompletedHandler(this, new get_pathways_by_glycansCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -283,9 +283,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_compounds_by_pathwayOperationCompleted(object arg) {
-            if ((this.bj != null)) {
+            if ((this.get_compounds_by_pathwayCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bj(this, new get_compounds_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_compounds_by_pathwayCompletedHandler(this, new get_compounds_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -313,9 +313,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_glycans_by_pathwayOperationCompleted(object arg) {
-            if ((this.bk != null)) {
+            if ((this.get_glycans_by_pathwayCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bk(this, new get_glycans_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_glycans_by_pathwayCompletedHandler(this, new get_glycans_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -343,9 +343,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_compounds_by_reactionOperationCompleted(object arg) {
-            if ((this.bl != null)) {
+            if ((this.get_compounds_by_reactionCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bl(this, new get_compounds_by_reactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_compounds_by_reactionCompletedHandler(this, new get_compounds_by_reactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -373,9 +373,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_glycans_by_reactionOperationCompleted(object arg) {
-            if ((this.bm != null)) {
+            if ((this.get_glycans_by_reactionCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bm(this, new get_glycans_by_reactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_glycans_by_reactionCompletedHandler(this, new get_glycans_by_reactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -403,9 +403,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_compounds_by_enzymeOperationCompleted(object arg) {
-            if ((this.bn != null)) {
+            if ((this.get_compounds_by_enzymeCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bn(this, new get_compounds_by_enzymeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_compounds_by_enzymeCompletedHandler(this, new get_compounds_by_enzymeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -433,9 +433,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_glycans_by_enzymeOperationCompleted(object arg) {
-            if ((this.bo != null)) {
+            if ((this.get_glycans_by_enzymeCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bo(this, new get_glycans_by_enzymeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_glycans_by_enzymeCompletedHandler(this, new get_glycans_by_enzymeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -463,9 +463,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onconvert_mol_to_kcfOperationCompleted(object arg) {
-            if ((this.bp != null)) {
+            if ((this.convert_mol_to_kcfCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bp(this, new convert_mol_to_kcfCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.convert_mol_to_kcfCompletedHandler(this, new convert_mol_to_kcfCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -493,9 +493,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_kos_by_pathwayOperationCompleted(object arg) {
-            if ((this.bq != null)) {
+            if ((this.get_kos_by_pathwayCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bq(this, new get_kos_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_kos_by_pathwayCompletedHandler(this, new get_kos_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -525,9 +525,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_pathways_by_kosOperationCompleted(object arg) {
-            if ((this.br != null)) {
+            if ((this.get_pathways_by_kosCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.br(this, new get_pathways_by_kosCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_pathways_by_kosCompletedHandler(this, new get_pathways_by_kosCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -555,9 +555,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onsearch_compounds_by_nameOperationCompleted(object arg) {
-            if ((this.bs != null)) {
+            if ((this.search_compounds_by_nameCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bs(this, new search_compounds_by_nameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.search_compounds_by_nameCompletedHandler(this, new search_compounds_by_nameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -585,9 +585,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onsearch_glycans_by_nameOperationCompleted(object arg) {
-            if ((this.bt != null)) {
+            if ((this.search_glycans_by_nameCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bt(this, new search_glycans_by_nameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.search_glycans_by_nameCompletedHandler(this, new search_glycans_by_nameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -615,9 +615,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onsearch_compounds_by_compositionOperationCompleted(object arg) {
-            if ((this.bu != null)) {
+            if ((this.search_compounds_by_compositionCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bu(this, new search_compounds_by_compositionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.search_compounds_by_compositionCompletedHandler(this, new search_compounds_by_compositionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -647,9 +647,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onsearch_compounds_by_massOperationCompleted(object arg) {
-            if ((this.bv != null)) {
+            if ((this.search_compounds_by_massCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bv(this, new search_compounds_by_massCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.search_compounds_by_massCompletedHandler(this, new search_compounds_by_massCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

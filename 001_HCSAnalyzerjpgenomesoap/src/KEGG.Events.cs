@@ -2,115 +2,115 @@ namespace HCSAnalyzer.jp.genome.soap {
     
     public partial class KEGG {
         
-        private get_ko_by_ko_classCompletedEventHandler ae;
+        private get_ko_by_ko_classCompletedEventHandler get_ko_by_ko_classCompletedHandler;
         
-        private get_genes_by_koCompletedEventHandler af;
+        private get_genes_by_koCompletedEventHandler get_genes_by_koCompletedHandler;
         
-        private get_genes_by_ko_classCompletedEventHandler ag;
+        private get_genes_by_ko_classCompletedEventHandler get_genes_by_ko_classCompletedHandler;
         
-        private get_elements_by_pathwayCompletedEventHandler ah;
+        private get_elements_by_pathwayCompletedEventHandler get_elements_by_pathwayCompletedHandler;
         
-        private get_element_relations_by_pathwayCompletedEventHandler ai;
+        private get_element_relations_by_pathwayCompletedEventHandler get_element_relations_by_pathwayCompletedHandler;
         
-        private color_pathway_by_elementsCompletedEventHandler aj;
+        private color_pathway_by_elementsCompletedEventHandler color_pathway_by_elementsCompletedHandler;
         
-        private get_html_of_colored_pathway_by_elementsCompletedEventHandler ak;
+        private get_html_of_colored_pathway_by_elementsCompletedEventHandler get_html_of_colored_pathway_by_elementsCompletedHandler;
         
-        private mark_pathway_by_objectsCompletedEventHandler al;
+        private mark_pathway_by_objectsCompletedEventHandler mark_pathway_by_objectsCompletedHandler;
         
-        private color_pathway_by_objectsCompletedEventHandler am;
+        private color_pathway_by_objectsCompletedEventHandler color_pathway_by_objectsCompletedHandler;
         
-        private get_html_of_marked_pathway_by_objectsCompletedEventHandler an;
+        private get_html_of_marked_pathway_by_objectsCompletedEventHandler get_html_of_marked_pathway_by_objectsCompletedHandler;
         
-        private get_html_of_colored_pathway_by_objectsCompletedEventHandler ao;
+        private get_html_of_colored_pathway_by_objectsCompletedEventHandler get_html_of_colored_pathway_by_objectsCompletedHandler;
         
-        private get_genes_by_pathwayCompletedEventHandler ap;
+        private get_genes_by_pathwayCompletedEventHandler get_genes_by_pathwayCompletedHandler;
         
-        private get_enzymes_by_pathwayCompletedEventHandler aq;
+        private get_enzymes_by_pathwayCompletedEventHandler get_enzymes_by_pathwayCompletedHandler;
         
-        private get_reactions_by_pathwayCompletedEventHandler ar;
+        private get_reactions_by_pathwayCompletedEventHandler get_reactions_by_pathwayCompletedHandler;
         
-        private get_pathways_by_genesCompletedEventHandler at;
+        private get_pathways_by_genesCompletedEventHandler get_pathways_by_genesCompletedHandler;
         
-        private get_pathways_by_enzymesCompletedEventHandler au;
+        private get_pathways_by_enzymesCompletedEventHandler get_pathways_by_enzymesCompletedHandler;
         
-        private get_pathways_by_reactionsCompletedEventHandler av;
+        private get_pathways_by_reactionsCompletedEventHandler get_pathways_by_reactionsCompletedHandler;
         
-        private get_linked_pathwaysCompletedEventHandler aw;
+        private get_linked_pathwaysCompletedEventHandler get_linked_pathwaysCompletedHandler;
         
-        private get_genes_by_enzymeCompletedEventHandler ax;
+        private get_genes_by_enzymeCompletedEventHandler get_genes_by_enzymeCompletedHandler;
         
-        private get_enzymes_by_geneCompletedEventHandler ay;
+        private get_enzymes_by_geneCompletedEventHandler get_enzymes_by_geneCompletedHandler;
         
-        private get_enzymes_by_reactionCompletedEventHandler az;
+        private get_enzymes_by_reactionCompletedEventHandler get_enzymes_by_reactionCompletedHandler;
         
-        private get_reactions_by_enzymeCompletedEventHandler ba;
+        private get_reactions_by_enzymeCompletedEventHandler get_reactions_by_enzymeCompletedHandler;
         
-        private get_genes_by_organismCompletedEventHandler bb;
+        private get_genes_by_organismCompletedEventHandler get_genes_by_organismCompletedHandler;
         
-        private get_number_of_genes_by_organismCompletedEventHandler bc;
+        private get_number_of_genes_by_organismCompletedEventHandler get_number_of_genes_by_organismCompletedHandler;
         
-        private get_reactions_by_glycanCompletedEventHandler bd;
+        private get_reactions_by_glycanCompletedEventHandler get_reactions_by_glycanCompletedHandler;
         
-        private get_reactions_by_compoundCompletedEventHandler be;
+        private get_reactions_by_compoundCompletedEventHandler get_reactions_by_compoundCompletedHandler;
         
-        private get_enzymes_by_glycanCompletedEventHandler bf;
+        private get_enzymes_by_glycanCompletedEventHandler get_enzymes_by_glycanCompletedHandler;
         
-        private get_enzymes_by_compoundCompletedEventHandler bg;
+        private get_enzymes_by_compoundCompletedEventHandler get_enzymes_by_compoundCompletedHandler;
         
-        private get_pathways_by_compoundsCompletedEventHandler bh;
+        private get_pathways_by_compoundsCompletedEventHandler get_pathways_by_compoundsCompletedHandler;
         
-        private get_pathways_by_glycansCompletedEventHandler bi;
+        private get_pathways_by_glycansCompletedEventHandler get_pathways_by_glycansCompletedHandler;
         
-        private get_compounds_by_pathwayCompletedEventHandler bj;
+        private get_compounds_by_pathwayCompletedEventHandler get_compounds_by_pathwayCompletedHandler;
         
-        private get_glycans_by_pathwayCompletedEventHandler bk;
+        private get_glycans_by_pathwayCompletedEventHandler get_glycans_by_pathwayCompletedHandler;
         
-        private get_compounds_by_reactionCompletedEventHandler bl;
+        private get_compounds_by_reactionCompletedEventHandler get_compounds_by_reactionCompletedHandler;
         
-        private get_glycans_by_reactionCompletedEventHandler bm;
+        private get_glycans_by_reactionCompletedEventHandler get_glycans_by_reactionCompletedHandler;
         
-        private get_compounds_by_enzymeCompletedEventHandler bn;
+        private get_compounds_by_enzymeCompletedEventHandler get_compounds_by_enzymeCompletedHandler;
         
-        private get_glycans_by_enzymeCompletedEventHandler bo;
+        private get_glycans_by_enzymeCompletedEventHandler get_glycans_by_enzymeCompletedHandler;
         
-        private convert_mol_to_kcfCompletedEventHandler bp;
+        private convert_mol_to_kcfCompletedEventHandler convert_mol_to_kcfCompletedHandler;
         
-        private get_kos_by_pathwayCompletedEventHandler bq;
+        private get_kos_by_pathwayCompletedEventHandler get_kos_by_pathwayCompletedHandler;
         
-        private get_pathways_by_kosCompletedEventHandler br;
+        private get_pathways_by_kosCompletedEventHandler get_pathways_by_kosCompletedHandler;
         
-        private search_compounds_by_nameCompletedEventHandler bs;
+        private search_compounds_by_nameCompletedEventHandler search_compounds_by_nameCompletedHandler;
         
-        private search_glycans_by_nameCompletedEventHandler bt;
+        private search_glycans_by_nameCompletedEventHandler search_glycans_by_nameCompletedHandler;
         
-        private search_compounds_by_compositionCompletedEventHandler bu;
+        private search_compounds_by_compositionCompletedEventHandler search_compounds_by_compositionCompletedHandler;
         
-        private search_compounds_by_massCompletedEventHandler bv;
+        private search_compounds_by_massCompletedEventHandler search_compounds_by_massCompletedHandler;
         
-        private search_glycans_by_massCompletedEventHandler bw;
+        private search_glycans_by_massCompletedEventHandler search_glycans_by_massCompletedHandler;
         
-        private search_glycans_by_compositionCompletedEventHandler bx;
+        private search_glycans_by_compositionCompletedEventHandler search_glycans_by_compositionCompletedHandler;
         
-        private search_compounds_by_subcompCompletedEventHandler bz;
+        private search_compounds_by_subcompCompletedEventHandler search_compounds_by_subcompCompletedHandler;
         
-        private search_glycans_by_kcamCompletedEventHandler ca;
+        private search_glycans_by_kcamCompletedEventHandler search_glycans_by_kcamCompletedHandler;
         
-        private get_linkdb_between_databasesCompletedEventHandler cb;
+        private get_linkdb_between_databasesCompletedEventHandler get_linkdb_between_databasesCompletedHandler;
         
-        private search_drugs_by_nameCompletedEventHandler cc;
+        private search_drugs_by_nameCompletedEventHandler search_drugs_by_nameCompletedHandler;
         
-        private search_drugs_by_compositionCompletedEventHandler cd;
+        private search_drugs_by_compositionCompletedEventHandler search_drugs_by_compositionCompletedHandler;
         
-        private search_drugs_by_massCompletedEventHandler ce;
+        private search_drugs_by_massCompletedEventHandler search_drugs_by_massCompletedHandler;
         
-        private search_drugs_by_subcompCompletedEventHandler cf { get { return this.search_drugs_by_subcompCompleted; } }
+        private search_drugs_by_subcompCompletedEventHandler search_drugs_by_subcompCompletedHandler { get { return this.search_drugs_by_subcompCompleted; } }
         
-        private get_references_by_pathwayCompletedEventHandler cg { get { return this.get_references_by_pathwayCompleted; } }
+        private get_references_by_pathwayCompletedEventHandler get_references_by_pathwayCompletedHandler { get { return this.get_references_by_pathwayCompleted; } }
         
-        private get_drugs_by_pathwayCompletedEventHandler ch { get { return this.get_drugs_by_pathwayCompleted; } }
+        private get_drugs_by_pathwayCompletedEventHandler get_drugs_by_pathwayCompletedHandler { get { return this.get_drugs_by_pathwayCompleted; } }
         
-        private get_pathways_by_drugsCompletedEventHandler ci { get { return this.get_pathways_by_drugsCompleted; } }
+        private get_pathways_by_drugsCompletedEventHandler get_pathways_by_drugsCompletedHandler { get { return this.get_pathways_by_drugsCompleted; } }
     }
     
     public delegate void list_databasesCompletedEventHandler(object sender, list_databasesCompletedEventArgs e);

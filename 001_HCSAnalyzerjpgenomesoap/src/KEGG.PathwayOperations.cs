@@ -32,9 +32,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
 
         private void Onget_genes_by_ko_classOperationCompleted(object arg) {
-            if ((this.ag != null)) {
+            if ((this.get_genes_by_ko_classCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ag(this, new get_genes_by_ko_classCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_genes_by_ko_classCompletedHandler(this, new get_genes_by_ko_classCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -59,9 +59,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_elements_by_pathwayOperationCompleted(object arg) {
-            if ((this.ah != null)) {
+            if ((this.get_elements_by_pathwayCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ah(this, new get_elements_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_elements_by_pathwayCompletedHandler(this, new get_elements_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -86,9 +86,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_element_relations_by_pathwayOperationCompleted(object arg) {
-            if ((this.ai != null)) {
+            if ((this.get_element_relations_by_pathwayCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ai(this, new get_element_relations_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_element_relations_by_pathwayCompletedHandler(this, new get_element_relations_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -119,9 +119,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Oncolor_pathway_by_elementsOperationCompleted(object arg) {
-            if ((this.aj != null)) {
+            if ((this.color_pathway_by_elementsCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.aj(this, new color_pathway_by_elementsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.color_pathway_by_elementsCompletedHandler(this, new color_pathway_by_elementsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -152,9 +152,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_html_of_colored_pathway_by_elementsOperationCompleted(object arg) {
-            if ((this.ak != null)) {
+            if ((this.get_html_of_colored_pathway_by_elementsCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ak(this, new get_html_of_colored_pathway_by_elementsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_html_of_colored_pathway_by_elementsCompletedHandler(this, new get_html_of_colored_pathway_by_elementsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -181,9 +181,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onmark_pathway_by_objectsOperationCompleted(object arg) {
-            if ((this.al != null)) {
+            if ((this.mark_pathway_by_objectsCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.al(this, new mark_pathway_by_objectsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.mark_pathway_by_objectsCompletedHandler(this, new mark_pathway_by_objectsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -214,9 +214,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Oncolor_pathway_by_objectsOperationCompleted(object arg) {
-            if ((this.am != null)) {
+            if ((this.color_pathway_by_objectsCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.am(this, new color_pathway_by_objectsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.color_pathway_by_objectsCompletedHandler(this, new color_pathway_by_objectsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -243,9 +243,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_html_of_marked_pathway_by_objectsOperationCompleted(object arg) {
-            if ((this.an != null)) {
+            if ((this.get_html_of_marked_pathway_by_objectsCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.an(this, new get_html_of_marked_pathway_by_objectsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_html_of_marked_pathway_by_objectsCompletedHandler(this, new get_html_of_marked_pathway_by_objectsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -276,9 +276,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_html_of_colored_pathway_by_objectsOperationCompleted(object arg) {
-            if ((this.ao != null)) {
+            if ((this.get_html_of_colored_pathway_by_objectsCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ao(this, new get_html_of_colored_pathway_by_objectsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_html_of_colored_pathway_by_objectsCompletedHandler(this, new get_html_of_colored_pathway_by_objectsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -303,9 +303,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_genes_by_pathwayOperationCompleted(object arg) {
-            if ((this.ap != null)) {
+            if ((this.get_genes_by_pathwayCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ap(this, new get_genes_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_genes_by_pathwayCompletedHandler(this, new get_genes_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -330,9 +330,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_enzymes_by_pathwayOperationCompleted(object arg) {
-            if ((this.aq != null)) {
+            if ((this.get_enzymes_by_pathwayCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.aq(this, new get_enzymes_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_enzymes_by_pathwayCompletedHandler(this, new get_enzymes_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -357,9 +357,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_reactions_by_pathwayOperationCompleted(object arg) {
-            if ((this.ar != null)) {
+            if ((this.get_reactions_by_pathwayCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ar(this, new get_reactions_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_reactions_by_pathwayCompletedHandler(this, new get_reactions_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -384,9 +384,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_pathways_by_genesOperationCompleted(object arg) {
-            if ((this.at != null)) {
+            if ((this.get_pathways_by_genesCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.at(this, new get_pathways_by_genesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_pathways_by_genesCompletedHandler(this, new get_pathways_by_genesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -411,9 +411,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_pathways_by_enzymesOperationCompleted(object arg) {
-            if ((this.au != null)) {
+            if ((this.get_pathways_by_enzymesCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.au(this, new get_pathways_by_enzymesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_pathways_by_enzymesCompletedHandler(this, new get_pathways_by_enzymesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -438,9 +438,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_pathways_by_reactionsOperationCompleted(object arg) {
-            if ((this.av != null)) {
+            if ((this.get_pathways_by_reactionsCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.av(this, new get_pathways_by_reactionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_pathways_by_reactionsCompletedHandler(this, new get_pathways_by_reactionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -465,9 +465,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_linked_pathwaysOperationCompleted(object arg) {
-            if ((this.aw != null)) {
+            if ((this.get_linked_pathwaysCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.aw(this, new get_linked_pathwaysCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_linked_pathwaysCompletedHandler(this, new get_linked_pathwaysCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -494,9 +494,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_genes_by_enzymeOperationCompleted(object arg) {
-            if ((this.ax != null)) {
+            if ((this.get_genes_by_enzymeCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ax(this, new get_genes_by_enzymeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_genes_by_enzymeCompletedHandler(this, new get_genes_by_enzymeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -521,9 +521,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_enzymes_by_geneOperationCompleted(object arg) {
-            if ((this.ay != null)) {
+            if ((this.get_enzymes_by_geneCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ay(this, new get_enzymes_by_geneCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_enzymes_by_geneCompletedHandler(this, new get_enzymes_by_geneCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -548,9 +548,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_enzymes_by_reactionOperationCompleted(object arg) {
-            if ((this.az != null)) {
+            if ((this.get_enzymes_by_reactionCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.az(this, new get_enzymes_by_reactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_enzymes_by_reactionCompletedHandler(this, new get_enzymes_by_reactionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -575,9 +575,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_reactions_by_enzymeOperationCompleted(object arg) {
-            if ((this.ba != null)) {
+            if ((this.get_reactions_by_enzymeCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ba(this, new get_reactions_by_enzymeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_reactions_by_enzymeCompletedHandler(this, new get_reactions_by_enzymeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

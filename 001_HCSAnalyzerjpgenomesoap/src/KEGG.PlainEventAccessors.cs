@@ -14,10 +14,10 @@ namespace HCSAnalyzer.jp.genome.soap {
             // Subscribing works even before any handler exists, because combining onto a null
             // delegate yields the handler itself. Adding the same handler twice keeps both copies,
             // so it would run twice per notice.
-            add { be += value; }
+            add { get_reactions_by_compoundCompletedHandler += value; }
             // Removing a handler that was never added leaves the field unchanged and throws
             // nothing. If a handler was added twice, one removal drops only its last added copy.
-            remove { be -= value; }
+            remove { get_reactions_by_compoundCompletedHandler -= value; }
         }
         
         /// <summary>
@@ -26,68 +26,68 @@ namespace HCSAnalyzer.jp.genome.soap {
         /// once can lose a change.
         /// </summary>
         public event get_enzymes_by_glycanCompletedEventHandler get_enzymes_by_glycanCompleted {
-            add { bf += value; }
-            remove { bf -= value; }
+            add { get_enzymes_by_glycanCompletedHandler += value; }
+            remove { get_enzymes_by_glycanCompletedHandler -= value; }
         }
         
         public event get_enzymes_by_compoundCompletedEventHandler get_enzymes_by_compoundCompleted {
-            add { bg += value; }
-            remove { bg -= value; }
+            add { get_enzymes_by_compoundCompletedHandler += value; }
+            remove { get_enzymes_by_compoundCompletedHandler -= value; }
         }
         
         public event get_pathways_by_compoundsCompletedEventHandler get_pathways_by_compoundsCompleted {
-            add { bh += value; }
-            remove { bh -= value; }
+            add { get_pathways_by_compoundsCompletedHandler += value; }
+            remove { get_pathways_by_compoundsCompletedHandler -= value; }
         }
         
         public event get_pathways_by_glycansCompletedEventHandler get_pathways_by_glycansCompleted {
-            add { bi += value; }
-            remove { bi -= value; }
+            add { get_pathways_by_glycansCompletedHandler += value; }
+            remove { get_pathways_by_glycansCompletedHandler -= value; }
         }
         
         public event get_compounds_by_pathwayCompletedEventHandler get_compounds_by_pathwayCompleted {
-            add { bj += value; }
-            remove { bj -= value; }
+            add { get_compounds_by_pathwayCompletedHandler += value; }
+            remove { get_compounds_by_pathwayCompletedHandler -= value; }
         }
         
         public event get_glycans_by_pathwayCompletedEventHandler get_glycans_by_pathwayCompleted {
-            add { bk += value; }
-            remove { bk -= value; }
+            add { get_glycans_by_pathwayCompletedHandler += value; }
+            remove { get_glycans_by_pathwayCompletedHandler -= value; }
         }
         
         public event get_compounds_by_reactionCompletedEventHandler get_compounds_by_reactionCompleted {
-            add { bl += value; }
-            remove { bl -= value; }
+            add { get_compounds_by_reactionCompletedHandler += value; }
+            remove { get_compounds_by_reactionCompletedHandler -= value; }
         }
         
         public event get_glycans_by_reactionCompletedEventHandler get_glycans_by_reactionCompleted {
-            add { bm += value; }
-            remove { bm -= value; }
+            add { get_glycans_by_reactionCompletedHandler += value; }
+            remove { get_glycans_by_reactionCompletedHandler -= value; }
         }
         
         public event get_compounds_by_enzymeCompletedEventHandler get_compounds_by_enzymeCompleted {
-            add { bn += value; }
-            remove { bn -= value; }
+            add { get_compounds_by_enzymeCompletedHandler += value; }
+            remove { get_compounds_by_enzymeCompletedHandler -= value; }
         }
         
         public event get_glycans_by_enzymeCompletedEventHandler get_glycans_by_enzymeCompleted {
-            add { bo += value; }
-            remove { bo -= value; }
+            add { get_glycans_by_enzymeCompletedHandler += value; }
+            remove { get_glycans_by_enzymeCompletedHandler -= value; }
         }
         
         public event convert_mol_to_kcfCompletedEventHandler convert_mol_to_kcfCompleted {
-            add { bp += value; }
-            remove { bp -= value; }
+            add { convert_mol_to_kcfCompletedHandler += value; }
+            remove { convert_mol_to_kcfCompletedHandler -= value; }
         }
         
         public event get_kos_by_pathwayCompletedEventHandler get_kos_by_pathwayCompleted {
-            add { bq += value; }
-            remove { bq -= value; }
+            add { get_kos_by_pathwayCompletedHandler += value; }
+            remove { get_kos_by_pathwayCompletedHandler -= value; }
         }
         
         public event get_pathways_by_kosCompletedEventHandler get_pathways_by_kosCompleted {
-            add { br += value; }
-            remove { br -= value; }
+            add { get_pathways_by_kosCompletedHandler += value; }
+            remove { get_pathways_by_kosCompletedHandler -= value; }
         }
         
         /// <summary>
@@ -95,48 +95,47 @@ namespace HCSAnalyzer.jp.genome.soap {
         /// field per event, with add and remove forwarding straight to it.
         /// </summary>
         public event search_compounds_by_nameCompletedEventHandler search_compounds_by_nameCompleted {
-            add { bs += value; }
-            remove { bs -= value; }
+            add { search_compounds_by_nameCompletedHandler += value; }
+            remove { search_compounds_by_nameCompletedHandler -= value; }
         }
         
         public event search_glycans_by_nameCompletedEventHandler search_glycans_by_nameCompleted {
-            add { bt += value; }
-            remove { bt -= value; }
+            add { search_glycans_by_nameCompletedHandler += value; }
+            remove { search_glycans_by_nameCompletedHandler -= value; }
         }
         
         public event search_compounds_by_compositionCompletedEventHandler search_compounds_by_compositionCompleted {
-            add { bu += value; }
-            remove { bu -= value; }
+            add { search_compounds_by_compositionCompletedHandler += value; }
+            remove { search_compounds_by_compositionCompletedHandler -= value; }
         }
         
         public event search_compounds_by_massCompletedEventHandler search_compounds_by_massCompleted {
-            add { bv += value; }
-            remove { bv -= value; }
+            add { search_compounds_by_massCompletedHandler += value; }
+            remove { search_compounds_by_massCompletedHandler -= value; }
         }
         
         public event search_glycans_by_massCompletedEventHandler search_glycans_by_massCompleted {
-            add { bw += value; }
-            remove { bw -= value; }
+            add { search_glycans_by_massCompletedHandler += value; }
+            remove { search_glycans_by_massCompletedHandler -= value; }
         }
         
         public event search_glycans_by_compositionCompletedEventHandler search_glycans_by_compositionCompleted {
-            add { bx += value; }
-            remove { bx -= value; }
+            add { search_glycans_by_compositionCompletedHandler += value; }
+            remove { search_glycans_by_compositionCompletedHandler -= value; }
         }
         
         /// <summary>
-        /// This event's field name is not the next letter after the previous event's field. Match
-        /// each accessor pair to the field it uses in the code, not to its position in the
+        /// Match each accessor pair to the field it uses in the code, not to its position in the
         /// sequence.
         /// </summary>
         public event search_compounds_by_subcompCompletedEventHandler search_compounds_by_subcompCompleted {
-            add { bz += value; }
-            remove { bz -= value; }
+            add { search_compounds_by_subcompCompletedHandler += value; }
+            remove { search_compounds_by_subcompCompletedHandler -= value; }
         }
         
         public event search_glycans_by_kcamCompletedEventHandler search_glycans_by_kcamCompleted {
-            add { ca += value; }
-            remove { ca -= value; }
+            add { search_glycans_by_kcamCompletedHandler += value; }
+            remove { search_glycans_by_kcamCompletedHandler -= value; }
         }
         
         /// <summary>
@@ -144,23 +143,23 @@ namespace HCSAnalyzer.jp.genome.soap {
         /// same way as the others.
         /// </summary>
         public event get_linkdb_between_databasesCompletedEventHandler get_linkdb_between_databasesCompleted {
-            add { cb += value; }
-            remove { cb -= value; }
+            add { get_linkdb_between_databasesCompletedHandler += value; }
+            remove { get_linkdb_between_databasesCompletedHandler -= value; }
         }
         
         public event search_drugs_by_nameCompletedEventHandler search_drugs_by_nameCompleted {
-            add { cc += value; }
-            remove { cc -= value; }
+            add { search_drugs_by_nameCompletedHandler += value; }
+            remove { search_drugs_by_nameCompletedHandler -= value; }
         }
         
         public event search_drugs_by_compositionCompletedEventHandler search_drugs_by_compositionCompleted {
-            add { cd += value; }
-            remove { cd -= value; }
+            add { search_drugs_by_compositionCompletedHandler += value; }
+            remove { search_drugs_by_compositionCompletedHandler -= value; }
         }
         
         public event search_drugs_by_massCompletedEventHandler search_drugs_by_massCompleted {
-            add { ce += value; }
-            remove { ce -= value; }
+            add { search_drugs_by_massCompletedHandler += value; }
+            remove { search_drugs_by_massCompletedHandler -= value; }
         }
     }
 }

@@ -49,9 +49,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onsearch_glycans_by_massOperationCompleted(object arg) {
-            if ((this.bw != null)) {
+            if ((this.search_glycans_by_massCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bw(this, new search_glycans_by_massCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.search_glycans_by_massCompletedHandler(this, new search_glycans_by_massCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -76,9 +76,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onsearch_glycans_by_compositionOperationCompleted(object arg) {
-            if ((this.bx != null)) {
+            if ((this.search_glycans_by_compositionCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bx(this, new search_glycans_by_compositionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.search_glycans_by_compositionCompletedHandler(this, new search_glycans_by_compositionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -107,9 +107,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onsearch_compounds_by_subcompOperationCompleted(object arg) {
-            if ((this.bz != null)) {
+            if ((this.search_compounds_by_subcompCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bz(this, new search_compounds_by_subcompCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.search_compounds_by_subcompCompletedHandler(this, new search_compounds_by_subcompCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -142,9 +142,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onsearch_glycans_by_kcamOperationCompleted(object arg) {
-            if ((this.ca != null)) {
+            if ((this.search_glycans_by_kcamCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ca(this, new search_glycans_by_kcamCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.search_glycans_by_kcamCompletedHandler(this, new search_glycans_by_kcamCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -175,9 +175,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_linkdb_between_databasesOperationCompleted(object arg) {
-            if ((this.cb != null)) {
+            if ((this.get_linkdb_between_databasesCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cb(this, new get_linkdb_between_databasesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_linkdb_between_databasesCompletedHandler(this, new get_linkdb_between_databasesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -202,9 +202,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onsearch_drugs_by_nameOperationCompleted(object arg) {
-            if ((this.cc != null)) {
+            if ((this.search_drugs_by_nameCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cc(this, new search_drugs_by_nameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.search_drugs_by_nameCompletedHandler(this, new search_drugs_by_nameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -229,9 +229,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onsearch_drugs_by_compositionOperationCompleted(object arg) {
-            if ((this.cd != null)) {
+            if ((this.search_drugs_by_compositionCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cd(this, new search_drugs_by_compositionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.search_drugs_by_compositionCompletedHandler(this, new search_drugs_by_compositionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -258,9 +258,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onsearch_drugs_by_massOperationCompleted(object arg) {
-            if ((this.ce != null)) {
+            if ((this.search_drugs_by_massCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ce(this, new search_drugs_by_massCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.search_drugs_by_massCompletedHandler(this, new search_drugs_by_massCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -289,9 +289,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onsearch_drugs_by_subcompOperationCompleted(object arg) {
-            if ((this.cf != null)) {
+            if ((this.search_drugs_by_subcompCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cf(this, new search_drugs_by_subcompCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.search_drugs_by_subcompCompletedHandler(this, new search_drugs_by_subcompCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -316,9 +316,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_references_by_pathwayOperationCompleted(object arg) {
-            if ((this.cg != null)) {
+            if ((this.get_references_by_pathwayCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cg(this, new get_references_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_references_by_pathwayCompletedHandler(this, new get_references_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -343,9 +343,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_drugs_by_pathwayOperationCompleted(object arg) {
-            if ((this.ch != null)) {
+            if ((this.get_drugs_by_pathwayCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ch(this, new get_drugs_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_drugs_by_pathwayCompletedHandler(this, new get_drugs_by_pathwayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -370,9 +370,9 @@ namespace HCSAnalyzer.jp.genome.soap {
         }
         
         private void Onget_pathways_by_drugsOperationCompleted(object arg) {
-            if ((this.ci != null)) {
+            if ((this.get_pathways_by_drugsCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ci(this, new get_pathways_by_drugsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.get_pathways_by_drugsCompletedHandler(this, new get_pathways_by_drugsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
