@@ -353,7 +353,7 @@ sealed class TrajectoryPlanner
             for (int i = 1; i < this.count; i++)
             {
                 this.normalizedDistances[i] = this.distances[i] / 3.0;
-                this.normalizedAngles[i] = this.angles[i] / 3.141592653589793;
+                this.normalizedAngles[i] = this.angles[i] / Math.PI;
             }
         }
         catch (Exception ex)
@@ -443,7 +443,7 @@ sealed class TrajectoryPlanner
             // Each value is divided by the list maximum; a maximum of 0 is replaced by 1000 or pi
             // to avoid dividing by zero. Example: distances 2 and 4 become 0.5 and 1.0.
             this.normalizedDistances[i] = this.distances[i] / (this.distances.Max() == 0.0 ? 1000.0 : this.distances.Max());
-            this.normalizedAngles[i] = this.angles[i] / (this.angles.Max() == 0.0 ? 3.141592653589793 : this.angles.Max());
+            this.normalizedAngles[i] = this.angles[i] / (this.angles.Max() == 0.0 ? Math.PI : this.angles.Max());
         }
     }
 }
