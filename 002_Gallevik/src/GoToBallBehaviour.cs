@@ -590,12 +590,12 @@ internal sealed class GoToBallBehaviour : PlayerContext
 		// accepted bearing window widens toward that post's side. When p is not null, the method
 		// returns here and never reaches the line test below.
 		if (Math.Abs (distPubLeft) < Math.Abs (distPubOp)) {
-			if (Math.Abs (yValue) < 1.05 && xValue > 7) {
+			if (Math.Abs (yValue) < SituationChecks.GoalPostHalfWidth && xValue > 7) {
 				if (thetaPubLeft > -10 && thetaPubLeft < 100)
 					rightSide = true;
 			} else if (thetaPubLeft > -30 && thetaPubLeft < 45)
 				rightSide = true;
-		} else if (Math.Abs (yValue) < 1.05 && xValue > 7) {
+		} else if (Math.Abs (yValue) < SituationChecks.GoalPostHalfWidth && xValue > 7) {
 			if (thetaPubOp > -100 && thetaPubOp < 10)
 				rightSide = true;
 		} else if (thetaPubOp > -45 && thetaPubOp < 30)
@@ -636,7 +636,7 @@ internal sealed class GoToBallBehaviour : PlayerContext
 			{ 
 				if(Math.Abs(localizer.GetEstimatedPosition().Y) < 2.5)
 				{
-					if(finalY < 1.05 && finalY > -1.05)
+					if(finalY < SituationChecks.GoalPostHalfWidth && finalY > SituationChecks.NegativeGoalPostHalfWidth)
 						facingAGoal = true;
 					if(localizer.GetNormalisedHeading() < Math.PI/2 || localizer.GetNormalisedHeading() > Math.PI *1.5)
 						headingForward = true;

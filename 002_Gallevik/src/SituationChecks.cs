@@ -21,7 +21,7 @@ sealed class SituationChecks
 
         // Default aim point for CanShootWithOffset is the opponent goal centre. That method
         // overwrites it.
-        TargetX = 15;
+        TargetX = OpponentGoalCentre.X;
         TargetY = 0;
     }
 
@@ -367,7 +367,7 @@ sealed class SituationChecks
             {
                 // Standing in front of the goal mouth (|y| < 1.05, x > 4) allows wider, one-sided
                 // windows than elsewhere.
-                if (Math.Abs(myY) < 1.05 && myX > 4)
+                if (Math.Abs(myY) < GoalPostHalfWidth && myX > 4)
                 {
                     if (LThetaLeft > -10 && LThetaLeft < 100)
                         isInAngle = true;
@@ -381,7 +381,7 @@ sealed class SituationChecks
             }
             else
             {
-                if (Math.Abs(myY) < 1.05 && myX > 4)
+                if (Math.Abs(myY) < GoalPostHalfWidth && myX > 4)
                 {
                     if (LThetaRight > -110 && LThetaRight < 10)
                         isInAngle = true;
@@ -399,7 +399,7 @@ sealed class SituationChecks
         {
             if (Math.Abs(LDistLeft) < Math.Abs(LDistRight))
             {
-                if (Math.Abs(myY) < 1.05 && myX > 4)
+                if (Math.Abs(myY) < GoalPostHalfWidth && myX > 4)
                 {
                     if (LThetaLeft > -110 && LThetaLeft < 10)
                         isInAngle = true;
@@ -412,7 +412,7 @@ sealed class SituationChecks
             }
             else
             {
-                if (Math.Abs(myY) < 1.05 && myX > 4)
+                if (Math.Abs(myY) < GoalPostHalfWidth && myX > 4)
                 {
                     if (LThetaRight > -10 && LThetaRight < 110)
                         isInAngle = true;
@@ -470,7 +470,7 @@ sealed class SituationChecks
 
         if (Math.Abs(LDistLeft) < Math.Abs(LDistRight))
         {
-            if (Math.Abs(myY) < 1.05 && myX > 4)
+            if (Math.Abs(myY) < GoalPostHalfWidth && myX > 4)
             {
                 if (LThetaLeft > -10 && LThetaLeft < 110)
                     isInAngle = true;
@@ -484,7 +484,7 @@ sealed class SituationChecks
         }
         else
         {
-            if (Math.Abs(myY) < 1.05 && myX > 4)
+            if (Math.Abs(myY) < GoalPostHalfWidth && myX > 4)
             {
                 if (LThetaRight > -110 && LThetaRight < 10)
                     isInAngle = true;
@@ -546,7 +546,7 @@ sealed class SituationChecks
         {
             if (Math.Abs(myY) < 2.5)
             {
-                if (yPo < 1.05 && yPo > -1.05)
+                if (yPo < GoalPostHalfWidth && yPo > NegativeGoalPostHalfWidth)
                     isInDistance = true;
             }
             else
@@ -1056,7 +1056,7 @@ sealed class SituationChecks
             return false;
         }
 
-        for (double y = -1.05; y < 1.05; y += 0.1)
+        for (double y = NegativeGoalPostHalfWidth; y < GoalPostHalfWidth; y += 0.1)
         {
             TargetX = 10.5;
             TargetY = 0;

@@ -280,19 +280,19 @@ sealed class TrajectoryPlanner
                 // when the ball is nearer to that post than the player is.
                 if (ballPosition.X < SituationChecks.OwnPenaltyAreaX + 0.5)
                 {
-                    if (ballPosition.Y > 1.05)
+                    if (ballPosition.Y > SituationChecks.GoalPostHalfWidth)
                     {
-                        double ballToPost = Geometry.Distance(ballPosition, new Vector3(SituationChecks.OwnGoalCentre.X, 1.05, 0.0));
-                        double playerToPost = Geometry.Distance(observation.offset, new Vector3(SituationChecks.OwnGoalCentre.X, 1.05, 0.0));
+                        double ballToPost = Geometry.Distance(ballPosition, new Vector3(SituationChecks.OwnGoalCentre.X, SituationChecks.GoalPostHalfWidth, 0.0));
+                        double playerToPost = Geometry.Distance(observation.offset, new Vector3(SituationChecks.OwnGoalCentre.X, SituationChecks.GoalPostHalfWidth, 0.0));
                         if (ballToPost < playerToPost)
                         {
                             this.distances[i] += 1.0;
                         }
                     }
-                    if (ballPosition.Y < -1.05)
+                    if (ballPosition.Y < SituationChecks.NegativeGoalPostHalfWidth)
                     {
-                        double ballToPost = Geometry.Distance(ballPosition, new Vector3(SituationChecks.OwnGoalCentre.X, -1.05, 0.0));
-                        double playerToPost = Geometry.Distance(observation.offset, new Vector3(SituationChecks.OwnGoalCentre.X, -1.05, 0.0));
+                        double ballToPost = Geometry.Distance(ballPosition, new Vector3(SituationChecks.OwnGoalCentre.X, SituationChecks.NegativeGoalPostHalfWidth, 0.0));
+                        double playerToPost = Geometry.Distance(observation.offset, new Vector3(SituationChecks.OwnGoalCentre.X, SituationChecks.NegativeGoalPostHalfWidth, 0.0));
                         if (ballToPost < playerToPost)
                         {
                             this.distances[i] += 1.0;
@@ -303,19 +303,19 @@ sealed class TrajectoryPlanner
                 // nearer to the post than the ball is.
                 if (ballPosition.X > SituationChecks.OpponentPenaltyAreaX - 0.5)
                 {
-                    if (ballPosition.Y > 1.05)
+                    if (ballPosition.Y > SituationChecks.GoalPostHalfWidth)
                     {
-                        double ballToPost = Geometry.Distance(ballPosition, new Vector3(SituationChecks.OpponentGoalCentre.X, 1.05, 0.0));
-                        double playerToPost = Geometry.Distance(observation.offset, new Vector3(SituationChecks.OpponentGoalCentre.X, 1.05, 0.0));
+                        double ballToPost = Geometry.Distance(ballPosition, new Vector3(SituationChecks.OpponentGoalCentre.X, SituationChecks.GoalPostHalfWidth, 0.0));
+                        double playerToPost = Geometry.Distance(observation.offset, new Vector3(SituationChecks.OpponentGoalCentre.X, SituationChecks.GoalPostHalfWidth, 0.0));
                         if (ballToPost > playerToPost)
                         {
                             this.distances[i] += 1.0;
                         }
                     }
-                    if (ballPosition.Y < -1.05)
+                    if (ballPosition.Y < SituationChecks.NegativeGoalPostHalfWidth)
                     {
-                        double ballToPost = Geometry.Distance(ballPosition, new Vector3(SituationChecks.OpponentGoalCentre.X, -1.05, 0.0));
-                        double playerToPost = Geometry.Distance(observation.offset, new Vector3(SituationChecks.OpponentGoalCentre.X, -1.05, 0.0));
+                        double ballToPost = Geometry.Distance(ballPosition, new Vector3(SituationChecks.OpponentGoalCentre.X, SituationChecks.NegativeGoalPostHalfWidth, 0.0));
+                        double playerToPost = Geometry.Distance(observation.offset, new Vector3(SituationChecks.OpponentGoalCentre.X, SituationChecks.NegativeGoalPostHalfWidth, 0.0));
                         if (ballToPost > playerToPost)
                         {
                             this.distances[i] += 1.0;
@@ -336,7 +336,7 @@ sealed class TrajectoryPlanner
                 double goalAngle = this.agent.KickEvaluator.GetAngleDifference(observation.offset, SituationChecks.OpponentGoalCentre, observation.heading);
                 // With the ball in the central opponent penalty area, each angle under pi/4 (45
                 // degrees) takes 0.5 off, so at most 1.0 in total.
-                if (ballPosition.X > SituationChecks.OpponentPenaltyAreaX && Math.Abs(ballPosition.Y) < 1.05)
+                if (ballPosition.X > SituationChecks.OpponentPenaltyAreaX && Math.Abs(ballPosition.Y) < SituationChecks.GoalPostHalfWidth)
                 {
                     if (ballAngle < 0.7853981633974483)
                     {
