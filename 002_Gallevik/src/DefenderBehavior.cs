@@ -142,9 +142,9 @@ sealed class DefenderBehavior : PlayerContext
 
             if (BallPosition().HasValue)
             {
-                // When this player's number equals TeamRoster.dc, it clears and cancels rotating.
+                // When this player's number equals TeamRoster.attackerId, it clears and cancels rotating.
                 // This runs after the checks above and overrides them.
-                int closestToBall = state.TeamRoster.dc;
+                int closestToBall = state.TeamRoster.attackerId;
                 if (state.UniformNumber == closestToBall)
                 {
                     shouldClear = true;

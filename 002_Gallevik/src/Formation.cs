@@ -11,9 +11,6 @@ class Formation
     public PlayerRole[] roles;
 
     public int attackerId;
-    public int UniformNumber { get { return attackerId; } }
-    public int dc { get { return attackerId; } }
-    public int BallHolder { get { return attackerId; } }
     public int spareId;
     public int previousAttackerId;
 

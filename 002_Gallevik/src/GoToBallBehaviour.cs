@@ -35,7 +35,7 @@ internal sealed class GoToBallBehaviour : PlayerContext
 				// the keeper never dribbles.
 				if ((state.Percepts.PlayMode == PlayMode.KickInRight && state.GetTeamSide () == FieldSide.Left) || (state.Percepts.PlayMode == PlayMode.KickInLeft && state.GetTeamSide () == FieldSide.Right))
 					mod = true;
-				ScoredObservation ownTrack = state.LandmarkTracks[state.TeamRoster.UniformNumber];
+				ScoredObservation attackerTrack = state.LandmarkTracks[state.TeamRoster.attackerId];
 				geometry.FindPlayerWithinRange(1);
 				// A kick already in progress is started again with the same motion, so the
 				// positioning logic below cannot replace it partway through.
@@ -248,10 +248,10 @@ internal sealed class GoToBallBehaviour : PlayerContext
 						}
 					}
 
-					// ownTrack is looked up by uniform number. A player within 1 m of it that is
+					// attackerTrack is the roster attacker's track. A player within 1 m of it that is
 					// not the teammate nearest the ball clears the attacker's path, but only once
 					// the ball is past the own penalty-area X.
-					if(Geometry.Distance(localizer.GetEstimatedPosition(), ownTrack.offset ) < 1 && realTeammate != PlayerNumber())
+					if(Geometry.Distance(localizer.GetEstimatedPosition(), attackerTrack.offset ) < 1 && realTeammate != PlayerNumber())
 					{
 						if(BallPosition().Value.X > SituationChecks.OwnPenaltyAreaX)
 						{

@@ -272,7 +272,7 @@ sealed class TrajectoryPlanner
                 }
                 // The current ball holder gets 1 subtracted, which favours keeping the same
                 // player.
-                if (i == this.agent.TeamRoster.BallHolder)
+                if (i == this.agent.TeamRoster.attackerId)
                 {
                     this.distances[i] = this.distances[i] - 1.0;
                 }
