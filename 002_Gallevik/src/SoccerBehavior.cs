@@ -250,12 +250,12 @@ internal sealed class SoccerBehavior : SoccerAgent
     /// </summary>
     public bool AngleToOppose()
     {
-        double My, MY, x, X, Y;
-        My = Localizer.GetSelfFieldPosition().X - (0.05 * Math.Cos(Localizer.GetSelfDirection()));
-        MY = Localizer.GetSelfFieldPosition().Y - (0.05 * Math.Sin(Localizer.GetSelfDirection()));
+        double backX, backY, x, X, Y;
+        backX = Localizer.GetSelfFieldPosition().X - (0.05 * Math.Cos(Localizer.GetSelfDirection()));
+        backY = Localizer.GetSelfFieldPosition().Y - (0.05 * Math.Sin(Localizer.GetSelfDirection()));
         x = 0.45;
-        X = My + (x * Math.Cos(Localizer.GetSelfDirection()));
-        Y = MY + (x * Math.Sin(Localizer.GetSelfDirection()));
+        X = backX + (x * Math.Cos(Localizer.GetSelfDirection()));
+        Y = backY + (x * Math.Sin(Localizer.GetSelfDirection()));
         if (Geometry.Distance(new Vector3(X, Y, 0), BallPosition.Value) > 0.4)
         {
             return false;
@@ -314,20 +314,20 @@ internal sealed class SoccerBehavior : SoccerAgent
         // The line passes through the robot perpendicular to its heading, and true means Position
         // is on the side the robot faces. Example: at (0,0) with heading π/4 the line is y = −x,
         // and (1,1) lies above it, so the result is true.
-        double Xa1, Y1, Xa2, Yb1, gamma, gamma1;
-        Xa1 = Localizer.GetSelfFieldPosition().X + (distance * Math.Cos(Localizer.GetSelfDirection() + (90 * (Math.PI / 180))));
+        double x1, Y1, x2, Y2, slope, intercept;
+        x1 = Localizer.GetSelfFieldPosition().X + (distance * Math.Cos(Localizer.GetSelfDirection() + (90 * (Math.PI / 180))));
         Y1 = Localizer.GetSelfFieldPosition().Y + (distance * Math.Sin(Localizer.GetSelfDirection() + (90 * (Math.PI / 180))));
 
-        Xa2 = Localizer.GetSelfFieldPosition().X + (distance * Math.Cos(Localizer.GetSelfDirection() - (90 * (Math.PI / 180))));
-        Yb1 = Localizer.GetSelfFieldPosition().Y + (distance * Math.Sin(Localizer.GetSelfDirection() - (90 * (Math.PI / 180))));
+        x2 = Localizer.GetSelfFieldPosition().X + (distance * Math.Cos(Localizer.GetSelfDirection() - (90 * (Math.PI / 180))));
+        Y2 = Localizer.GetSelfFieldPosition().Y + (distance * Math.Sin(Localizer.GetSelfDirection() - (90 * (Math.PI / 180))));
 
-        gamma = (Yb1 - Y1) / (Xa2 - Xa1);
-        gamma1 = Y1 - (gamma * Xa1);
-        double gamma2 = (gamma * Position.X) + gamma1;
+        slope = (Y2 - Y1) / (x2 - x1);
+        intercept = Y1 - (slope * x1);
+        double lineY = (slope * Position.X) + intercept;
 
         if (Localizer.GetSelfDirection() < (180 * (Math.PI / 180)))
         {
-            if (Position.Y > gamma2)
+            if (Position.Y > lineY)
             {
                 return true;
             }
@@ -339,7 +339,7 @@ internal sealed class SoccerBehavior : SoccerAgent
         else
         {
             //For bottom part after the line has been rotated by 180 degrees
-            if (Position.Y > gamma2)
+            if (Position.Y > lineY)
             {
                 return false;
             }
@@ -1060,8 +1060,8 @@ internal sealed class SoccerBehavior : SoccerAgent
                                         }
 
                                         double GoalAngle = Geometry.Angle(Localizer.GetSelfFieldPosition(), BallPosition.Value);
-                                        double YCurrentPos = Localizer.GetSelfDirection();
-                                        double DifferenceinAngles = GoalAngle - YCurrentPos;
+                                        double CurrentHeading = Localizer.GetSelfDirection();
+                                        double DifferenceinAngles = GoalAngle - CurrentHeading;
 
                                         // Only the low side is wrapped: a difference below −π
                                         // gains 2π. Example: a ball bearing of 0.1 and a heading
@@ -1207,8 +1207,8 @@ internal sealed class SoccerBehavior : SoccerAgent
                                             }
 
                                             double GoalAngle = Geometry.Angle(Localizer.GetSelfFieldPosition(), BallPosition.Value);
-                                            double YCurrentPos = Localizer.GetSelfDirection();
-                                            double DifferenceinAngles = GoalAngle - YCurrentPos;
+                                            double CurrentHeading = Localizer.GetSelfDirection();
+                                            double DifferenceinAngles = GoalAngle - CurrentHeading;
 
                                             if (DifferenceinAngles < -Math.PI)
                                                 DifferenceinAngles = (2 * Math.PI) + DifferenceinAngles;
