@@ -60,9 +60,9 @@ sealed class SituationChecks
     {
         // Compares the bearing from the agent to the ball, relative to its heading, against 1.31
         // rad (about 75°).
-        Double tt = GetAngleDifference(localiser.GetEstimatedPosition(), agent.BallPosition.Value, localiser.GetNormalisedHeading());
+        Double angleToBall = GetAngleDifference(localiser.GetEstimatedPosition(), agent.BallPosition.Value, localiser.GetNormalisedHeading());
 
-        if (Math.Abs(tt) <= 1.31)
+        if (Math.Abs(angleToBall) <= 1.31)
             return true;
         else
             return false;
@@ -79,31 +79,31 @@ sealed class SituationChecks
 
         try
         {
-            TinMan.PlayerPosition[] pl;
+            TinMan.PlayerPosition[] players;
             if (teamMates == true)
             {
                 // A missing list yields -1 without touching closestLocation, which stays null.
                 if (state.TeamMatePositions == null) return -1;
-                pl = state.TeamMatePositions.ToArray();
+                players = state.TeamMatePositions.ToArray();
             }
             else
             {
                 if (state.OppositionPositions == null) return -1;
-                pl = state.OppositionPositions.ToArray();
+                players = state.OppositionPositions.ToArray();
             }
 
-            foreach (var h in pl)
+            foreach (var player in players)
             {
-                if (h.PartPositions.Count() > 0)
+                if (player.PartPositions.Count() > 0)
                 {
-                    var b = (h.PartPositions.ElementAt(0));
+                    var part = (player.PartPositions.ElementAt(0));
                     // Converts the first seen body part's local polar reading into field
                     // coordinates by adding the agent's normalised heading and headingOffset in
                     // radians. Example: distance 2, theta 0, heading π/2, offset 0 and origin
                     // (0,0) give (0,2).
-                    var ang2 = b.PolarPosition.Theta.Radians + localiser.GetNormalisedHeading() + headingOffset;
-                    var px = (origin.X + (h.PartPositions.ElementAt(0).PolarPosition.Distance) * TinMan.Angle.FromRadians(ang2).Cos);
-                    var py = (origin.Y + (h.PartPositions.ElementAt(0).PolarPosition.Distance) * TinMan.Angle.FromRadians(ang2).Sin);
+                    var ang2 = part.PolarPosition.Theta.Radians + localiser.GetNormalisedHeading() + headingOffset;
+                    var px = (origin.X + (player.PartPositions.ElementAt(0).PolarPosition.Distance) * TinMan.Angle.FromRadians(ang2).Cos);
+                    var py = (origin.Y + (player.PartPositions.ElementAt(0).PolarPosition.Distance) * TinMan.Angle.FromRadians(ang2).Sin);
                     Vector3 loc = new Vector3(px, py, 0);
 
                     Double distToTarg = Geometry.Distance(loc, target);
@@ -112,7 +112,7 @@ sealed class SituationChecks
                     {
                         closestDistance = distToTarg;
                         closestLocation = loc;
-                        nearest = h.PlayerId;
+                        nearest = player.PlayerId;
                     }
                 }
             }
@@ -228,12 +228,12 @@ sealed class SituationChecks
         if (previous == null & current == null) return false;
         if (previous == null & current != null || current == null & previous != null) return true;
 
-        Double dt, yy;
-        dt = Geometry.Angle(origin, previous.Value);
-        yy = Geometry.Angle(origin, current.Value);
+        Double previousAngle, currentAngle;
+        previousAngle = Geometry.Angle(origin, previous.Value);
+        currentAngle = Geometry.Angle(origin, current.Value);
         // Compares the bearings from origin, not the distances. A swing of 0.5 rad (about 29°) or
         // more counts as a change.
-        if (Math.Abs(dt - yy) >= 0.5)
+        if (Math.Abs(previousAngle - currentAngle) >= 0.5)
             return true;
         else
             return false;
@@ -243,15 +243,15 @@ sealed class SituationChecks
 
     public bool HasMultipleForces(PerceptorState st)
     {
-        Double ta = 0;
+        Double forceCount = 0;
         if (st.ForceStates != null)
         {
             foreach (var v in st.ForceStates)
-                ta++;
+                forceCount++;
         }
         // Null ForceStates counts as zero entries, so the result is true only with two or more
         // force readings.
-        if (ta > 1)
+        if (forceCount > 1)
             return true;
         return false;
     }
@@ -1070,15 +1070,15 @@ sealed class SituationChecks
         return false;
     }
 
-    public int CountOpponentsNear(Vector3 Ay)
+    public int CountOpponentsNear(Vector3 point)
     {
         int result = 0;
         // 50 is a sentinel above any real count, for points more than 7 m off centre or behind the
         // agent.
-        if (Math.Abs(Ay.Y) > 7) //out of range
+        if (Math.Abs(point.Y) > 7) //out of range
             return 50;
 
-        if (Ay.X < localiser.GetEstimatedPosition().X) //away from me
+        if (point.X < localiser.GetEstimatedPosition().X) //away from me
             return 50;
 
         int index;
@@ -1086,25 +1086,25 @@ sealed class SituationChecks
         {
             // -1 marks an untracked opponent. Index 0 is skipped.
             if (agent.OpponentTracks[index].range != -1)
-                if (Geometry.Distance(Ay, agent.OpponentTracks[index].offset) < 1.5)
+                if (Geometry.Distance(point, agent.OpponentTracks[index].offset) < 1.5)
                     result++;
         }
         return result;
     }
 
-    public bool IsKickLaneBlocked(TinMan.Vector3 p, double d)
+    public bool IsKickLaneBlocked(TinMan.Vector3 p, double width)
     {
         Double theta1 = Geometry.Angle(localiser.GetEstimatedPosition(), agent.BallPosition.Value);
         Vector3 me = localiser.GetEstimatedPosition();
 
-        var x1 = me.X + d * Math.Cos(theta1 + Math.PI / 2);
-        var y1 = me.Y + d * Math.Sin(theta1 + Math.PI / 2);
+        var x1 = me.X + width * Math.Cos(theta1 + Math.PI / 2);
+        var y1 = me.Y + width * Math.Sin(theta1 + Math.PI / 2);
 
         var x2 = x1 + 15 * Math.Cos(theta1);
         var y2 = y1 + 15 * Math.Sin(theta1);
 
-        var x3 = me.X + d * Math.Cos(theta1 - Math.PI / 2);
-        var y3 = me.Y + d * Math.Sin(theta1 - Math.PI / 2);
+        var x3 = me.X + width * Math.Cos(theta1 - Math.PI / 2);
+        var y3 = me.Y + width * Math.Sin(theta1 - Math.PI / 2);
 
         var x4 = x3 + 15 * Math.Cos(theta1);
         var y4 = y3 + 15 * Math.Sin(theta1);
@@ -1435,12 +1435,12 @@ sealed class SituationChecks
         // The heading line is evaluated at x=-10.5 and must cross within ±2.
         Double yPo = m * -10.5 + c;
 
-        bool isIdire = false;
-        if (yPo > -2 & yPo < 2) isIdire = true;
-        bool isIdirection = false;
-        if (localiser.GetNormalisedHeading() > Math.PI / 2 && localiser.GetNormalisedHeading() < Math.PI * 3 / 2) isIdirection = true; //assuming goal is always at -10.5
+        bool isCrossingGoal = false;
+        if (yPo > -2 & yPo < 2) isCrossingGoal = true;
+        bool isFacingGoal = false;
+        if (localiser.GetNormalisedHeading() > Math.PI / 2 && localiser.GetNormalisedHeading() < Math.PI * 3 / 2) isFacingGoal = true; //assuming goal is always at -10.5
 
-        return isIdire & isIdirection;
+        return isCrossingGoal & isFacingGoal;
     }
 
     public bool IsLineClearForKick(Vector3 Target, Polar? Pt, int generation, Vector3 oppGoal, double width)
@@ -1511,17 +1511,17 @@ sealed class SituationChecks
         double xLB = xL + 1.5 * Math.Cos(heading + Math.PI);
         double yLB = yL + 1.5 * Math.Sin(heading + Math.PI);
 
-        bool s = false;
+        bool isOccupied = false;
         // Only tracks 1–4 are examined, skipping the agent's own number.
         for (int x = 0; x <= 3; x++)
             if (agent.UniformNumber != x + 1)
             {
                 ScoredObservation ms = agent.LandmarkTracks[x + 1];
                 if (this.IsPointInQuad(ms.offset, new Vector3(xR, yR, 0), new Vector3(xRB, yRB, 0), new Vector3(xLB, yLB, 0), new Vector3(xL, yL, 0)))
-                    s = true;
+                    isOccupied = true;
             }
 
-        return s;
+        return isOccupied;
     }
 
     public bool IsPointBehindBall()
@@ -1548,7 +1548,7 @@ sealed class SituationChecks
 
     public bool IsBoxCrowded()
     {
-        int index = 0;
+        int count = 0;
         // The region runs from the own goal line to 0.5 m past the penalty line (x=-12.7), across
         // y ±2.5. Three or more of tracks 1–9 inside it count as crowded.
         TinMan.Vector3 point1 = new Vector3(OwnGoalLineX, -(PenaltyBoxHalfHeight + .5), 0);
@@ -1562,10 +1562,10 @@ sealed class SituationChecks
 
             if (this.IsPointInQuad(ms.offset, point1, point2, point3, point4))
             {
-                index++;
+                count++;
             }
         }
-        if (index >= 3)
+        if (count >= 3)
             return true;
         return false;
     }
@@ -1592,74 +1592,74 @@ sealed class SituationChecks
         // Candidate codes: 1 is 2 m behind, 2 is 2 m to the left, 3 is 2 m to the right, and 4 is
         // 2 m ahead. Column 1 holds each candidate's distance to location.
         Double[,] distanceMeter = new Double[4, 2] { { 1, 0 }, { 2, 0 }, { 3, 0 }, { 4, 0 } };
-        Double t = 0, y = 0;
-        int x, p;
+        Double tempCode = 0, tempDistance = 0;
+        int i, j;
 
-        Double xPoL, yPoL;
-        xPoL = agent.Localizer.GetEstimatedPosition().X - 2 * Math.Cos(agent.Localizer.GetNormalisedHeading());
-        yPoL = agent.Localizer.GetEstimatedPosition().Y - 2 * Math.Sin(agent.Localizer.GetNormalisedHeading());
+        Double xBehind, yBehind;
+        xBehind = agent.Localizer.GetEstimatedPosition().X - 2 * Math.Cos(agent.Localizer.GetNormalisedHeading());
+        yBehind = agent.Localizer.GetEstimatedPosition().Y - 2 * Math.Sin(agent.Localizer.GetNormalisedHeading());
 
-        Double xPoF, yPoF;
-        xPoF = agent.Localizer.GetEstimatedPosition().X + 2 * Math.Cos(agent.Localizer.GetNormalisedHeading() + Math.PI / 2);
-        yPoF = agent.Localizer.GetEstimatedPosition().Y + 2 * Math.Sin(agent.Localizer.GetNormalisedHeading() + Math.PI / 2);
+        Double xLeft, yLeft;
+        xLeft = agent.Localizer.GetEstimatedPosition().X + 2 * Math.Cos(agent.Localizer.GetNormalisedHeading() + Math.PI / 2);
+        yLeft = agent.Localizer.GetEstimatedPosition().Y + 2 * Math.Sin(agent.Localizer.GetNormalisedHeading() + Math.PI / 2);
 
-        Double xPoR, yPoR;
-        xPoR = agent.Localizer.GetEstimatedPosition().X + 2 * Math.Cos(agent.Localizer.GetNormalisedHeading() - Math.PI / 2);
-        yPoR = agent.Localizer.GetEstimatedPosition().Y + 2 * Math.Sin(agent.Localizer.GetNormalisedHeading() - Math.PI / 2);
+        Double xRight, yRight;
+        xRight = agent.Localizer.GetEstimatedPosition().X + 2 * Math.Cos(agent.Localizer.GetNormalisedHeading() - Math.PI / 2);
+        yRight = agent.Localizer.GetEstimatedPosition().Y + 2 * Math.Sin(agent.Localizer.GetNormalisedHeading() - Math.PI / 2);
 
-        Double xPoBa, yPoBa;
-        xPoBa = agent.Localizer.GetEstimatedPosition().X + 2 * Math.Cos(agent.Localizer.GetNormalisedHeading());
-        yPoBa = agent.Localizer.GetEstimatedPosition().Y + 2 * Math.Sin(agent.Localizer.GetNormalisedHeading());
+        Double xAhead, yAhead;
+        xAhead = agent.Localizer.GetEstimatedPosition().X + 2 * Math.Cos(agent.Localizer.GetNormalisedHeading());
+        yAhead = agent.Localizer.GetEstimatedPosition().Y + 2 * Math.Sin(agent.Localizer.GetNormalisedHeading());
 
-        distanceMeter[0, 1] = Geometry.Distance(new Vector3(xPoL, yPoL, 0), location);
-        distanceMeter[1, 1] = Geometry.Distance(new Vector3(xPoF, yPoF, 0), location);
-        distanceMeter[2, 1] = Geometry.Distance(new Vector3(xPoR, yPoR, 0), location);
-        distanceMeter[3, 1] = Geometry.Distance(new Vector3(xPoBa, yPoBa, 0), location);
+        distanceMeter[0, 1] = Geometry.Distance(new Vector3(xBehind, yBehind, 0), location);
+        distanceMeter[1, 1] = Geometry.Distance(new Vector3(xLeft, yLeft, 0), location);
+        distanceMeter[2, 1] = Geometry.Distance(new Vector3(xRight, yRight, 0), location);
+        distanceMeter[3, 1] = Geometry.Distance(new Vector3(xAhead, yAhead, 0), location);
 
         // The exchange sort orders all four candidates by distance to location, so rows 0 and 1
         // hold the two nearest.
-        for (x = 0; x < 3; x++)
-            for (p = x + 1; p < 4; p++)
-                if (distanceMeter[p, 1] < distanceMeter[x, 1])
+        for (i = 0; i < 3; i++)
+            for (j = i + 1; j < 4; j++)
+                if (distanceMeter[j, 1] < distanceMeter[i, 1])
                 {
-                    t = distanceMeter[p, 0];
-                    y = distanceMeter[p, 1];
+                    tempCode = distanceMeter[j, 0];
+                    tempDistance = distanceMeter[j, 1];
 
-                    distanceMeter[p, 0] = distanceMeter[x, 0];
-                    distanceMeter[p, 1] = distanceMeter[x, 1];
-                    distanceMeter[x, 0] = t;
-                    distanceMeter[x, 1] = y;
+                    distanceMeter[j, 0] = distanceMeter[i, 0];
+                    distanceMeter[j, 1] = distanceMeter[i, 1];
+                    distanceMeter[i, 0] = tempCode;
+                    distanceMeter[i, 1] = tempDistance;
                 }
 
         Double d1 = 0, d2 = 0;
         switch ((int)distanceMeter[0, 0])
         {
             case 1:
-                d1 = Geometry.Distance(new Vector3(xPoL, yPoL, 0), Target);
+                d1 = Geometry.Distance(new Vector3(xBehind, yBehind, 0), Target);
                 break;
             case 2:
-                d1 = Geometry.Distance(new Vector3(xPoF, yPoF, 0), Target);
+                d1 = Geometry.Distance(new Vector3(xLeft, yLeft, 0), Target);
                 break;
             case 3:
-                d1 = Geometry.Distance(new Vector3(xPoR, yPoR, 0), Target);
+                d1 = Geometry.Distance(new Vector3(xRight, yRight, 0), Target);
                 break;
             case 4:
-                d1 = Geometry.Distance(new Vector3(xPoBa, yPoBa, 0), Target);
+                d1 = Geometry.Distance(new Vector3(xAhead, yAhead, 0), Target);
                 break;
         }
         switch ((int)distanceMeter[1, 0])
         {
             case 1:
-                d2 = Geometry.Distance(new Vector3(xPoL, yPoL, 0), Target);
+                d2 = Geometry.Distance(new Vector3(xBehind, yBehind, 0), Target);
                 break;
             case 2:
-                d2 = Geometry.Distance(new Vector3(xPoF, yPoF, 0), Target);
+                d2 = Geometry.Distance(new Vector3(xLeft, yLeft, 0), Target);
                 break;
             case 3:
-                d2 = Geometry.Distance(new Vector3(xPoR, yPoR, 0), Target);
+                d2 = Geometry.Distance(new Vector3(xRight, yRight, 0), Target);
                 break;
             case 4:
-                d2 = Geometry.Distance(new Vector3(xPoBa, yPoBa, 0), Target);
+                d2 = Geometry.Distance(new Vector3(xAhead, yAhead, 0), Target);
                 break;
         }
         // Of the two candidates nearest location, the one farther from Target is returned. A tie
@@ -1673,34 +1673,34 @@ sealed class SituationChecks
 
     public int FindSafestInterceptPoint(Vector3 location, Vector3 Target)
     {
-        Double xPoL, yPoL, xPoF, yPoF, xPoR, yPoR, xPoBa, yPoBa;
-        xPoL = agent.Localizer.GetEstimatedPosition().X - 2 * Math.Cos(agent.Localizer.GetNormalisedHeading());
-        yPoL = agent.Localizer.GetEstimatedPosition().Y - 2 * Math.Sin(agent.Localizer.GetNormalisedHeading());
+        Double xBehind, yBehind, xLeft, yLeft, xRight, yRight, xAhead, yAhead;
+        xBehind = agent.Localizer.GetEstimatedPosition().X - 2 * Math.Cos(agent.Localizer.GetNormalisedHeading());
+        yBehind = agent.Localizer.GetEstimatedPosition().Y - 2 * Math.Sin(agent.Localizer.GetNormalisedHeading());
 
-        xPoF = agent.Localizer.GetEstimatedPosition().X + 2 * Math.Cos(agent.Localizer.GetNormalisedHeading() + Math.PI / 2);
-        yPoF = agent.Localizer.GetEstimatedPosition().Y + 2 * Math.Sin(agent.Localizer.GetNormalisedHeading() + Math.PI / 2);
+        xLeft = agent.Localizer.GetEstimatedPosition().X + 2 * Math.Cos(agent.Localizer.GetNormalisedHeading() + Math.PI / 2);
+        yLeft = agent.Localizer.GetEstimatedPosition().Y + 2 * Math.Sin(agent.Localizer.GetNormalisedHeading() + Math.PI / 2);
 
-        xPoR = agent.Localizer.GetEstimatedPosition().X + 2 * Math.Cos(agent.Localizer.GetNormalisedHeading() - Math.PI / 2);
-        yPoR = agent.Localizer.GetEstimatedPosition().Y + 2 * Math.Sin(agent.Localizer.GetNormalisedHeading() - Math.PI / 2);
+        xRight = agent.Localizer.GetEstimatedPosition().X + 2 * Math.Cos(agent.Localizer.GetNormalisedHeading() - Math.PI / 2);
+        yRight = agent.Localizer.GetEstimatedPosition().Y + 2 * Math.Sin(agent.Localizer.GetNormalisedHeading() - Math.PI / 2);
 
-        xPoBa = agent.Localizer.GetEstimatedPosition().X + 2 * Math.Cos(agent.Localizer.GetNormalisedHeading());
-        yPoBa = agent.Localizer.GetEstimatedPosition().Y + 2 * Math.Sin(agent.Localizer.GetNormalisedHeading());
+        xAhead = agent.Localizer.GetEstimatedPosition().X + 2 * Math.Cos(agent.Localizer.GetNormalisedHeading());
+        yAhead = agent.Localizer.GetEstimatedPosition().Y + 2 * Math.Sin(agent.Localizer.GetNormalisedHeading());
 
 
-        Double dF, dR, dBa, dL;
+        Double dLeft, dRight, dAhead, dBehind;
         // Each candidate is scored by its distance to location plus its distance to Target.
-        dF = Geometry.Distance(new Vector3(xPoF, yPoF, 0), location) + Geometry.Distance(new Vector3(xPoF, yPoF, 0), Target);
-        dR = Geometry.Distance(new Vector3(xPoR, yPoR, 0), location) + Geometry.Distance(new Vector3(xPoR, yPoR, 0), Target);
-        dBa = Geometry.Distance(new Vector3(xPoBa, yPoBa, 0), location) + Geometry.Distance(new Vector3(xPoBa, yPoBa, 0), Target);
-        dL = Geometry.Distance(new Vector3(xPoL, yPoL, 0), location) + Geometry.Distance(new Vector3(xPoL, yPoL, 0), Target);
+        dLeft = Geometry.Distance(new Vector3(xLeft, yLeft, 0), location) + Geometry.Distance(new Vector3(xLeft, yLeft, 0), Target);
+        dRight = Geometry.Distance(new Vector3(xRight, yRight, 0), location) + Geometry.Distance(new Vector3(xRight, yRight, 0), Target);
+        dAhead = Geometry.Distance(new Vector3(xAhead, yAhead, 0), location) + Geometry.Distance(new Vector3(xAhead, yAhead, 0), Target);
+        dBehind = Geometry.Distance(new Vector3(xBehind, yBehind, 0), location) + Geometry.Distance(new Vector3(xBehind, yBehind, 0), Target);
 
         // The candidate with the largest combined distance wins. Any tie for the largest falls
         // through to 4, the point ahead.
-        if ((dL > dBa) & (dL > dF) & (dL > dR))
+        if ((dBehind > dAhead) & (dBehind > dLeft) & (dBehind > dRight))
             return 1;
-        else if ((dF > dL) & (dF > dR) & (dF > dBa))
+        else if ((dLeft > dBehind) & (dLeft > dRight) & (dLeft > dAhead))
             return 2;
-        else if ((dR > dL) & (dR > dF) & (dR > dBa))
+        else if ((dRight > dBehind) & (dRight > dLeft) & (dRight > dAhead))
             return 3;
         else
             return 4;
@@ -1881,20 +1881,20 @@ sealed class SituationChecks
 
     public bool IsFootPathBlocked()
     {
-        TinMan.Vector3 w = agent.BallPosition.Value;
+        TinMan.Vector3 ball = agent.BallPosition.Value;
         TinMan.Vector3 me = localiser.GetEstimatedPosition();
         double heading = localiser.GetNormalisedHeading();
         double x1, y1, x2, y2, x3, y3;
 
-        double kx = 15;
-        x1 = me.X + kx * Math.Cos(heading - Math.PI / 2);
-        y1 = me.Y + kx * Math.Sin(heading - Math.PI / 2);
+        double reach = 15;
+        x1 = me.X + reach * Math.Cos(heading - Math.PI / 2);
+        y1 = me.Y + reach * Math.Sin(heading - Math.PI / 2);
 
-        x2 = me.X + kx * Math.Cos(heading + Math.PI / 2);
-        y2 = me.Y + kx * Math.Sin(heading + Math.PI / 2);
+        x2 = me.X + reach * Math.Cos(heading + Math.PI / 2);
+        y2 = me.Y + reach * Math.Sin(heading + Math.PI / 2);
 
-        x3 = x1 + 2 * kx * Math.Cos(heading);
-        y3 = y1 + 2 * kx * Math.Sin(heading);
+        x3 = x1 + 2 * reach * Math.Cos(heading);
+        y3 = y1 + 2 * reach * Math.Sin(heading);
 
         double ux = x3 - x1;
         double vx = y3 - y1;
@@ -1903,10 +1903,10 @@ sealed class SituationChecks
 
         // This is the same parallelogram test as IsPointInQuad, inlined and inverted. A ball
         // outside the 30 m square ahead of the agent returns true at once.
-        if ((w.X - x1) * ux + (w.Y - y1) * vx < 0) return true;
-        if ((w.X - x3) * ux + (w.Y - y3) * vx > 0) return true;
-        if ((w.X - x1) * px + (w.Y - y1) * qx < 0) return true;
-        if ((w.X - x2) * px + (w.Y - y2) * qx > 0) return true;
+        if ((ball.X - x1) * ux + (ball.Y - y1) * vx < 0) return true;
+        if ((ball.X - x3) * ux + (ball.Y - y3) * vx > 0) return true;
+        if ((ball.X - x1) * px + (ball.Y - y1) * qx < 0) return true;
+        if ((ball.X - x2) * px + (ball.Y - y2) * qx > 0) return true;
 
         double xa = me.X + 0.15 * Math.Cos(heading + Math.PI / 2);
         double ya = me.Y + 0.15 * Math.Sin(heading + Math.PI / 2);
@@ -1933,9 +1933,9 @@ sealed class SituationChecks
         double yh = yg + 0.15 * Math.Sin(heading);
 
 
-        if (this.IsPointInQuad(w, new Vector3(xe, ye, 0), new Vector3(xf, yf, 0), new Vector3(xh, yh, 0), new Vector3(xg, yg, 0)))
+        if (this.IsPointInQuad(ball, new Vector3(xe, ye, 0), new Vector3(xf, yf, 0), new Vector3(xh, yh, 0), new Vector3(xg, yg, 0)))
             return true;
-        if (this.IsPointInQuad(w, new Vector3(xa, ya, 0), new Vector3(xb, yb, 0), new Vector3(xd, yd, 0), new Vector3(xc, yc, 0)))
+        if (this.IsPointInQuad(ball, new Vector3(xa, ya, 0), new Vector3(xb, yb, 0), new Vector3(xd, yd, 0), new Vector3(xc, yc, 0)))
             return true;
 
         return false;
