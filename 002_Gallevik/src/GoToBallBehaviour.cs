@@ -7,7 +7,7 @@ using TinMan.RoboViz;
 
 internal sealed class GoToBallBehaviour : PlayerContext 
 {
-	public GoToBallBehaviour(int name, PlayerBrain teamMate, WalkController opponent, ParticleLocaliser ball, SituationChecks field) : base(name, teamMate, opponent, ball, field)
+	public GoToBallBehaviour(int agentID, PlayerBrain _state, WalkController _brain, ParticleLocaliser _localizer, SituationChecks _geometry) : base(agentID, _state, _brain, _localizer, _geometry)
 	{
 	}
 
@@ -28,13 +28,13 @@ internal sealed class GoToBallBehaviour : PlayerContext
 				geometry.IsFootPathBlocked();
 				// BallPosition() is nullable. If it has no value, .Value throws and the catch at
 				// the end issues a stop for this cycle.
-				double r = Geometry.Distance(localizer.GetEstimatedPosition(), BallPosition().Value);
-				bool mod = false;
-				// mod is set only when the kick-in's side is not this team's side. Every mod
+				double ballDistance = Geometry.Distance(localizer.GetEstimatedPosition(), BallPosition().Value);
+				bool opponentKickIn = false;
+				// opponentKickIn is set only when the kick-in's side is not this team's side. Every opponentKickIn
 				// branch below sits above the plain goalkeeper branch, so during such a kick-in
 				// the keeper never dribbles.
 				if ((state.Percepts.PlayMode == PlayMode.KickInRight && state.GetTeamSide () == FieldSide.Left) || (state.Percepts.PlayMode == PlayMode.KickInLeft && state.GetTeamSide () == FieldSide.Right))
-					mod = true;
+					opponentKickIn = true;
 				ScoredObservation attackerTrack = state.LandmarkTracks[state.TeamRoster.attackerId];
 				geometry.FindPlayerWithinRange(1);
 				// A kick already in progress is started again with the same motion, so the
@@ -63,22 +63,22 @@ internal sealed class GoToBallBehaviour : PlayerContext
 					state.ExecuteCommand (turnTowardsBall); 
 				}
 				
-				else if (mod && state.GetRolePosition() == PlayerRole.Goalkeeper)
+				else if (opponentKickIn && state.GetRolePosition() == PlayerRole.Goalkeeper)
 				{ 
 
 					// During the kick-in the keeper only faces the ball within 3 m and approaches
 					// it otherwise.
-					if (r < 3)
+					if (ballDistance < 3)
 						state.ExecuteActionType (PlayerTask.FaceBall);
 					else
 						state.ExecuteActionType (PlayerTask.ApproachBall);
 				}
 
-				else if(mod && BallPosition().Value.Y < 0  && BallPosition().Value.X > SituationChecks.OwnGoalLineX / 4 && state.GetRolePosition() == PlayerRole.RightSupport)
+				else if(opponentKickIn && BallPosition().Value.Y < 0  && BallPosition().Value.X > SituationChecks.OwnGoalLineX / 4 && state.GetRolePosition() == PlayerRole.RightSupport)
 				{
 					// Within 4 m of the ball this role blocks the path to its own goal centre
 					// instead of approaching.
-					if (r<4)
+					if (ballDistance<4)
 					{
 						BlockPathAction goToA = new BlockPathAction(SituationChecks.OwnGoalCentre);
 						state.ExecuteCommand (goToA);
@@ -86,20 +86,9 @@ internal sealed class GoToBallBehaviour : PlayerContext
 					else
 					state.ExecuteActionType (PlayerTask.ApproachBall);
 				}
-				else if(mod && BallPosition().Value.Y > 0  && BallPosition().Value.X > SituationChecks.OwnGoalLineX / 4 && state.GetRolePosition() == PlayerRole.LeftSupport)
+				else if(opponentKickIn && BallPosition().Value.Y > 0  && BallPosition().Value.X > SituationChecks.OwnGoalLineX / 4 && state.GetRolePosition() == PlayerRole.LeftSupport)
 				{
-					if (r<4)
-					{
-						BlockPathAction goToA = new BlockPathAction(SituationChecks.OwnGoalCentre);
-						state.ExecuteCommand (goToA);
-					}
-
-					else
-					state.ExecuteActionType (PlayerTask.ApproachBall);
-				}
-				else if(mod&& BallPosition().Value.Y < 0 && BallPosition().Value.X < SituationChecks.OwnGoalLineX/4 && state.GetRolePosition() == PlayerRole.RightMidField)
-				{
-					if (r<4)
+					if (ballDistance<4)
 					{
 						BlockPathAction goToA = new BlockPathAction(SituationChecks.OwnGoalCentre);
 						state.ExecuteCommand (goToA);
@@ -108,9 +97,20 @@ internal sealed class GoToBallBehaviour : PlayerContext
 					else
 					state.ExecuteActionType (PlayerTask.ApproachBall);
 				}
-				else if(mod && BallPosition().Value.Y > 0 && BallPosition().Value.X < SituationChecks.OwnGoalLineX/4 && state.GetRolePosition() == PlayerRole.LeftMidfield)
+				else if(opponentKickIn&& BallPosition().Value.Y < 0 && BallPosition().Value.X < SituationChecks.OwnGoalLineX/4 && state.GetRolePosition() == PlayerRole.RightMidField)
 				{
-					if (r<4)
+					if (ballDistance<4)
+					{
+						BlockPathAction goToA = new BlockPathAction(SituationChecks.OwnGoalCentre);
+						state.ExecuteCommand (goToA);
+					}
+
+					else
+					state.ExecuteActionType (PlayerTask.ApproachBall);
+				}
+				else if(opponentKickIn && BallPosition().Value.Y > 0 && BallPosition().Value.X < SituationChecks.OwnGoalLineX/4 && state.GetRolePosition() == PlayerRole.LeftMidfield)
+				{
+					if (ballDistance<4)
 					{
 						BlockPathAction goToA = new BlockPathAction(SituationChecks.OwnGoalCentre);
 						state.ExecuteCommand (goToA);
@@ -121,7 +121,7 @@ internal sealed class GoToBallBehaviour : PlayerContext
 				else if (state.GetRolePosition() == PlayerRole.Goalkeeper)
 				{
 					// Outside a kick-in, the keeper dribbles only when the ball is within 1 m.
-					if (r < 1)
+					if (ballDistance < 1)
 						state.ExecuteActionType (PlayerTask.DribbleTowardsGoal);
 					else
                         state.ExecuteActionType (PlayerTask.ApproachBall);
@@ -132,9 +132,9 @@ internal sealed class GoToBallBehaviour : PlayerContext
 					Vector3? intercept = null;
 					// Both values are out arguments, so the callee always overwrites these initial
 					// values.
-					double t = 100;
+					double nearestDistance = 100;
 
-					int realTeammate = geometry.FindNearestTeammate(BallPosition().Value, out intercept, out t);
+					int realTeammate = geometry.FindNearestTeammate(BallPosition().Value, out intercept, out nearestDistance);
 
 					// These are the default support spots, 1.5 m goalward of the ball and 1.5 m to
 					// each side. For example, a ball at (2, 1) gives ptRight (0.5, 2.5) and ptLeft
@@ -441,9 +441,9 @@ internal sealed class GoToBallBehaviour : PlayerContext
 	private void ShowInterceptInfo(Vector3? a)
 	{
 	
-        ValueWrapper a4 = new WalkToAction(new string[] { 
+        ValueWrapper walk = new WalkToAction(new string[] { 
             StringTable.Lookup(-2094383429), StringTable.Lookup(-2094385787), StringTable.Lookup(-2094383344), StringTable.Lookup(-2094383274), StringTable.Lookup(-2094383353), StringTable.Lookup(-2094383442) }); 
-		state.PerformAction (a, null, false, ref a4);
+		state.PerformAction (a, null, false, ref walk);
 
 
 	}
@@ -478,14 +478,12 @@ internal sealed class GoToBallBehaviour : PlayerContext
 
 	public bool IsLineBlocked(Vector3 ptA, Vector3 ptB, bool searchTrail)
 	{
-		Vector3 a = ptA;
-		Vector3 b = ptB;
 
 		////m = (y2-y1)/(x2-x1)		y-y1 = m(x-x1)
-		double m = (b.Y - a.Y)/(b.X - a.X);
+		double m = (ptB.Y - ptA.Y)/(ptB.X - ptA.X);
 		// When ptA and ptB share an X, the double division gives an infinite or NaN slope instead
 		// of throwing.
-		double yInt = a.Y - m * a.X;
+		double yInt = ptA.Y - m * ptA.X;
 
 		double knownValue, value;
 
@@ -495,9 +493,9 @@ internal sealed class GoToBallBehaviour : PlayerContext
 			// Only markers past ptB in X and within 3 m of it are counted, and only if they lie
 			// within 1 m vertically of the line. OpponentCircles is indexed like OtherMarkers, so
 			// it needs at least as many entries.
-			if (OtherMarkers()[i].offset.X > b.X)
+			if (OtherMarkers()[i].offset.X > ptB.X)
 			{
-			if(Geometry.Distance(OtherMarkers()[i].offset, b) < 3)
+			if(Geometry.Distance(OtherMarkers()[i].offset, ptB) < 3)
 				{
 					value = m * OtherMarkers()[i].offset.X + yInt;
 					knownValue = OtherMarkers()[i].offset.Y;
@@ -548,10 +546,10 @@ internal sealed class GoToBallBehaviour : PlayerContext
 		
 	}
 
-	public bool IsAimedAtGoal(List<LandmarkPosition> p, Vector3 ballPosition, Polar? pPubGoal, double alpha, int value)
+	public bool IsAimedAtGoal(List<LandmarkPosition> landmarks, Vector3 ballPosition, Polar? pPubGoal, double headingOffset, int generation)
 	{
-		// A value above 300 bypasses every geometric test.
-		if (value > 300)
+		// A generation above 300 bypasses every geometric test.
+		if (generation > 300)
 			return true;
 		bool rightSide = false;
 		bool facingAGoal = false;
@@ -567,27 +565,27 @@ internal sealed class GoToBallBehaviour : PlayerContext
 		double distPubLeft = 150;
 		double distPubOp = 150;
 		
-		if(p != null)
+		if(landmarks != null)
 		{
 			
-		foreach(LandmarkPosition l in p)
+		foreach(LandmarkPosition landmark in landmarks)
 		{
-			if(l.Landmark == Landmark.GoalRightTop)
+			if(landmark.Landmark == Landmark.GoalRightTop)
 			{
-				distPubLeft = l.PolarPosition.Distance;
-				thetaPubLeft = l.PolarPosition.Theta.Degrees + alpha;
+				distPubLeft = landmark.PolarPosition.Distance;
+				thetaPubLeft = landmark.PolarPosition.Theta.Degrees + headingOffset;
 			}
-			if(l.Landmark == Landmark.GoalRightBottom)
+			if(landmark.Landmark == Landmark.GoalRightBottom)
 			{
-				distPubOp = l.PolarPosition.Distance;
-				thetaPubOp = l.PolarPosition.Theta.Degrees + alpha;
+				distPubOp = landmark.PolarPosition.Distance;
+				thetaPubOp = landmark.PolarPosition.Theta.Degrees + headingOffset;
 			}
 
 		}
 
 
 		// Uses the bearing of whichever post is nearer. Close to goal (|Y| < 1.05 and X > 7), the
-		// accepted bearing window widens toward that post's side. When p is not null, the method
+		// accepted bearing window widens toward that post's side. When landmarks is not null, the method
 		// returns here and never reaches the line test below.
 		if (Math.Abs (distPubLeft) < Math.Abs (distPubOp)) {
 			if (Math.Abs (yValue) < SituationChecks.GoalPostHalfWidth && xValue > 7) {
@@ -832,11 +830,11 @@ internal sealed class GoToBallBehaviour : PlayerContext
 
 		for (int i= 0; i< 2; i++) {
 
-			ScoredObservation id = Markers() [i + 8];
+			ScoredObservation marker = Markers() [i + 8];
 			// A marker with range -1 gets a penalty of 50 and no distance or angle. If both
 			// markers have range -1, both denominators are 0, the scores are NaN, and the method
 			// returns PlayerNumber().
-			if (id.range == -1) {
+			if (marker.range == -1) {
 				arrDist [i, 3] = 50;
 				continue;
 			}
@@ -844,10 +842,10 @@ internal sealed class GoToBallBehaviour : PlayerContext
 			//angle
 			//defending
 
-			arrDist [i, 1] = Geometry.Distance (id.offset, BallPosition ().Value);
-			arrDist [i, 2] = geometry.GetAngleDifference (id.offset, BallPosition ().Value, id.heading);
+			arrDist [i, 1] = Geometry.Distance (marker.offset, BallPosition ().Value);
+			arrDist [i, 2] = geometry.GetAngleDifference (marker.offset, BallPosition ().Value, marker.heading);
 
-			if (id.rank == 1)
+			if (marker.rank == 1)
 				arrDist [i, 3] = 5;
 
 			if (geometry.IsWalkPathBlocked ())
@@ -1057,10 +1055,10 @@ internal sealed class GoToBallBehaviour : PlayerContext
 	{
 
 		bool value = true; 
-		int rmate = assignMarker ();
+		int marker = assignMarker ();
 		// This check also writes the chosen marker number into FirstRoleNumber.
-		state.FirstRoleNumber = rmate;
-		if(rmate != PlayerNumber())
+		state.FirstRoleNumber = marker;
+		if(marker != PlayerNumber())
 		{
 			value = false;
 		}
