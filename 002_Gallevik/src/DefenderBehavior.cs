@@ -62,48 +62,48 @@ sealed class DefenderBehavior : PlayerContext
                 closestPlayerNumber = geometry.FindNearestTeammate(BallPosition().Value, out closestTeammatePosition, out closestTeammateDistance);
             }
 
-            // For any other role this target stays in place, and ey and tempX stay 0.
+            // For any other role this target stays in place, and blockY and blockX stay 0.
             Vector3 ourNewPoint = new Vector3(-7, 0, 0);
-            double ey = 0;
-            double tempX = 0;
+            double blockY = 0;
+            double blockX = 0;
             // Needs at least two landmark tracks; otherwise the indexer throws and the catch
             // handles it.
             ScoredObservation trackedBall = state.LandmarkTracks[1];
 
-            // Right defender: the home point is on the penalty line at y -0.7. tempX moves 1.2 off
+            // Right defender: the home point is on the penalty line at y -0.7. blockX moves 1.2 off
             // the goal line when the ball is at positive Y and the tracked offset lies in the quad
             // from (-10.8,-1.5) to (-9.7,0).
             if (state.GetRolePosition() == PlayerRole.RightDefense)
             {
                 ourNewPoint = new Vector3(SituationChecks.OwnPenaltyAreaX, -0.7, 0);
-                ey = -0.9;
+                blockY = -0.9;
                 if (BallPosition().Value.Y > 0 && geometry.IsPointInQuad(trackedBall.offset, new Vector3(-10.8, -1.5, 0), new Vector3(-10.8, 0, 0), new Vector3(-9.7, 0, 0), new Vector3(-9.7, -1.5, 0)))
                 {
-                    tempX = SituationChecks.OwnGoalLineX + 1.2;
+                    blockX = SituationChecks.OwnGoalLineX + 1.2;
                 }
                 else
                 {
-                    tempX = SituationChecks.OwnGoalLineX;
+                    blockX = SituationChecks.OwnGoalLineX;
                 }
             }
             else if (state.GetRolePosition() == PlayerRole.LeftDefense)
             {
-                // Left defender mirrors the right one: ey is +0.9 and the quad spans y 0 to 1.5.
+                // Left defender mirrors the right one: blockY is +0.9 and the quad spans y 0 to 1.5.
                 ourNewPoint = new Vector3(SituationChecks.OwnGoalLineX + 1.3, 0.7, 0);
-                ey = 0.9;
+                blockY = 0.9;
                 if (BallPosition().Value.Y < 0 && geometry.IsPointInQuad(trackedBall.offset, new Vector3(-10.8, 0, 0), new Vector3(-10.8, 1.5, 0), new Vector3(-9.7, 1.5, 0), new Vector3(-9.7, 0, 0)))
                 {
-                    tempX = SituationChecks.OwnGoalLineX + 1.2;
+                    blockX = SituationChecks.OwnGoalLineX + 1.2;
                 }
                 else
                 {
-                    tempX = SituationChecks.OwnGoalLineX;
+                    blockX = SituationChecks.OwnGoalLineX;
                 }
             }
             else if (state.GetRolePosition() == PlayerRole.CenterDefense)
             {
                 ourNewPoint = new Vector3(SituationChecks.OwnPenaltyAreaX + 1.7, 0, 0);
-                ey = 0;
+                blockY = 0;
             }
 
             double ourDistToBall = Geometry.Distance(localizer.GetEstimatedPosition(), BallPosition().Value);
@@ -152,9 +152,9 @@ sealed class DefenderBehavior : PlayerContext
                 }
             }
 
-            // The tempX equality holds only because both sides compute OwnGoalLineX + 1.2 the same
+            // The blockX equality holds only because both sides compute OwnGoalLineX + 1.2 the same
             // way. Changing one 1.2 breaks the match.
-            if ((state.GetRolePosition() == PlayerRole.RightDefense || state.GetRolePosition() == PlayerRole.LeftDefense) && tempX == SituationChecks.OwnGoalLineX + 1.2 && localizer.GetEstimatedPosition().X < SituationChecks.OwnGoalLineX + 0.8 && Math.Abs(localizer.GetEstimatedPosition().Y) < 1.3)
+            if ((state.GetRolePosition() == PlayerRole.RightDefense || state.GetRolePosition() == PlayerRole.LeftDefense) && blockX == SituationChecks.OwnGoalLineX + 1.2 && localizer.GetEstimatedPosition().X < SituationChecks.OwnGoalLineX + 0.8 && Math.Abs(localizer.GetEstimatedPosition().Y) < 1.3)
             {
                 specialConfCase = true;
             }
@@ -262,8 +262,8 @@ sealed class DefenderBehavior : PlayerContext
                             }
                             else
                             {
-                                // Side defenders block at (tempX, ±0.9).
-                                state.ExecuteCommand(new BlockPathAction(new Vector3(tempX, ey, 0)));
+                                // Side defenders block at (blockX, ±0.9).
+                                state.ExecuteCommand(new BlockPathAction(new Vector3(blockX, blockY, 0)));
                             }
                         }
                         else if (shouldClear)
@@ -294,7 +294,7 @@ sealed class DefenderBehavior : PlayerContext
                             {
                                 if (state.GetRolePosition() == PlayerRole.RightDefense || state.GetRolePosition() == PlayerRole.LeftDefense)
                                 {
-                                    state.ExecuteCommand(new ApproachAction(new Vector3(tempX, ey, 0)));
+                                    state.ExecuteCommand(new ApproachAction(new Vector3(blockX, blockY, 0)));
                                     return;
                                 }
                             }
