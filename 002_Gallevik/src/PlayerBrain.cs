@@ -1642,8 +1642,6 @@ class PlayerBrain : SoccerAgent {
             }
         }
 
-        Vector3 best = candidates[bestIndex];
-
-        return best;
+        return candidates[bestIndex];
     }
 }

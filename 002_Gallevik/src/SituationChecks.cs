@@ -1386,8 +1386,7 @@ sealed class SituationChecks
         double cx = sx + radius * Math.Cos(angle);
         double cy = sy + radius * Math.Sin(angle);
 
-        bool isNear = Math.Pow(cx - point.X, 2) + Math.Pow(cy - point.Y, 2) < Math.Pow(radius, 2);
-        return isNear;
+        return Math.Pow(cx - point.X, 2) + Math.Pow(cy - point.Y, 2) < Math.Pow(radius, 2);
     }
 
     public bool IsPointInFarGoalMouth(Vector3 point, Vector3 reference, double range)
@@ -1826,8 +1825,7 @@ sealed class SituationChecks
 
     public bool IsBallLineOfSightBlocked()
     {
-        bool isBlocked = this.IsOpponentBlockingLine(agent.Localizer.GetEstimatedPosition(), agent.BallPosition.Value, true);
-        return isBlocked;
+        return this.IsOpponentBlockingLine(agent.Localizer.GetEstimatedPosition(), agent.BallPosition.Value, true);
     }
 
     public bool IsOpponentBlockingLine(Vector3 start, Vector3 end, bool visualise)
