@@ -30,6 +30,6 @@ public sealed class ScoredObservation {
 	}
 
 	public void PrintSummary() {
-		Console.WriteLine(string.Concat(StringTable.Lookup(-2094385796), (object)number, StringTable.Lookup(-2094385822), (object)location, StringTable.Lookup(-2094385839), (object)offset));
+		Console.WriteLine(string.Concat(StringTable.Lookup(-2094385796), number, StringTable.Lookup(-2094385822), location, StringTable.Lookup(-2094385839), offset));
 	}
 }
