@@ -37,20 +37,20 @@ class Formation
     }//Constructor
 
 
-    public PlayerRole GetRole(PlayerBrain it)
+    public PlayerRole GetRole(PlayerBrain agent)
     {
-        UpdateRoles(it);
-        return roles[it.UniformNumber];
+        UpdateRoles(agent);
+        return roles[agent.UniformNumber];
     }
 
-    public void UpdateRoles(PlayerBrain it)
+    public void UpdateRoles(PlayerBrain agent)
     {
         previousAttackerId = attackerId;
-        attackerId = FindMostVotedPlayer(it);            
+        attackerId = FindMostVotedPlayer(agent);            
 
         // Roles are rebuilt only when the vote changes or in the first 200 cycle frames; otherwise
         // the last assignment is kept.
-        if (previousAttackerId != attackerId || it.CycleFrame < 200)
+        if (previousAttackerId != attackerId || agent.CycleFrame < 200)
         {
             roles[1] = PlayerRole.Goalie;
             roles[2] = PlayerRole.Unassigned;
@@ -68,7 +68,7 @@ class Formation
             // below a quarter of the own goal line X.
             if (attackerId > 1 && attackerId <= 4)
             {
-                if (it.BallPosition.Value.X < SituationChecks.OwnGoalLineX / 4.0)
+                if (agent.BallPosition.Value.X < SituationChecks.OwnGoalLineX / 4.0)
                 {
                     roles[attackerId] = PlayerRole.CenterDefense;
                 }
@@ -84,8 +84,8 @@ class Formation
 
             // Order matters: defenders take three free players first, then the other six roles go
             // to those left.
-            AssignDefenders(it);
-            AssignMidfieldAndForwards(it);
+            AssignDefenders(agent);
+            AssignMidfieldAndForwards(agent);
 
         }
     }
@@ -94,9 +94,9 @@ class Formation
     /// Picks the attacker among the three players nearest the ball, after penalties and a bonus for
     /// the current attacker.
     /// </summary>
-    public void ChooseAttacker(PlayerBrain it)
+    public void ChooseAttacker(PlayerBrain agent)
     {
-        List<PlayerScore> l = new List<PlayerScore>();
+        List<PlayerScore> ranking = new List<PlayerScore>();
         int i;
         double weight;
 
@@ -104,71 +104,71 @@ class Formation
         {
             weight = 1000;
             // Players with no range reading get 1000, pushing them behind nearby seen players.
-            if (it.LandmarkTracks[i].range > 0)
-                weight = Geometry.Distance(it.LandmarkTracks[i].offset, it.BallPosition.Value);
-            l.Add(new PlayerScore(i, weight));
+            if (agent.LandmarkTracks[i].range > 0)
+                weight = Geometry.Distance(agent.LandmarkTracks[i].offset, agent.BallPosition.Value);
+            ranking.Add(new PlayerScore(i, weight));
         }//for
-        l.Sort(new Comparison<PlayerScore>(PlayerScore.CompareAscending));
-        List<PlayerScore> ch = new List<PlayerScore>();
+        ranking.Sort(new Comparison<PlayerScore>(PlayerScore.CompareAscending));
+        List<PlayerScore> shortlist = new List<PlayerScore>();
         for (int j = 0; j < 3; ++j)
         {
-            ScoredObservation p = it.LandmarkTracks[l[j].PlayerNumber];
-            double distance = Geometry.Distance(it.BallPosition.Value, p.offset);
-            if (p.rank == 1)
+            ScoredObservation track = agent.LandmarkTracks[ranking[j].PlayerNumber];
+            double distance = Geometry.Distance(agent.BallPosition.Value, track.offset);
+            if (track.rank == 1)
             {
                 // A track with rank 1 is pushed back by 10 when over 0.65 from the ball or inside
                 // X < -8.7 with |Y| < 2.
-                if (distance > 0.65 || (p.offset.X < -8.7 && Math.Abs(p.offset.Y) < 2))
+                if (distance > 0.65 || (track.offset.X < -8.7 && Math.Abs(track.offset.Y) < 2))
                 {
                     distance += 10;
                 }
             }
             // A player more than 0.1 past the ball in X and over 0.75 away gets 5 added.
-            if (p.offset.X - it.BallPosition.Value.X > 0.1 && Geometry.Distance(p.offset, it.BallPosition.Value) > 0.75)
+            if (track.offset.X - agent.BallPosition.Value.X > 0.1 && Geometry.Distance(track.offset, agent.BallPosition.Value) > 0.75)
             {
                 distance += 5;
             }
             // The current attacker gets 5 off: at 1.2 from the ball it scores -3.8 and beats an
             // unpenalised rival at 0.3.
-            if (p.number == attackerId)
+            if (track.number == attackerId)
                 distance -= 5;
                             
-            ch.Add(new PlayerScore(p.number, distance));                
+            shortlist.Add(new PlayerScore(track.number, distance));                
         }
-        ch.Sort(new Comparison<PlayerScore>(PlayerScore.CompareAscending));
+        shortlist.Sort(new Comparison<PlayerScore>(PlayerScore.CompareAscending));
 
-        attackerId = ch[0].PlayerNumber;
-        roles[ch[0].PlayerNumber] = PlayerRole.Attacker;
+        attackerId = shortlist[0].PlayerNumber;
+        roles[shortlist[0].PlayerNumber] = PlayerRole.Attacker;
     }//ChooseAttacker
 
     /// <summary>
     /// Assign Roles for Defenders
     /// </summary>
-    /// <param name="it"></param>
-    public void AssignDefenders(PlayerBrain it)
+    /// <param name="agent"></param>
+    public void AssignDefenders(PlayerBrain agent)
     {
         int n1 = -1;
         int n2 = -1;
         int n3 = -1;
-        List<PlayerScore> l = new List<PlayerScore>();
+        List<PlayerScore> ranking = new List<PlayerScore>();
         // Free seen players weigh their distance to the own goal centre, unseen free ones 1000,
         // and taken ones 5000, so taken players sort last.
         for (int i = 1; i <= SituationChecks.PlayerCount; ++i)
         {
             double weight = 1000;
-            if (roles[i] == PlayerRole.Unassigned && it.LandmarkTracks[i].range > 0)
-                weight = Geometry.Distance(it.LandmarkTracks[i].offset, SituationChecks.OwnGoalCentre);
+            if (roles[i] == PlayerRole.Unassigned && agent.LandmarkTracks[i].range > 0)
+                weight = Geometry.Distance(agent.LandmarkTracks[i].offset, SituationChecks.OwnGoalCentre);
             else if (roles[i] != PlayerRole.Unassigned)
                 weight = 5000;
-            l.Add(new PlayerScore(i, weight));
+            ranking.Add(new PlayerScore(i, weight));
         }//for
-        l.Sort(new Comparison<PlayerScore>(PlayerScore.CompareAscending));
-        n1 = l[0].PlayerNumber;
-        n2 = l[1].PlayerNumber;
-        n3 = l[2].PlayerNumber;            
+        ranking.Sort(new Comparison<PlayerScore>(PlayerScore.CompareAscending));
+        n1 = ranking[0].PlayerNumber;
+        n2 = ranking[1].PlayerNumber;
+        n3 = ranking[2].PlayerNumber;            
         // Of the two nearest, smaller Y goes right and larger Y left; the third nearest becomes
         // centre.
-        if (it.LandmarkTracks[n1].offset.Y < it.LandmarkTracks[n2].offset.Y)
+        if (agent.LandmarkTracks[n1].offset.Y < agent.LandmarkTracks[n2].offset.Y)
         {
             roles[n1] = PlayerRole.RightDefense;
             roles[n2] = PlayerRole.LeftDefense;
@@ -182,35 +182,35 @@ class Formation
         roles[n3] = PlayerRole.CenterDefense;
     }//AssignDefenders
 
-    public void AssignMidfieldAndForwards(PlayerBrain it)
+    public void AssignMidfieldAndForwards(PlayerBrain agent)
     {
-        List<PlayerScore> l = new List<PlayerScore>();            
+        List<PlayerScore> ranking = new List<PlayerScore>();            
         int i;
         double weight;
 
         // Ball X below the opponent goal line X: rank by distance to own goal, nearest pair
         // midfield, then support, then forwards.
-        if (it.BallPosition.Value.X < SituationChecks.OpponentGoalLineX)
+        if (agent.BallPosition.Value.X < SituationChecks.OpponentGoalLineX)
         {
             for (i = 1; i <= SituationChecks.PlayerCount; ++i)
             {
                 weight = 1000;
-                if (roles[i] == PlayerRole.Unassigned && it.LandmarkTracks[i].range > 0)
-                    weight = Geometry.Distance(it.LandmarkTracks[i].offset, SituationChecks.OwnGoalCentre);
+                if (roles[i] == PlayerRole.Unassigned && agent.LandmarkTracks[i].range > 0)
+                    weight = Geometry.Distance(agent.LandmarkTracks[i].offset, SituationChecks.OwnGoalCentre);
                 else if (roles[i] != PlayerRole.Unassigned)
                     weight = 5000;
-                l.Add(new PlayerScore(i, weight));
+                ranking.Add(new PlayerScore(i, weight));
             }//for
-            l.Sort(new Comparison<PlayerScore>(PlayerScore.CompareAscending));
-            int n1 = l[0].PlayerNumber;
-            int n2 = l[1].PlayerNumber;
-            int n3 = l[2].PlayerNumber;
-            int n4 = l[3].PlayerNumber;
-            int n5 = l[4].PlayerNumber;
-            int n6 = l[5].PlayerNumber;
+            ranking.Sort(new Comparison<PlayerScore>(PlayerScore.CompareAscending));
+            int n1 = ranking[0].PlayerNumber;
+            int n2 = ranking[1].PlayerNumber;
+            int n3 = ranking[2].PlayerNumber;
+            int n4 = ranking[3].PlayerNumber;
+            int n5 = ranking[4].PlayerNumber;
+            int n6 = ranking[5].PlayerNumber;
 
             //Side Players
-            if (it.LandmarkTracks[n1].offset.Y > it.LandmarkTracks[n2].offset.Y)
+            if (agent.LandmarkTracks[n1].offset.Y > agent.LandmarkTracks[n2].offset.Y)
             {
                 roles[n1] = PlayerRole.LeftMidfield;
                 roles[n2] = PlayerRole.RightMidField;
@@ -222,7 +222,7 @@ class Formation
                 roles[n1] = PlayerRole.RightMidField;
             }
 
-            if (it.LandmarkTracks[n3].offset.Y > it.LandmarkTracks[n4].offset.Y)
+            if (agent.LandmarkTracks[n3].offset.Y > agent.LandmarkTracks[n4].offset.Y)
             {
                 roles[n3] = PlayerRole.LeftSupport;
                 roles[n4] = PlayerRole.RightSupport;
@@ -234,7 +234,7 @@ class Formation
                 roles[n3] = PlayerRole.RightSupport;
             }
 
-            if (it.LandmarkTracks[n5].offset.Y > it.LandmarkTracks[n6].offset.Y)
+            if (agent.LandmarkTracks[n5].offset.Y > agent.LandmarkTracks[n6].offset.Y)
             {
                 roles[n5] = PlayerRole.LeftForward;
                 roles[n6] = PlayerRole.RightForward;
@@ -251,22 +251,22 @@ class Formation
             for (i = 1; i <= SituationChecks.PlayerCount; ++i)
             {
                 weight = 1000;
-                if (roles[i] == PlayerRole.Unassigned && it.LandmarkTracks[i].range > 0)
-                    weight = Geometry.Distance(it.LandmarkTracks[i].offset, it.BallPosition.Value);
+                if (roles[i] == PlayerRole.Unassigned && agent.LandmarkTracks[i].range > 0)
+                    weight = Geometry.Distance(agent.LandmarkTracks[i].offset, agent.BallPosition.Value);
                 else if (roles[i] != PlayerRole.Unassigned)
                     weight = 5000;
-                l.Add(new PlayerScore(i, weight));
+                ranking.Add(new PlayerScore(i, weight));
             }//for
-            l.Sort(new Comparison<PlayerScore>(PlayerScore.CompareAscending));
-            int n1 = l[0].PlayerNumber;
-            int n2 = l[1].PlayerNumber;
-            int n3 = l[2].PlayerNumber;
-            int n4 = l[3].PlayerNumber;
-            int n5 = l[4].PlayerNumber;
-            int n6 = l[5].PlayerNumber;
+            ranking.Sort(new Comparison<PlayerScore>(PlayerScore.CompareAscending));
+            int n1 = ranking[0].PlayerNumber;
+            int n2 = ranking[1].PlayerNumber;
+            int n3 = ranking[2].PlayerNumber;
+            int n4 = ranking[3].PlayerNumber;
+            int n5 = ranking[4].PlayerNumber;
+            int n6 = ranking[5].PlayerNumber;
 
             //Side Players
-            if (it.LandmarkTracks[n5].offset.Y > it.LandmarkTracks[n6].offset.Y)
+            if (agent.LandmarkTracks[n5].offset.Y > agent.LandmarkTracks[n6].offset.Y)
             {
                 roles[n5] = PlayerRole.LeftMidfield;
                 roles[n6] = PlayerRole.RightMidField;
@@ -278,7 +278,7 @@ class Formation
                 roles[n5] = PlayerRole.RightMidField;
             }
 
-            if (it.LandmarkTracks[n3].offset.Y > it.LandmarkTracks[n4].offset.Y)
+            if (agent.LandmarkTracks[n3].offset.Y > agent.LandmarkTracks[n4].offset.Y)
             {
                 roles[n3] = PlayerRole.LeftForward;
                 roles[n4] = PlayerRole.RightForward;
@@ -290,7 +290,7 @@ class Formation
                 roles[n3] = PlayerRole.RightForward;
             }
 
-            if (it.LandmarkTracks[n1].offset.Y > it.LandmarkTracks[n2].offset.Y)
+            if (agent.LandmarkTracks[n1].offset.Y > agent.LandmarkTracks[n2].offset.Y)
             {
                 roles[n1] = PlayerRole.LeftSupport;
                 roles[n2] = PlayerRole.RightSupport;
@@ -306,16 +306,16 @@ class Formation
     /// Counts how many KickIndices entries 1 to PlayerCount name each player and returns the player
     /// with the most.
     /// </summary>
-    public int FindMostVotedPlayer(PlayerBrain it)
+    public int FindMostVotedPlayer(PlayerBrain agent)
     {
-        int[] l = new int[SituationChecks.PlayerCount + 1];
+        int[] votes = new int[SituationChecks.PlayerCount + 1];
         for (int i = 1; i < SituationChecks.PlayerCount + 1; ++i)
         {
-            l[i] = 0;
+            votes[i] = 0;
             for (int j = 1; j < SituationChecks.PlayerCount + 1; ++j)
             {
-                if (it.KickIndices[j] == i)
-                    ++l[i];
+                if (agent.KickIndices[j] == i)
+                    ++votes[i];
             }//for
         }//for
         int index = -1;
@@ -324,9 +324,9 @@ class Formation
         {
             // Only a strictly higher count replaces the leader, so ties go to the lowest number:
             // three votes each for 5 and 9 gives 5. No votes at all gives 1.
-            if (l[i] > max)
+            if (votes[i] > max)
             {
-                max = l[i];
+                max = votes[i];
                 index = i;
             }//if
         }//for
