@@ -101,9 +101,9 @@ sealed class SituationChecks
                     // coordinates by adding the agent's normalised heading and headingOffset in
                     // radians. Example: distance 2, theta 0, heading π/2, offset 0 and origin
                     // (0,0) give (0,2).
-                    var ang2 = part.PolarPosition.Theta.Radians + localiser.GetNormalisedHeading() + headingOffset;
-                    var px = (origin.X + (player.PartPositions.ElementAt(0).PolarPosition.Distance) * TinMan.Angle.FromRadians(ang2).Cos);
-                    var py = (origin.Y + (player.PartPositions.ElementAt(0).PolarPosition.Distance) * TinMan.Angle.FromRadians(ang2).Sin);
+                    var bearing = part.PolarPosition.Theta.Radians + localiser.GetNormalisedHeading() + headingOffset;
+                    var px = (origin.X + (player.PartPositions.ElementAt(0).PolarPosition.Distance) * TinMan.Angle.FromRadians(bearing).Cos);
+                    var py = (origin.Y + (player.PartPositions.ElementAt(0).PolarPosition.Distance) * TinMan.Angle.FromRadians(bearing).Sin);
                     Vector3 loc = new Vector3(px, py, 0);
 
                     Double distToTarg = Geometry.Distance(loc, target);
@@ -958,7 +958,7 @@ sealed class SituationChecks
         var x4 = x3 + 30 * Math.Cos(theta1);
         var y4 = y3 + 30 * Math.Sin(theta1);
 
-        Double h2, h3;
+        Double sampleX, sampleY;
 
         // From 1 m before the penalty line with the ball wide of centre, the method samples y=0
         // from x=12.2 up to the goal line. It returns false without trying the goal-line samples.
@@ -966,8 +966,8 @@ sealed class SituationChecks
         {
             if (Math.Abs(agent.BallPosition.Value.Y) > 1.5)
             {
-                for (h2 = OpponentPenaltyAreaX - 1; h2 < OpponentGoalLineX; h2 += .1)
-                    if (this.IsPointInQuad(new Vector3(h2, 0, 0), new Vector3(x1, y1, 0), new Vector3(x2, y2, 0), new Vector3(x4, y4, 0), new Vector3(x3, y3, 0)))
+                for (sampleX = OpponentPenaltyAreaX - 1; sampleX < OpponentGoalLineX; sampleX += .1)
+                    if (this.IsPointInQuad(new Vector3(sampleX, 0, 0), new Vector3(x1, y1, 0), new Vector3(x2, y2, 0), new Vector3(x4, y4, 0), new Vector3(x3, y3, 0)))
                     {
                         Console.WriteLine(StringTable.Lookup(-2094384412));
                         return true;
@@ -978,9 +978,9 @@ sealed class SituationChecks
 
         // Samples lie 0.1 m apart, so a lane under 0.1 m across the goal line can pass between
         // them. Example: laneHalfWidth 1 gives 20 samples from -1 to 0.9.
-        for (h3 = -1 * laneHalfWidth; h3 < laneHalfWidth; h3 += .1)
+        for (sampleY = -1 * laneHalfWidth; sampleY < laneHalfWidth; sampleY += .1)
         {
-            if (this.IsPointInQuad(new Vector3(OpponentGoalLineX, h3, 0), new Vector3(x1, y1, 0), new Vector3(x2, y2, 0), new Vector3(x4, y4, 0), new Vector3(x3, y3, 0)))
+            if (this.IsPointInQuad(new Vector3(OpponentGoalLineX, sampleY, 0), new Vector3(x1, y1, 0), new Vector3(x2, y2, 0), new Vector3(x4, y4, 0), new Vector3(x3, y3, 0)))
             {
                 Console.WriteLine(StringTable.Lookup(-2094384446));
                 return true;
@@ -1894,17 +1894,17 @@ sealed class SituationChecks
         x3 = x1 + 2 * reach * Math.Cos(heading);
         y3 = y1 + 2 * reach * Math.Sin(heading);
 
-        double ux = x3 - x1;
-        double vx = y3 - y1;
-        double px = x2 - x1;
-        double qx = y2 - y1;
+        double forwardX = x3 - x1;
+        double forwardY = y3 - y1;
+        double acrossX = x2 - x1;
+        double acrossY = y2 - y1;
 
         // This is the same parallelogram test as IsPointInQuad, inlined and inverted. A ball
         // outside the 30 m square ahead of the agent returns true at once.
-        if ((ball.X - x1) * ux + (ball.Y - y1) * vx < 0) return true;
-        if ((ball.X - x3) * ux + (ball.Y - y3) * vx > 0) return true;
-        if ((ball.X - x1) * px + (ball.Y - y1) * qx < 0) return true;
-        if ((ball.X - x2) * px + (ball.Y - y2) * qx > 0) return true;
+        if ((ball.X - x1) * forwardX + (ball.Y - y1) * forwardY < 0) return true;
+        if ((ball.X - x3) * forwardX + (ball.Y - y3) * forwardY > 0) return true;
+        if ((ball.X - x1) * acrossX + (ball.Y - y1) * acrossY < 0) return true;
+        if ((ball.X - x2) * acrossX + (ball.Y - y2) * acrossY > 0) return true;
 
         double xa = me.X + 0.15 * Math.Cos(heading + Math.PI / 2);
         double ya = me.Y + 0.15 * Math.Sin(heading + Math.PI / 2);
