@@ -267,7 +267,7 @@ internal sealed partial class WalkController
 	}
 
 	/// <summary>
-	/// Plays recorded joint angles in degrees from GridEight, column order left arm, right arm,
+	/// Plays recorded joint angles in degrees from KickTable, column order left arm, right arm,
 	/// left leg, right leg. Stance runs before and after playback, and Stabilized is reported from
 	/// step 130.
 	/// </summary>
@@ -282,32 +282,32 @@ internal sealed partial class WalkController
 		// Both operands are plain bools, so & gives the same result as &&.
 		if (step >= 20 & step < 88)
 		{
-			// Steps 20–87 read rows 60–127, so GridEight needs at least 128 rows and 20 columns.
+			// Steps 20–87 read rows 60–127, so KickTable needs at least 128 rows and 20 columns.
 			int row = step + 40;
 			if (step > 60)
 			{
 				gainScale = 10;
 			}
-			robot.LAJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 0]), 1.5 * gainScale);
-			robot.LAJ2.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 1]), 1.5 * gainScale);
-			robot.LAJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 2]), 1.5 * gainScale);
-			robot.LAJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 3]), 1.5 * gainScale);
-			robot.RAJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 4]), 1.5 * gainScale);
-			robot.RAJ2.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 5]), 1.5 * gainScale);
-			robot.RAJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 6]), 1.5 * gainScale);
-			robot.RAJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 7]), 1.5 * gainScale);
-			robot.LLJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 8]), 1.5 * gainScale);
-			robot.LLJ2.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 9]), 1.5 * gainScale);
-			robot.LLJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 10]), 1.5 * gainScale);
-			robot.LLJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 11]), 1.5 * gainScale);
-			robot.LLJ5.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 12]), 1.5 * gainScale);
-			robot.LLJ6.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 13]), 1.5 * gainScale);
-			robot.RLJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 14]), 1.5 * gainScale);
-			robot.RLJ2.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 15]), 1.5 * gainScale);
-			robot.RLJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 16]), 1.5 * gainScale);
-			robot.RLJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 17]), 1.5 * gainScale);
-			robot.RLJ5.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 18]), 1.5 * gainScale);
-			robot.RLJ6.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 19]), 1.5 * gainScale);
+			robot.LAJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 0]), 1.5 * gainScale);
+			robot.LAJ2.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 1]), 1.5 * gainScale);
+			robot.LAJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 2]), 1.5 * gainScale);
+			robot.LAJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 3]), 1.5 * gainScale);
+			robot.RAJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 4]), 1.5 * gainScale);
+			robot.RAJ2.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 5]), 1.5 * gainScale);
+			robot.RAJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 6]), 1.5 * gainScale);
+			robot.RAJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 7]), 1.5 * gainScale);
+			robot.LLJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 8]), 1.5 * gainScale);
+			robot.LLJ2.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 9]), 1.5 * gainScale);
+			robot.LLJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 10]), 1.5 * gainScale);
+			robot.LLJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 11]), 1.5 * gainScale);
+			robot.LLJ5.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 12]), 1.5 * gainScale);
+			robot.LLJ6.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 13]), 1.5 * gainScale);
+			robot.RLJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 14]), 1.5 * gainScale);
+			robot.RLJ2.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 15]), 1.5 * gainScale);
+			robot.RLJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 16]), 1.5 * gainScale);
+			robot.RLJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 17]), 1.5 * gainScale);
+			robot.RLJ5.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 18]), 1.5 * gainScale);
+			robot.RLJ6.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 19]), 1.5 * gainScale);
 		}
 		if (step >= 88 && step < 130)
 		{
@@ -340,28 +340,28 @@ internal sealed partial class WalkController
 			}
 			// Columns 0–3 feed the right arm here, where ApplyTableLeftFirst sends them to the
 			// left arm.
-			robot.RAJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 0]), 1.5 * gainScale);
-			robot.RAJ2.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 1]), 1.5 * gainScale);
-			robot.RAJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 2]), 1.5 * gainScale);
-			robot.RAJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 3]), 1.5 * gainScale);
-			robot.LAJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 4]), 1.5 * gainScale);
-			robot.LAJ2.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 5]), 1.5 * gainScale);
-			robot.LAJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 6]), 1.5 * gainScale);
-			robot.LAJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 7]), 1.5 * gainScale);
-			robot.RLJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 8]), 1.5 * gainScale);
+			robot.RAJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 0]), 1.5 * gainScale);
+			robot.RAJ2.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 1]), 1.5 * gainScale);
+			robot.RAJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 2]), 1.5 * gainScale);
+			robot.RAJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 3]), 1.5 * gainScale);
+			robot.LAJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 4]), 1.5 * gainScale);
+			robot.LAJ2.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 5]), 1.5 * gainScale);
+			robot.LAJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 6]), 1.5 * gainScale);
+			robot.LAJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 7]), 1.5 * gainScale);
+			robot.RLJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 8]), 1.5 * gainScale);
 			// The sign flip on this column, and on 13, 15 and 19, mirrors those joint angles to
 			// the other side.
-			robot.RLJ2.MoveToWithGain(Angle.FromDegrees(-1.0 * MatrixBuffers.GridEight[row, 9]), 1.5 * gainScale);
-			robot.RLJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 10]), 1.5 * gainScale);
-			robot.RLJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 11]), 1.5 * gainScale);
-			robot.RLJ5.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 12]), 1.5 * gainScale);
-			robot.RLJ6.MoveToWithGain(Angle.FromDegrees(-1.0 * MatrixBuffers.GridEight[row, 13]), 1.5 * gainScale);
-			robot.LLJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 14]), 1.5 * gainScale);
-			robot.LLJ2.MoveToWithGain(Angle.FromDegrees(-1.0 * MatrixBuffers.GridEight[row, 15]), 1.5 * gainScale);
-			robot.LLJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 16]), 1.5 * gainScale);
-			robot.LLJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 17]), 1.5 * gainScale);
-			robot.LLJ5.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 18]), 1.5 * gainScale);
-			robot.LLJ6.MoveToWithGain(Angle.FromDegrees(-1.0 * MatrixBuffers.GridEight[row, 19]), 1.5 * gainScale);
+			robot.RLJ2.MoveToWithGain(Angle.FromDegrees(-1.0 * MatrixBuffers.KickTable[row, 9]), 1.5 * gainScale);
+			robot.RLJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 10]), 1.5 * gainScale);
+			robot.RLJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 11]), 1.5 * gainScale);
+			robot.RLJ5.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 12]), 1.5 * gainScale);
+			robot.RLJ6.MoveToWithGain(Angle.FromDegrees(-1.0 * MatrixBuffers.KickTable[row, 13]), 1.5 * gainScale);
+			robot.LLJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 14]), 1.5 * gainScale);
+			robot.LLJ2.MoveToWithGain(Angle.FromDegrees(-1.0 * MatrixBuffers.KickTable[row, 15]), 1.5 * gainScale);
+			robot.LLJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 16]), 1.5 * gainScale);
+			robot.LLJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 17]), 1.5 * gainScale);
+			robot.LLJ5.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 18]), 1.5 * gainScale);
+			robot.LLJ6.MoveToWithGain(Angle.FromDegrees(-1.0 * MatrixBuffers.KickTable[row, 19]), 1.5 * gainScale);
 		}
 		if (step >= 88 && step < 130)
 		{
@@ -375,7 +375,7 @@ internal sealed partial class WalkController
 	}
 
 	/// <summary>
-	/// Plays GridEight rows by step number, with no offset. The zero pose is applied once, at step
+	/// Plays KickTable rows by step number, with no offset. The zero pose is applied once, at step
 	/// 50.
 	/// </summary>
 	public StepResult ApplyTableByIndex(int step)
@@ -400,26 +400,26 @@ internal sealed partial class WalkController
 			{
 				gainScale = 10;
 			}
-			robot.LAJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 0]), 1.5 * gainScale);
-			robot.LAJ2.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 1]), 1.5 * gainScale);
-			robot.LAJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 2]), 1.5 * gainScale);
-			robot.LAJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 3]), 1.5 * gainScale);
-			robot.RAJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 4]), 1.5 * gainScale);
-			robot.RAJ2.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 5]), 1.5 * gainScale);
-			robot.RAJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 6]), 1.5 * gainScale);
-			robot.RAJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 7]), 1.5 * gainScale);
-			robot.LLJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 8]), 1.5 * gainScale);
-			robot.LLJ2.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 9]), 1.5 * gainScale);
-			robot.LLJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 10]), 1.5 * gainScale);
-			robot.LLJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 11]), 1.5 * gainScale);
-			robot.LLJ5.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 12]), 1.5 * gainScale);
-			robot.LLJ6.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 13]), 1.5 * gainScale);
-			robot.RLJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 14]), 1.5 * gainScale);
-			robot.RLJ2.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 15]), 1.5 * gainScale);
-			robot.RLJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 16]), 1.5 * gainScale);
-			robot.RLJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 17]), 1.5 * gainScale);
-			robot.RLJ5.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 18]), 1.5 * gainScale);
-			robot.RLJ6.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.GridEight[row, 19]), 1.5 * gainScale);
+			robot.LAJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 0]), 1.5 * gainScale);
+			robot.LAJ2.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 1]), 1.5 * gainScale);
+			robot.LAJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 2]), 1.5 * gainScale);
+			robot.LAJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 3]), 1.5 * gainScale);
+			robot.RAJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 4]), 1.5 * gainScale);
+			robot.RAJ2.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 5]), 1.5 * gainScale);
+			robot.RAJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 6]), 1.5 * gainScale);
+			robot.RAJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 7]), 1.5 * gainScale);
+			robot.LLJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 8]), 1.5 * gainScale);
+			robot.LLJ2.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 9]), 1.5 * gainScale);
+			robot.LLJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 10]), 1.5 * gainScale);
+			robot.LLJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 11]), 1.5 * gainScale);
+			robot.LLJ5.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 12]), 1.5 * gainScale);
+			robot.LLJ6.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 13]), 1.5 * gainScale);
+			robot.RLJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 14]), 1.5 * gainScale);
+			robot.RLJ2.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 15]), 1.5 * gainScale);
+			robot.RLJ3.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 16]), 1.5 * gainScale);
+			robot.RLJ4.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 17]), 1.5 * gainScale);
+			robot.RLJ5.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 18]), 1.5 * gainScale);
+			robot.RLJ6.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 19]), 1.5 * gainScale);
 		}
 		return StepResult.Running;
 	}

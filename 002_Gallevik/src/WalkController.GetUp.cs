@@ -16,38 +16,38 @@ internal sealed partial class WalkController
 		if (ticks >= 100)
 			return StepResult.SUCCESS;
 		// Ticks of 100 and above have already returned SUCCESS, so this block only runs for ticks
-		// 60 to 99. The tick itself is the GridEight row, so the table must hold at least 100
+		// 60 to 99. The tick itself is the KickTable row, so the table must hold at least 100
 		// rows.
 		if (ticks >= 60 & ticks < 128) {
-			int tmp = ticks;
+			int row = ticks;
             if (ticks > 100)
                 ratemultiplier = 10;
-			// GridEight columns run right arm, left arm, right leg, then left leg. GridSeven and
-			// GridFive put the left side first, so a column index cannot be carried between the
+			// KickTable columns run right arm, left arm, right leg, then left leg. GetupFromBellyTable and
+			// GetupFromBackTable put the left side first, so a column index cannot be carried between the
 			// tables.
-			HingeControlFunctions.MoveToWithGain (robot.RAJ1, Angle.FromDegrees (MatrixBuffers.GridEight[tmp,0]), 1.5 * ratemultiplier);
-			HingeControlFunctions.MoveToWithGain (robot.RAJ2, Angle.FromDegrees (MatrixBuffers.GridEight[tmp,1]), 1.5 * ratemultiplier);
-			HingeControlFunctions.MoveToWithGain (robot.RAJ3, Angle.FromDegrees (MatrixBuffers.GridEight[tmp,2]), 1.5 * ratemultiplier);
-			HingeControlFunctions.MoveToWithGain (robot.RAJ4, Angle.FromDegrees (MatrixBuffers.GridEight[tmp,3]), 1.5 * ratemultiplier);
-			HingeControlFunctions.MoveToWithGain (robot.LAJ1, Angle.FromDegrees (MatrixBuffers.GridEight[tmp,4]), 1.5 * ratemultiplier);
-			HingeControlFunctions.MoveToWithGain (robot.LAJ2, Angle.FromDegrees (MatrixBuffers.GridEight[tmp,5]), 1.5 * ratemultiplier);
-			HingeControlFunctions.MoveToWithGain (robot.LAJ3, Angle.FromDegrees (MatrixBuffers.GridEight[tmp,6]), 1.5 * ratemultiplier);
-			HingeControlFunctions.MoveToWithGain (robot.LAJ4, Angle.FromDegrees (MatrixBuffers.GridEight[tmp,7]), 1.5 * ratemultiplier);
-			HingeControlFunctions.MoveToWithGain (robot.RLJ1, Angle.FromDegrees (MatrixBuffers.GridEight[tmp,8]), 1.5 * ratemultiplier);
+			HingeControlFunctions.MoveToWithGain (robot.RAJ1, Angle.FromDegrees (MatrixBuffers.KickTable[row,0]), 1.5 * ratemultiplier);
+			HingeControlFunctions.MoveToWithGain (robot.RAJ2, Angle.FromDegrees (MatrixBuffers.KickTable[row,1]), 1.5 * ratemultiplier);
+			HingeControlFunctions.MoveToWithGain (robot.RAJ3, Angle.FromDegrees (MatrixBuffers.KickTable[row,2]), 1.5 * ratemultiplier);
+			HingeControlFunctions.MoveToWithGain (robot.RAJ4, Angle.FromDegrees (MatrixBuffers.KickTable[row,3]), 1.5 * ratemultiplier);
+			HingeControlFunctions.MoveToWithGain (robot.LAJ1, Angle.FromDegrees (MatrixBuffers.KickTable[row,4]), 1.5 * ratemultiplier);
+			HingeControlFunctions.MoveToWithGain (robot.LAJ2, Angle.FromDegrees (MatrixBuffers.KickTable[row,5]), 1.5 * ratemultiplier);
+			HingeControlFunctions.MoveToWithGain (robot.LAJ3, Angle.FromDegrees (MatrixBuffers.KickTable[row,6]), 1.5 * ratemultiplier);
+			HingeControlFunctions.MoveToWithGain (robot.LAJ4, Angle.FromDegrees (MatrixBuffers.KickTable[row,7]), 1.5 * ratemultiplier);
+			HingeControlFunctions.MoveToWithGain (robot.RLJ1, Angle.FromDegrees (MatrixBuffers.KickTable[row,8]), 1.5 * ratemultiplier);
 			// The table value for this joint is negated before it is sent, and so are the values
 			// for RLJ6, LLJ2 and LLJ6. The stored sign is therefore the reverse of the commanded
 			// one for those four joints.
-			HingeControlFunctions.MoveToWithGain (robot.RLJ2, Angle.FromDegrees (MatrixBuffers.GridEight[tmp,9] * -1), 1.5 * ratemultiplier);
-			HingeControlFunctions.MoveToWithGain (robot.RLJ3, Angle.FromDegrees (MatrixBuffers.GridEight[tmp,10]), 1.5 * ratemultiplier);
-			HingeControlFunctions.MoveToWithGain (robot.RLJ4, Angle.FromDegrees (MatrixBuffers.GridEight[tmp,11]), 1.5 * ratemultiplier);
-			HingeControlFunctions.MoveToWithGain (robot.RLJ5, Angle.FromDegrees (MatrixBuffers.GridEight[tmp,12]), 1.5 * ratemultiplier);
-			HingeControlFunctions.MoveToWithGain (robot.RLJ6, Angle.FromDegrees (MatrixBuffers.GridEight[tmp,13] * -1), 1.5 * ratemultiplier);
-			HingeControlFunctions.MoveToWithGain (robot.LLJ1, Angle.FromDegrees (MatrixBuffers.GridEight[tmp,14]), 1.5 * ratemultiplier);
-			HingeControlFunctions.MoveToWithGain (robot.LLJ2, Angle.FromDegrees (MatrixBuffers.GridEight[tmp,15] * -1), 1.5 * ratemultiplier);
-			HingeControlFunctions.MoveToWithGain (robot.LLJ3, Angle.FromDegrees (MatrixBuffers.GridEight[tmp,16]), 1.5 * ratemultiplier);
-			HingeControlFunctions.MoveToWithGain (robot.LLJ4, Angle.FromDegrees (MatrixBuffers.GridEight[tmp,17]), 1.5 * ratemultiplier);
-			HingeControlFunctions.MoveToWithGain (robot.LLJ5, Angle.FromDegrees (MatrixBuffers.GridEight[tmp,18]), 1.5 * ratemultiplier);
-			HingeControlFunctions.MoveToWithGain (robot.LLJ6, Angle.FromDegrees (MatrixBuffers.GridEight[tmp,19] * -1), 1.5 * ratemultiplier);
+			HingeControlFunctions.MoveToWithGain (robot.RLJ2, Angle.FromDegrees (MatrixBuffers.KickTable[row,9] * -1), 1.5 * ratemultiplier);
+			HingeControlFunctions.MoveToWithGain (robot.RLJ3, Angle.FromDegrees (MatrixBuffers.KickTable[row,10]), 1.5 * ratemultiplier);
+			HingeControlFunctions.MoveToWithGain (robot.RLJ4, Angle.FromDegrees (MatrixBuffers.KickTable[row,11]), 1.5 * ratemultiplier);
+			HingeControlFunctions.MoveToWithGain (robot.RLJ5, Angle.FromDegrees (MatrixBuffers.KickTable[row,12]), 1.5 * ratemultiplier);
+			HingeControlFunctions.MoveToWithGain (robot.RLJ6, Angle.FromDegrees (MatrixBuffers.KickTable[row,13] * -1), 1.5 * ratemultiplier);
+			HingeControlFunctions.MoveToWithGain (robot.LLJ1, Angle.FromDegrees (MatrixBuffers.KickTable[row,14]), 1.5 * ratemultiplier);
+			HingeControlFunctions.MoveToWithGain (robot.LLJ2, Angle.FromDegrees (MatrixBuffers.KickTable[row,15] * -1), 1.5 * ratemultiplier);
+			HingeControlFunctions.MoveToWithGain (robot.LLJ3, Angle.FromDegrees (MatrixBuffers.KickTable[row,16]), 1.5 * ratemultiplier);
+			HingeControlFunctions.MoveToWithGain (robot.LLJ4, Angle.FromDegrees (MatrixBuffers.KickTable[row,17]), 1.5 * ratemultiplier);
+			HingeControlFunctions.MoveToWithGain (robot.LLJ5, Angle.FromDegrees (MatrixBuffers.KickTable[row,18]), 1.5 * ratemultiplier);
+			HingeControlFunctions.MoveToWithGain (robot.LLJ6, Angle.FromDegrees (MatrixBuffers.KickTable[row,19] * -1), 1.5 * ratemultiplier);
 		}
 
 		return StepResult.RUNNING;
@@ -202,29 +202,29 @@ internal sealed partial class WalkController
         // back ones.
         if (ticks >= 10 & ticks < 150)
         {
-            // Ticks 10 to 149 map to GridSeven rows 300 to 439, so the table must hold at least
+            // Ticks 10 to 149 map to GetupFromBellyTable rows 300 to 439, so the table must hold at least
             // 440 rows. If the start tick moves, the offset has to move with it.
-            int tmp = ticks + 300 - 10; // To read from the array, starting at row 300 once the roll starts at tick 10
-            HingeControlFunctions.MoveToWithGain(robot.LAJ1, Angle.FromDegrees(MatrixBuffers.GridSeven[tmp,0]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.LAJ2, Angle.FromDegrees(MatrixBuffers.GridSeven[tmp,1]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.LAJ3, Angle.FromDegrees(MatrixBuffers.GridSeven[tmp,2]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.LAJ4, Angle.FromDegrees(MatrixBuffers.GridSeven[tmp,3]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.RAJ1, Angle.FromDegrees(MatrixBuffers.GridSeven[tmp,4]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.RAJ2, Angle.FromDegrees(MatrixBuffers.GridSeven[tmp,5]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.RAJ3, Angle.FromDegrees(MatrixBuffers.GridSeven[tmp,6]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.RAJ4, Angle.FromDegrees(MatrixBuffers.GridSeven[tmp,7]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.LLJ1, Angle.FromDegrees(MatrixBuffers.GridSeven[tmp,8]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.LLJ2, Angle.FromDegrees(MatrixBuffers.GridSeven[tmp,9]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.LLJ3, Angle.FromDegrees(MatrixBuffers.GridSeven[tmp,10]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.LLJ4, Angle.FromDegrees(MatrixBuffers.GridSeven[tmp,11]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.LLJ5, Angle.FromDegrees(MatrixBuffers.GridSeven[tmp,12]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.LLJ6, Angle.FromDegrees(MatrixBuffers.GridSeven[tmp,13]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.RLJ1, Angle.FromDegrees(MatrixBuffers.GridSeven[tmp,14]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.RLJ2, Angle.FromDegrees(MatrixBuffers.GridSeven[tmp,15]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.RLJ3, Angle.FromDegrees(MatrixBuffers.GridSeven[tmp,16]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.RLJ4, Angle.FromDegrees(MatrixBuffers.GridSeven[tmp,17]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.RLJ5, Angle.FromDegrees(MatrixBuffers.GridSeven[tmp,18]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.RLJ6, Angle.FromDegrees(MatrixBuffers.GridSeven[tmp,19]), 1.5 * ratemultiplier);
+            int row = ticks + 300 - 10; // To read from the array, starting at row 300 once the roll starts at tick 10
+            HingeControlFunctions.MoveToWithGain(robot.LAJ1, Angle.FromDegrees(MatrixBuffers.GetupFromBellyTable[row,0]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.LAJ2, Angle.FromDegrees(MatrixBuffers.GetupFromBellyTable[row,1]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.LAJ3, Angle.FromDegrees(MatrixBuffers.GetupFromBellyTable[row,2]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.LAJ4, Angle.FromDegrees(MatrixBuffers.GetupFromBellyTable[row,3]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.RAJ1, Angle.FromDegrees(MatrixBuffers.GetupFromBellyTable[row,4]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.RAJ2, Angle.FromDegrees(MatrixBuffers.GetupFromBellyTable[row,5]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.RAJ3, Angle.FromDegrees(MatrixBuffers.GetupFromBellyTable[row,6]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.RAJ4, Angle.FromDegrees(MatrixBuffers.GetupFromBellyTable[row,7]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.LLJ1, Angle.FromDegrees(MatrixBuffers.GetupFromBellyTable[row,8]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.LLJ2, Angle.FromDegrees(MatrixBuffers.GetupFromBellyTable[row,9]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.LLJ3, Angle.FromDegrees(MatrixBuffers.GetupFromBellyTable[row,10]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.LLJ4, Angle.FromDegrees(MatrixBuffers.GetupFromBellyTable[row,11]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.LLJ5, Angle.FromDegrees(MatrixBuffers.GetupFromBellyTable[row,12]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.LLJ6, Angle.FromDegrees(MatrixBuffers.GetupFromBellyTable[row,13]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.RLJ1, Angle.FromDegrees(MatrixBuffers.GetupFromBellyTable[row,14]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.RLJ2, Angle.FromDegrees(MatrixBuffers.GetupFromBellyTable[row,15]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.RLJ3, Angle.FromDegrees(MatrixBuffers.GetupFromBellyTable[row,16]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.RLJ4, Angle.FromDegrees(MatrixBuffers.GetupFromBellyTable[row,17]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.RLJ5, Angle.FromDegrees(MatrixBuffers.GetupFromBellyTable[row,18]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.RLJ6, Angle.FromDegrees(MatrixBuffers.GetupFromBellyTable[row,19]), 1.5 * ratemultiplier);
         }
 		if (ticks >= 150)  // After 150 ticks it returns success
 			return StepResult.SUCCESS;
@@ -279,29 +279,29 @@ internal sealed partial class WalkController
             MoveToHalfSquatPose();
         if (ticks >= 30 & ticks < 210)
         {
-            // Ticks 30 to 209 map to GridFive rows 0 to 179, so the table must hold at least 180
+            // Ticks 30 to 209 map to GetupFromBackTable rows 0 to 179, so the table must hold at least 180
             // rows.
-            int tmp = ticks - 30;
-            HingeControlFunctions.MoveToWithGain(robot.LAJ1, Angle.FromDegrees(MatrixBuffers.GridFive[tmp,0]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.LAJ2, Angle.FromDegrees(MatrixBuffers.GridFive[tmp,1]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.LAJ3, Angle.FromDegrees(MatrixBuffers.GridFive[tmp,2]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.LAJ4, Angle.FromDegrees(MatrixBuffers.GridFive[tmp,3]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.RAJ1, Angle.FromDegrees(MatrixBuffers.GridFive[tmp,4]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.RAJ2, Angle.FromDegrees(MatrixBuffers.GridFive[tmp,5]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.RAJ3, Angle.FromDegrees(MatrixBuffers.GridFive[tmp,6]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.RAJ4, Angle.FromDegrees(MatrixBuffers.GridFive[tmp,7]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.LLJ1, Angle.FromDegrees(MatrixBuffers.GridFive[tmp,8]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.LLJ2, Angle.FromDegrees(MatrixBuffers.GridFive[tmp,9]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.LLJ3, Angle.FromDegrees(MatrixBuffers.GridFive[tmp,10]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.LLJ4, Angle.FromDegrees(MatrixBuffers.GridFive[tmp,11]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.LLJ5, Angle.FromDegrees(MatrixBuffers.GridFive[tmp,12]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.LLJ6, Angle.FromDegrees(MatrixBuffers.GridFive[tmp,13]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.RLJ1, Angle.FromDegrees(MatrixBuffers.GridFive[tmp,14]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.RLJ2, Angle.FromDegrees(MatrixBuffers.GridFive[tmp,15]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.RLJ3, Angle.FromDegrees(MatrixBuffers.GridFive[tmp,16]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.RLJ4, Angle.FromDegrees(MatrixBuffers.GridFive[tmp,17]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.RLJ5, Angle.FromDegrees(MatrixBuffers.GridFive[tmp,18]), 1.5 * ratemultiplier);
-            HingeControlFunctions.MoveToWithGain(robot.RLJ6, Angle.FromDegrees(MatrixBuffers.GridFive[tmp,19]), 1.5 * ratemultiplier);
+            int row = ticks - 30;
+            HingeControlFunctions.MoveToWithGain(robot.LAJ1, Angle.FromDegrees(MatrixBuffers.GetupFromBackTable[row,0]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.LAJ2, Angle.FromDegrees(MatrixBuffers.GetupFromBackTable[row,1]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.LAJ3, Angle.FromDegrees(MatrixBuffers.GetupFromBackTable[row,2]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.LAJ4, Angle.FromDegrees(MatrixBuffers.GetupFromBackTable[row,3]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.RAJ1, Angle.FromDegrees(MatrixBuffers.GetupFromBackTable[row,4]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.RAJ2, Angle.FromDegrees(MatrixBuffers.GetupFromBackTable[row,5]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.RAJ3, Angle.FromDegrees(MatrixBuffers.GetupFromBackTable[row,6]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.RAJ4, Angle.FromDegrees(MatrixBuffers.GetupFromBackTable[row,7]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.LLJ1, Angle.FromDegrees(MatrixBuffers.GetupFromBackTable[row,8]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.LLJ2, Angle.FromDegrees(MatrixBuffers.GetupFromBackTable[row,9]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.LLJ3, Angle.FromDegrees(MatrixBuffers.GetupFromBackTable[row,10]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.LLJ4, Angle.FromDegrees(MatrixBuffers.GetupFromBackTable[row,11]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.LLJ5, Angle.FromDegrees(MatrixBuffers.GetupFromBackTable[row,12]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.LLJ6, Angle.FromDegrees(MatrixBuffers.GetupFromBackTable[row,13]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.RLJ1, Angle.FromDegrees(MatrixBuffers.GetupFromBackTable[row,14]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.RLJ2, Angle.FromDegrees(MatrixBuffers.GetupFromBackTable[row,15]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.RLJ3, Angle.FromDegrees(MatrixBuffers.GetupFromBackTable[row,16]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.RLJ4, Angle.FromDegrees(MatrixBuffers.GetupFromBackTable[row,17]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.RLJ5, Angle.FromDegrees(MatrixBuffers.GetupFromBackTable[row,18]), 1.5 * ratemultiplier);
+            HingeControlFunctions.MoveToWithGain(robot.RLJ6, Angle.FromDegrees(MatrixBuffers.GetupFromBackTable[row,19]), 1.5 * ratemultiplier);
         }
         if (ticks >= 210)  // After 210 ticks it returns success
             return StepResult.SUCCESS;
