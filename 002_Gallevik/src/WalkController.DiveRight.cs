@@ -4,15 +4,15 @@ using TinMan;
 sealed partial class WalkController
 {
     /// <summary>
-    /// Sets a pose from playMode thresholds, then picks a result. The thresholds are separate ifs,
+    /// Sets a pose from distance thresholds, then picks a result. The thresholds are separate ifs,
     /// not else-ifs: 30 splits the first two blocks, so exactly one of them runs. Above 150 a
-    /// second RAJ1 target is added, and above 200 an extra return can fire. A NaN playMode fails
+    /// second RAJ1 target is added, and above 200 an extra return can fire. A NaN distance fails
     /// every comparison, so no pose is set and GOALIE is returned.
     /// </summary>
-    public StepResult SelectStrategy(double playMode, Vector3 position)
+    public StepResult SelectStrategy(double distance, Vector3 position)
     {
 
-        if (playMode <= 30)
+        if (distance <= 30)
         {
             HingeControlFunctions.MoveToWithGain(robot.RAJ1, Angle.FromDegrees(100), 20);
             HingeControlFunctions.MoveToWithGain(robot.LAJ1, Angle.FromDegrees(-100), 20);
@@ -26,7 +26,7 @@ sealed partial class WalkController
             HingeControlFunctions.MoveToWithGain(robot.RLJ6, Angle.FromDegrees(45), 5);
 
         }
-        if (playMode > 30)
+        if (distance > 30)
         {
             HingeControlFunctions.MoveToWithGain(robot.RAJ1, Angle.FromDegrees(100), 5);
             HingeControlFunctions.MoveToWithGain(robot.LAJ1, Angle.FromDegrees(-100), 5);
@@ -57,12 +57,12 @@ sealed partial class WalkController
 
         // This is issued after the >30 block, so RAJ1 gets a second target (-120 degrees) in the
         // same call.
-        if (playMode > 150)
+        if (distance > 150)
         {
             HingeControlFunctions.MoveToWithGain(robot.RAJ1, Angle.FromDegrees(-120), 25);
         }
 
-        if (playMode > 200)
+        if (distance > 200)
         {
             // The pose estimate is compared with the position passed in. Being more than 1 away
             // returns early, before the 850 check.
@@ -72,7 +72,7 @@ sealed partial class WalkController
             }
         }
 
-        if (playMode < 850)
+        if (distance < 850)
         {
             return StepResult.FIELD_PLAYER;
         }

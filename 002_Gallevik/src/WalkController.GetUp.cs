@@ -310,7 +310,7 @@ internal sealed partial class WalkController
     }
 
     //Classifies where the ball lies relative to the head
-    public ActionArgs ClassifyDirection(Vector3 camPosition)
+    public ActionArgs ClassifyDirection(Vector3 acceleration)
     {
         // The order of the checks settles overlaps. A ball with Z above 5 is FORWARD whatever X
         // and Y are, and Y is tested before X, so (X 4, Y -3, Z 0) gives RIGHT, not BACKLEFT. The
@@ -319,15 +319,15 @@ internal sealed partial class WalkController
         ActionArgs direction = ActionArgs.FORWARD;
 
         //Determines which position the ball is in according to the varibale given
-        if (camPosition.Z > 5)   //If it sees a ball in the distance
+        if (acceleration.Z > 5)   //If it sees a ball in the distance
             direction = ActionArgs.FORWARD;
-        else if (camPosition.Y <= -3) //If the ball is to the right side of the robot head
+        else if (acceleration.Y <= -3) //If the ball is to the right side of the robot head
             direction = ActionArgs.RIGHT;
-        else if (camPosition.Y >= 3) //If the ball is to the left side of the robot head 
+        else if (acceleration.Y >= 3) //If the ball is to the left side of the robot head 
             direction = ActionArgs.LEFT;
-        else if (camPosition.X <= -3) //If the ball is below the robot facing the ball on its side right
+        else if (acceleration.X <= -3) //If the ball is below the robot facing the ball on its side right
             direction = ActionArgs.BACKRIGHT;
-        else if (camPosition.X >= 3) //If the ball is below the robot facing the ball on its side left
+        else if (acceleration.X >= 3) //If the ball is below the robot facing the ball on its side left
             direction = ActionArgs.BACKLEFT;
         else // If the ball is directly infornt, or right infront of the robot, or close to the robot
             direction = ActionArgs.FORWARD;

@@ -7,7 +7,7 @@ sealed partial class WalkController
     /// <summary>
     /// Execute an action one step at a time.
     /// </summary>
-    public StepResult ApproachAndKick(ISimulationContext context, PerceptorState perceptorState, int iCounter, double SenseInterval, Vector3 TargetPosition, double TimeTakenLastSense, double Range, bool Target)
+    public StepResult ApproachAndKick(ISimulationContext context, PerceptorState perceptorState, int iCounter, double SenseInterval, Vector3 TargetPosition, double TimeTakenLastSense, double Range, bool SkipAlignment)
     {
         // While phase is 1 to 9, each call holds stance and adds one to phase, so SucceededKick
         // comes when phase reaches 10. If iCounter is still below 10, phase jumps to 30 instead,
@@ -82,8 +82,8 @@ sealed partial class WalkController
         // Time is iCounter / 50.0, and Period is negative, so the sine phases run backwards. At
         // iCounter 13, Time / Period is -1, so one leg cycle spans 13 calls.
         Time = iCounter / 50.0;
-        int a = 0;
-        if (iCounter < a) { return StepResult.Running; }
+        int startStep = 0;
+        if (iCounter < startStep) { return StepResult.Running; }
 
         #endregion
         // The circling side is re-chosen only when iCounter % 20 == 1, that is at 1, 21, 41 and so
@@ -139,7 +139,7 @@ sealed partial class WalkController
         #region ball in sight
 
         // ueberpruefe ob Ziel im Blick ist
-        if (!Target && avoiding == false && State.BallPolar.HasValue)
+        if (!SkipAlignment && avoiding == false && State.BallPolar.HasValue)
         {
             if (State.BallPolar.HasValue)
             {
@@ -153,7 +153,7 @@ sealed partial class WalkController
                 }
             }
         }
-        else if (!Target && avoiding == false)
+        else if (!SkipAlignment && avoiding == false)
         {
             // This projects a point Distancetmp ahead along the current heading. If that point is
             // near TargetPosition, the robot already faces it.
@@ -336,7 +336,7 @@ sealed partial class WalkController
         return StepResult.Running;
     }
 
-    public StepResult AlignAndKick(ISimulationContext context, PerceptorState perceptorState, int iCounter, double SenseInterval, Vector3 TargetPosition, double TimeTakenLastSense, double Range, bool Target)
+    public StepResult AlignAndKick(ISimulationContext context, PerceptorState perceptorState, int iCounter, double SenseInterval, Vector3 TargetPosition, double TimeTakenLastSense, double Range, bool SkipAlignment)
     {
         // The phase counter only advances while accelerometer states are present. Without them, a
         // call falls through to the alignment logic even with phase between 1 and 9.
@@ -366,8 +366,8 @@ sealed partial class WalkController
         double Period = 0.35;
         double Time = iCounter / 50.0;
 
-        int a = 0;
-        if (iCounter < a) { return StepResult.Running; }
+        int startStep = 0;
+        if (iCounter < startStep) { return StepResult.Running; }
 
         #endregion
 
@@ -401,7 +401,7 @@ sealed partial class WalkController
 
         #region ball in sight
 
-        if (!Target)
+        if (!SkipAlignment)
         {
 
             // Same projection as in ApproachAndKick: a point at the target's distance along the

@@ -65,14 +65,14 @@ internal sealed partial class WalkController
         if (step == 2 && sideMode == 0)
         {
             // Leading-leg test: this fits the line through (originX, originY) and the target as y
-            // = num4*x + num5, then evaluates it at the robot's X. Example: origin (0,0) and
+            // = slope*x + intercept, then evaluates it at the robot's X. Example: origin (0,0) and
             // target (2,1) give slope 0.5 and intercept 0. At robot X 1.0 the line is at 0.5, so a
             // robot Y above 0.6 sets isStanding false. When target.X equals originX the slope is
             // infinite or NaN, and a NaN comparison is false, which leaves isStanding true.
-            double num4 = ((target.Y - originY) / (target.X - originX));
-            double num5 = target.Y - num4 * target.X;
-            double num6 = num4 * pose.GetEstimatedPosition().X + num5;
-            if (pose.GetEstimatedPosition().Y - num6 > 0.1)
+            double slope = ((target.Y - originY) / (target.X - originX));
+            double intercept = target.Y - slope * target.X;
+            double pathY = slope * pose.GetEstimatedPosition().X + intercept;
+            if (pose.GetEstimatedPosition().Y - pathY > 0.1)
                 isStanding = false;
             else
                 isStanding = true;
@@ -92,7 +92,7 @@ internal sealed partial class WalkController
         {
             // Phase is 2*PI*step/(50*period). With period 0.3 one cycle spans 15 steps, and the
             // first gait step (30) lands at 4*PI, a whole number of cycles.
-            double num3 = step / 50.0;
+            double seconds = step / 50.0;
 
             // get joint state
             currentAngles[0] = robot.LAJ2.Angle.Radians;
@@ -111,8 +111,8 @@ internal sealed partial class WalkController
             currentAngles[12] = robot.RLJ6.Angle.Radians;
 
             //get desired joint state
-            this.targetAngles[2] = -0.05 - 0.1 * System.Math.Sin(2 * System.Math.PI * num3 / period + System.Math.PI / 2 + 1);
-            this.targetAngles[13] = -0.05 - 0.1 * System.Math.Sin(2 * System.Math.PI * num3 / period - System.Math.PI / 2 + 1);
+            this.targetAngles[2] = -0.05 - 0.1 * System.Math.Sin(2 * System.Math.PI * seconds / period + System.Math.PI / 2 + 1);
+            this.targetAngles[13] = -0.05 - 0.1 * System.Math.Sin(2 * System.Math.PI * seconds / period - System.Math.PI / 2 + 1);
             // These constants equal the ready pose's LJ3, LJ4 and LJ5 targets, so the switch at
             // step 30 starts near the held pose. At step 30, [5] is about 0.156 + 0.2*sin(0.071),
             // roughly 0.170, close to the ready 0.156. Change the pose and these together.
@@ -124,10 +124,10 @@ internal sealed partial class WalkController
             this.targetAngles[10] = 0.3;
             if (isStanding)
             {
-                this.targetAngles[5] = 0.156 + 0.2 * System.Math.Sin(2 * System.Math.PI * num3 / period + System.Math.PI / 2 - 1.5);
-                this.targetAngles[6] = -0.156 + 0.2 * System.Math.Sin(2 * System.Math.PI * num3 / period - System.Math.PI + 1.5);
-                this.targetAngles[11] = -0.056 - 0.1 * System.Math.Sin(2 * System.Math.PI * num3 / period + System.Math.PI / 2 - 0.3);
-                this.targetAngles[12] = 0.056 - 0.1 * System.Math.Sin(2 * System.Math.PI * num3 / period - System.Math.PI + 0.3);
+                this.targetAngles[5] = 0.156 + 0.2 * System.Math.Sin(2 * System.Math.PI * seconds / period + System.Math.PI / 2 - 1.5);
+                this.targetAngles[6] = -0.156 + 0.2 * System.Math.Sin(2 * System.Math.PI * seconds / period - System.Math.PI + 1.5);
+                this.targetAngles[11] = -0.056 - 0.1 * System.Math.Sin(2 * System.Math.PI * seconds / period + System.Math.PI / 2 - 0.3);
+                this.targetAngles[12] = 0.056 - 0.1 * System.Math.Sin(2 * System.Math.PI * seconds / period - System.Math.PI + 0.3);
             }
             else
             {
@@ -135,10 +135,10 @@ internal sealed partial class WalkController
                 // here, then the negations below flip their sign, because LJ2 and LJ6 carry
                 // opposite signs on the two sides (0.156/-0.156 and -0.056/0.056 in the ready
                 // pose).
-                this.targetAngles[6] = 0.156 + 0.2 * System.Math.Sin(2 * System.Math.PI * num3 / period + System.Math.PI / 2 - 1.5);
-                this.targetAngles[5] = -0.156 + 0.2 * System.Math.Sin(2 * System.Math.PI * num3 / period - System.Math.PI + 1.5);
-                this.targetAngles[12] = -0.056 - 0.1 * System.Math.Sin(2 * System.Math.PI * num3 / period + System.Math.PI / 2 - 0.3);
-                this.targetAngles[11] = 0.056 - 0.1 * System.Math.Sin(2 * System.Math.PI * num3 / period - System.Math.PI + 0.3);
+                this.targetAngles[6] = 0.156 + 0.2 * System.Math.Sin(2 * System.Math.PI * seconds / period + System.Math.PI / 2 - 1.5);
+                this.targetAngles[5] = -0.156 + 0.2 * System.Math.Sin(2 * System.Math.PI * seconds / period - System.Math.PI + 1.5);
+                this.targetAngles[12] = -0.056 - 0.1 * System.Math.Sin(2 * System.Math.PI * seconds / period + System.Math.PI / 2 - 0.3);
+                this.targetAngles[11] = 0.056 - 0.1 * System.Math.Sin(2 * System.Math.PI * seconds / period - System.Math.PI + 0.3);
                 // After swap and negation, [5] becomes 0.156 - 0.2*sin(phase - PI + 1.5), which is
                 // the mirror of the right hip's formula in the other branch.
                 this.targetAngles[5] = -1 * targetAngles[5];
@@ -204,10 +204,10 @@ internal sealed partial class WalkController
 
         if (step == 2 && sideMode == 0)
         {
-            double num4 = ((target.Y - originY) / (target.X - originX));
-            double num5 = target.Y - num4 * target.X;
-            double num6 = num4 * pose.GetEstimatedPosition().X + num5;
-            if (pose.GetEstimatedPosition().Y - num6 > 0.1)
+            double slope = ((target.Y - originY) / (target.X - originX));
+            double intercept = target.Y - slope * target.X;
+            double pathY = slope * pose.GetEstimatedPosition().X + intercept;
+            if (pose.GetEstimatedPosition().Y - pathY > 0.1)
                 isStanding = false;
             else
                 isStanding = true;
@@ -224,7 +224,7 @@ internal sealed partial class WalkController
         }
         else
         {
-            double num3 = step / 50.0;
+            double seconds = step / 50.0;
 
             // get joint state
             currentAngles[0] = robot.LAJ2.Angle.Radians;
@@ -243,8 +243,8 @@ internal sealed partial class WalkController
             currentAngles[12] = robot.RLJ6.Angle.Radians;
 
             //get desired joint state
-            this.targetAngles[2] = -0.05 - 0.1 * System.Math.Sin(2 * System.Math.PI * num3 / period + System.Math.PI / 2 + 1);
-            this.targetAngles[13] = -0.05 - 0.1 * System.Math.Sin(2 * System.Math.PI * num3 / period - System.Math.PI / 2 + 1);
+            this.targetAngles[2] = -0.05 - 0.1 * System.Math.Sin(2 * System.Math.PI * seconds / period + System.Math.PI / 2 + 1);
+            this.targetAngles[13] = -0.05 - 0.1 * System.Math.Sin(2 * System.Math.PI * seconds / period - System.Math.PI / 2 + 1);
             this.targetAngles[3] = 0.8;
             this.targetAngles[4] = 0.8;
             this.targetAngles[7] = -0.8;
@@ -253,17 +253,17 @@ internal sealed partial class WalkController
             this.targetAngles[10] = 0.3;
             if (isStanding)
             {
-                this.targetAngles[5] = 0.156 + 0.2 * System.Math.Sin(2 * System.Math.PI * num3 / period + System.Math.PI / 2 - 1.5);
-                this.targetAngles[6] = -0.156 + 0.2 * System.Math.Sin(2 * System.Math.PI * num3 / period - System.Math.PI + 1.5);
-                this.targetAngles[11] = -0.056 - 0.1 * System.Math.Sin(2 * System.Math.PI * num3 / period + System.Math.PI / 2 - 0.3);
-                this.targetAngles[12] = 0.056 - 0.1 * System.Math.Sin(2 * System.Math.PI * num3 / period - System.Math.PI + 0.3);
+                this.targetAngles[5] = 0.156 + 0.2 * System.Math.Sin(2 * System.Math.PI * seconds / period + System.Math.PI / 2 - 1.5);
+                this.targetAngles[6] = -0.156 + 0.2 * System.Math.Sin(2 * System.Math.PI * seconds / period - System.Math.PI + 1.5);
+                this.targetAngles[11] = -0.056 - 0.1 * System.Math.Sin(2 * System.Math.PI * seconds / period + System.Math.PI / 2 - 0.3);
+                this.targetAngles[12] = 0.056 - 0.1 * System.Math.Sin(2 * System.Math.PI * seconds / period - System.Math.PI + 0.3);
             }
             else
             {
-                this.targetAngles[6] = 0.156 + 0.2 * System.Math.Sin(2 * System.Math.PI * num3 / period + System.Math.PI / 2 - 1.5);
-                this.targetAngles[5] = -0.156 + 0.2 * System.Math.Sin(2 * System.Math.PI * num3 / period - System.Math.PI + 1.5);
-                this.targetAngles[12] = -0.056 - 0.1 * System.Math.Sin(2 * System.Math.PI * num3 / period + System.Math.PI / 2 - 0.3);
-                this.targetAngles[11] = 0.056 - 0.1 * System.Math.Sin(2 * System.Math.PI * num3 / period - System.Math.PI + 0.3);
+                this.targetAngles[6] = 0.156 + 0.2 * System.Math.Sin(2 * System.Math.PI * seconds / period + System.Math.PI / 2 - 1.5);
+                this.targetAngles[5] = -0.156 + 0.2 * System.Math.Sin(2 * System.Math.PI * seconds / period - System.Math.PI + 1.5);
+                this.targetAngles[12] = -0.056 - 0.1 * System.Math.Sin(2 * System.Math.PI * seconds / period + System.Math.PI / 2 - 0.3);
+                this.targetAngles[11] = 0.056 - 0.1 * System.Math.Sin(2 * System.Math.PI * seconds / period - System.Math.PI + 0.3);
                 this.targetAngles[5] = -1 * targetAngles[5];
                 this.targetAngles[6] = -1 * targetAngles[6];
                 this.targetAngles[11] = -1 * targetAngles[11];
@@ -307,16 +307,16 @@ internal sealed partial class WalkController
         // regardless of the caller.
         gain = 6.0; //new speed for swing
 
-        double distanceToTarget = Geometry.Angle(State.BallPosition.Value, target);
-        double difference = Geometry.Angle(pose.GetEstimatedPosition(), target);
-        //make sure distanceToTarget is positive
-        if (distanceToTarget < 0)
+        double ballToTargetAngle = Geometry.Angle(State.BallPosition.Value, target);
+        double robotToTargetAngle = Geometry.Angle(pose.GetEstimatedPosition(), target);
+        //make sure ballToTargetAngle is positive
+        if (ballToTargetAngle < 0)
         {
-            distanceToTarget += 2 * System.Math.PI;
+            ballToTargetAngle += 2 * System.Math.PI;
         }
-        if (difference < 0)
+        if (robotToTargetAngle < 0)
         {
-            difference += 2 * System.Math.PI;
+            robotToTargetAngle += 2 * System.Math.PI;
         }
 
         period = 0.38;
@@ -335,10 +335,10 @@ internal sealed partial class WalkController
         // the robot's offset from the path during the walk.
         if (step % 10 == 1 && sideMode == 0)
         {
-            double num4 = ((target.Y - originY) / (target.X - originX));
-            double num5 = target.Y - num4 * target.X;
-            double num6 = num4 * pose.GetEstimatedPosition().X + num5;
-            if (pose.GetEstimatedPosition().Y - num6 > 0.1)
+            double slope = ((target.Y - originY) / (target.X - originX));
+            double intercept = target.Y - slope * target.X;
+            double pathY = slope * pose.GetEstimatedPosition().X + intercept;
+            if (pose.GetEstimatedPosition().Y - pathY > 0.1)
                 isStanding = false;
             else
                 isStanding = true;
@@ -357,7 +357,7 @@ internal sealed partial class WalkController
         {
             // Same phase scheme. The first gait step (3) starts at a phase of 2*PI*0.06/0.38,
             // about 0.99 rad.
-            double num3 = step / 50.0;
+            double seconds = step / 50.0;
 
             //get actual joint state
             currentAngles[0] = robot.LAJ2.Angle.Radians;
@@ -376,8 +376,8 @@ internal sealed partial class WalkController
             currentAngles[12] = robot.RLJ6.Angle.Radians;
 
             // Both always evaluate to 0, so LLJ1 and RLJ1 are driven back to zero on every step.
-            this.targetAngles[2] = 0 + 0 * System.Math.Sin(2 * System.Math.PI * num3 / period + System.Math.PI / 2 - 0.87);
-            this.targetAngles[13] = 0 + 0 * System.Math.Sin(2 * System.Math.PI * num3 / period - System.Math.PI / 2 - 0.87);
+            this.targetAngles[2] = 0 + 0 * System.Math.Sin(2 * System.Math.PI * seconds / period + System.Math.PI / 2 - 0.87);
+            this.targetAngles[13] = 0 + 0 * System.Math.Sin(2 * System.Math.PI * seconds / period - System.Math.PI / 2 - 0.87);
             this.targetAngles[3] = 0.95;
             this.targetAngles[4] = 0.95;
             // The knee targets differ by side (-0.73 left, -0.68 right). They are set before the
@@ -388,19 +388,19 @@ internal sealed partial class WalkController
             this.targetAngles[10] = 0.3;
             if (isStanding)
             {
-                this.targetAngles[5] = 0.266 + 0.2 * System.Math.Sin(2 * System.Math.PI * num3 / period + System.Math.PI / 2 - 1.5);
+                this.targetAngles[5] = 0.266 + 0.2 * System.Math.Sin(2 * System.Math.PI * seconds / period + System.Math.PI / 2 - 1.5);
                 // The amplitudes differ per side (0.2 vs 1.17 for LJ2, 0.347 vs 0.215 for LJ6), so
                 // the leading leg changes the swing size as well as its phase.
-                this.targetAngles[6] = -0.266 + 1.17 * System.Math.Sin(2 * System.Math.PI * num3 / period - System.Math.PI + 0.88);
-                this.targetAngles[11] = -0.056 - 0.347 * System.Math.Sin(2 * System.Math.PI * num3 / period + System.Math.PI / 2 + 0.03);
-                this.targetAngles[12] = 0.056 - 0.215 * System.Math.Sin(2 * System.Math.PI * num3 / period - System.Math.PI - 0.46);
+                this.targetAngles[6] = -0.266 + 1.17 * System.Math.Sin(2 * System.Math.PI * seconds / period - System.Math.PI + 0.88);
+                this.targetAngles[11] = -0.056 - 0.347 * System.Math.Sin(2 * System.Math.PI * seconds / period + System.Math.PI / 2 + 0.03);
+                this.targetAngles[12] = 0.056 - 0.215 * System.Math.Sin(2 * System.Math.PI * seconds / period - System.Math.PI - 0.46);
             }
             else
             {
-                this.targetAngles[6] = 0.266 + 0.2 * System.Math.Sin(2 * System.Math.PI * num3 / period + System.Math.PI / 2 - 1.5);
-                this.targetAngles[5] = -0.266 + 1.17 * System.Math.Sin(2 * System.Math.PI * num3 / period - System.Math.PI + 0.88);
-                this.targetAngles[12] = -0.056 - 0.347 * System.Math.Sin(2 * System.Math.PI * num3 / period + System.Math.PI / 2 + 0.03);
-                this.targetAngles[11] = 0.056 - 0.215 * System.Math.Sin(2 * System.Math.PI * num3 / period - System.Math.PI - 0.46);
+                this.targetAngles[6] = 0.266 + 0.2 * System.Math.Sin(2 * System.Math.PI * seconds / period + System.Math.PI / 2 - 1.5);
+                this.targetAngles[5] = -0.266 + 1.17 * System.Math.Sin(2 * System.Math.PI * seconds / period - System.Math.PI + 0.88);
+                this.targetAngles[12] = -0.056 - 0.347 * System.Math.Sin(2 * System.Math.PI * seconds / period + System.Math.PI / 2 + 0.03);
+                this.targetAngles[11] = 0.056 - 0.215 * System.Math.Sin(2 * System.Math.PI * seconds / period - System.Math.PI - 0.46);
                 this.targetAngles[5] = -1 * targetAngles[5];
                 this.targetAngles[6] = -1 * targetAngles[6];
                 this.targetAngles[11] = -1 * targetAngles[11];
