@@ -1,8 +1,5 @@
 using System;
 using System.Linq;
-using st = System.String;
-using dist = System.Double;
-using ar = System.Double;
 using Attribute = weka.core.Attribute;
 using weka.core;
 using weka.core.converters;
@@ -34,9 +31,9 @@ namespace Gallevik
     /// These are the nineteen network inputs; they are copied into the instance in this numeric
     /// order.
     /// </summary>
-    private dist feature1, feature2, feature3, feature4, feature5, feature6, feature7, feature8, feature9;
-    private dist feature10, feature11, feature12, feature13, feature14, feature15, feature16, feature17, feature18;
-    private dist feature19;
+    private double feature1, feature2, feature3, feature4, feature5, feature6, feature7, feature8, feature9;
+    private double feature10, feature11, feature12, feature13, feature14, feature15, feature16, feature17, feature18;
+    private double feature19;
     /// <summary>
     /// @результат передбачення.
     /// </summary>
@@ -45,7 +42,7 @@ namespace Gallevik
     /// @конструктор вихідного стану.
     /// </summary>
     /// <param name="path">файл, що містить серіалізовану мережу.</param>
-    public NeuralClassifier(st path)
+    public NeuralClassifier(string path)
     {
       // Initialize runs first so the fields hold defaults. An exception from reading the model is
       // not caught and leaves the constructor.
@@ -58,44 +55,44 @@ namespace Gallevik
     /// @метод обучения.
     /// </summary>
     public ClassLabel GetLearningMethod() { return learningMethod; }
-    public dist GetFeature1() { return feature1; }
-    public void SetFeature1(dist value) { feature1 = value; }
-    public dist GetFeature2() { return feature2; }
-    public void SetFeature2(dist value) { feature2 = value; }
-    public dist GetFeature3() { return feature3; }
-    public void SetFeature3(dist value) { feature3 = value; }
-    public dist GetFeature4() { return feature4; }
-    public void SetFeature4(dist value) { feature4 = value; }
-    public dist GetFeature5() { return feature5; }
-    public void SetFeature5(dist value) { feature5 = value; }
-    public dist GetFeature6() { return feature6; }
-    public void SetFeature6(dist value) { feature6 = value; }
-    public dist GetFeature7() { return feature7; }
-    public void SetFeature7(dist value) { feature7 = value; }
-    public dist GetFeature8() { return feature8; }
-    public void SetFeature8(dist value) { feature8 = value; }
-    public dist GetFeature9() { return feature9; }
-    public void SetFeature9(dist value) { feature9 = value; }
-    public dist GetFeature10() { return feature10; }
-    public void SetFeature10(dist value) { feature10 = value; }
-    public dist GetFeature11() { return feature11; }
-    public void SetFeature11(dist value) { feature11 = value; }
-    public dist GetFeature12() { return feature12; }
-    public void SetFeature12(dist value) { feature12 = value; }
-    public dist GetFeature13() { return feature13; }
-    public void SetFeature13(dist value) { feature13 = value; }
-    public dist GetFeature14() { return feature14; }
-    public void SetFeature14(dist value) { feature14 = value; }
-    public dist GetFeature15() { return feature15; }
-    public void SetFeature15(dist value) { feature15 = value; }
-    public dist GetFeature16() { return feature16; }
-    public void SetFeature16(dist value) { feature16 = value; }
-    public dist GetFeature17() { return feature17; }
-    public void SetFeature17(dist value) { feature17 = value; }
-    public dist GetFeature18() { return feature18; }
-    public void SetFeature18(dist value) { feature18 = value; }
-    public dist GetFeature19() { return feature19; }
-    public void SetFeature19(dist value) { feature19 = value; }
+    public double GetFeature1() { return feature1; }
+    public void SetFeature1(double value) { feature1 = value; }
+    public double GetFeature2() { return feature2; }
+    public void SetFeature2(double value) { feature2 = value; }
+    public double GetFeature3() { return feature3; }
+    public void SetFeature3(double value) { feature3 = value; }
+    public double GetFeature4() { return feature4; }
+    public void SetFeature4(double value) { feature4 = value; }
+    public double GetFeature5() { return feature5; }
+    public void SetFeature5(double value) { feature5 = value; }
+    public double GetFeature6() { return feature6; }
+    public void SetFeature6(double value) { feature6 = value; }
+    public double GetFeature7() { return feature7; }
+    public void SetFeature7(double value) { feature7 = value; }
+    public double GetFeature8() { return feature8; }
+    public void SetFeature8(double value) { feature8 = value; }
+    public double GetFeature9() { return feature9; }
+    public void SetFeature9(double value) { feature9 = value; }
+    public double GetFeature10() { return feature10; }
+    public void SetFeature10(double value) { feature10 = value; }
+    public double GetFeature11() { return feature11; }
+    public void SetFeature11(double value) { feature11 = value; }
+    public double GetFeature12() { return feature12; }
+    public void SetFeature12(double value) { feature12 = value; }
+    public double GetFeature13() { return feature13; }
+    public void SetFeature13(double value) { feature13 = value; }
+    public double GetFeature14() { return feature14; }
+    public void SetFeature14(double value) { feature14 = value; }
+    public double GetFeature15() { return feature15; }
+    public void SetFeature15(double value) { feature15 = value; }
+    public double GetFeature16() { return feature16; }
+    public void SetFeature16(double value) { feature16 = value; }
+    public double GetFeature17() { return feature17; }
+    public void SetFeature17(double value) { feature17 = value; }
+    public double GetFeature18() { return feature18; }
+    public void SetFeature18(double value) { feature18 = value; }
+    public double GetFeature19() { return feature19; }
+    public void SetFeature19(double value) { feature19 = value; }
     /// <summary>
     /// @результат передбачення.
     /// </summary>

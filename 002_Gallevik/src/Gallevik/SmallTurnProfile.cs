@@ -1,14 +1,11 @@
 using System;
-using rud = System.Double;
-using bt = System.Object[];
-using st = System.String;
 
 namespace Gallevik
 {
   internal sealed class SmallTurnProfile:ValueWrapper
   {
-    private rud stepLength;
-    private rud stepWidth;
+    private double stepLength;
+    private double stepWidth;
     private bool balanceEnabled;
     /// <summary>
     /// @пустой конструктор.
@@ -21,7 +18,7 @@ namespace Gallevik
     /// @конструктор настроек.
     /// </summary>
     /// <param name="args">масив аргументів.</param>
-    public SmallTurnProfile(params st[] args)
+    public SmallTurnProfile(params string[] args)
     {
       // Defaults are set first, so any argument not supplied keeps its default.
       Initialize();
@@ -41,7 +38,7 @@ namespace Gallevik
     /// <summary>
     /// @конструктор настроек.
     /// </summary>
-    public SmallTurnProfile(rud stepLength, rud stepWidth, bool balanceEnabled)
+    public SmallTurnProfile(double stepLength, double stepWidth, bool balanceEnabled)
     {
       Initialize();
       this.stepLength = stepLength;
@@ -49,10 +46,10 @@ namespace Gallevik
       this.balanceEnabled = balanceEnabled;
     }//SmallTurnProfile
     #region ПОЛЯ
-    public rud GetStepLength() { return stepLength; }
-    public void SetStepLength(rud value) { stepLength = value; }
-    public rud GetStepWidth() { return stepWidth; }
-    public void SetStepWidth(rud value) { stepWidth = value; }
+    public double GetStepLength() { return stepLength; }
+    public void SetStepLength(double value) { stepLength = value; }
+    public double GetStepWidth() { return stepWidth; }
+    public void SetStepWidth(double value) { stepWidth = value; }
     public bool GetBalanceEnabled() { return balanceEnabled; }
     public void SetBalanceEnabled(bool value) { balanceEnabled = value; }
     #endregion
