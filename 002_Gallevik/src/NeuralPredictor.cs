@@ -110,50 +110,50 @@ sealed class NeuralPredictor : PredictorBase
             prediction = null;
 
             // Get attributes for classifier
-            FastVector ___attributes = new FastVector();
+            FastVector attributes = new FastVector();
             // The attribute order must match the header the model was trained with, because values
             // are matched by position, not by name.
-            ___attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384194)));
-            ___attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384213)));
-            ___attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384220)));
-            ___attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384239)));
-            ___attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384254)));
-            ___attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384132)));
-            ___attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384146)));
-            ___attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384165)));
-            ___attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384172)));
-            ___attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384191)));
-            ___attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384334)));
-            ___attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384350)));
-            ___attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384355)));
-            ___attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384384)));
-            ___attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384272)));
-            ___attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384283)));
-            ___attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384306)));
-            ___attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384461)));
-            ___attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384487)));
+            attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384194)));
+            attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384213)));
+            attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384220)));
+            attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384239)));
+            attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384254)));
+            attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384132)));
+            attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384146)));
+            attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384165)));
+            attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384172)));
+            attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384191)));
+            attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384334)));
+            attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384350)));
+            attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384355)));
+            attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384384)));
+            attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384272)));
+            attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384283)));
+            attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384306)));
+            attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384461)));
+            attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384487)));
 
             // Specify classifications for this classifier
-            FastVector ___classifications = new FastVector();
-            ___classifications.addElement(StringTable.Lookup(-2094384704));
-            ___classifications.addElement(StringTable.Lookup(-2094384840));
-            ___classifications.addElement(StringTable.Lookup(-2094384848));
-            ___classifications.addElement(StringTable.Lookup(-2094384856));
-            ___classifications.addElement(StringTable.Lookup(-2094384864));
-            ___classifications.addElement(StringTable.Lookup(-2094384872));
-            ___classifications.addElement(StringTable.Lookup(-2094384880));
-            ___classifications.addElement(StringTable.Lookup(-2094384888));
-            ___classifications.addElement(StringTable.Lookup(-2094384896));
+            FastVector classifications = new FastVector();
+            classifications.addElement(StringTable.Lookup(-2094384704));
+            classifications.addElement(StringTable.Lookup(-2094384840));
+            classifications.addElement(StringTable.Lookup(-2094384848));
+            classifications.addElement(StringTable.Lookup(-2094384856));
+            classifications.addElement(StringTable.Lookup(-2094384864));
+            classifications.addElement(StringTable.Lookup(-2094384872));
+            classifications.addElement(StringTable.Lookup(-2094384880));
+            classifications.addElement(StringTable.Lookup(-2094384888));
+            classifications.addElement(StringTable.Lookup(-2094384896));
             // The class attribute is added last and holds nine labels whose order must match the
             // model's class order, since the winning index is looked up here.
-            ___attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384776), ___classifications));
+            attributes.addElement(new weka.core.Attribute(StringTable.Lookup(-2094384776), classifications));
 
-            Instances ___instances = new Instances(StringTable.Lookup(-2094384390), ___attributes, 0);
+            Instances instances = new Instances(StringTable.Lookup(-2094384390), attributes, 0);
             // The class is the twentieth attribute, index 19, after the nineteen inputs.
-            ___instances.setClassIndex(___instances.numAttributes() - 1);
+            instances.setClassIndex(instances.numAttributes() - 1);
 
             // Add an instance with the input values
-            double[] values = new double[___instances.numAttributes()];
+            double[] values = new double[instances.numAttributes()];
             int index = 0;
             // The inputs fill slots 0 to 18 in the same order as the attributes; slot 19, the
             // class, keeps its default of zero.
@@ -177,10 +177,10 @@ sealed class NeuralPredictor : PredictorBase
             values[index++] = feature18;
             values[index++] = feature19;
             // Weight 1.0 gives the single row normal weight.
-            ___instances.add(new Instance(1.0, values));
+            instances.add(new Instance(1.0, values));
 
             // Ask the classifier for a distribution of current movement over all classifications
-            double[] mypred = perceptron.distributionForInstance(___instances.lastInstance());
+            double[] mypred = perceptron.distributionForInstance(instances.lastInstance());
 
             // Determine the index of the best prediction
             int bestPosition = 0;
@@ -194,7 +194,7 @@ sealed class NeuralPredictor : PredictorBase
 
             // The score is the winning probability, 0.7 in the example above. An empty
             // distribution makes this index throw, and the catch turns that into false.
-            prediction = new ScoredItem((object)___classifications.elementAt(bestPosition), mypred[bestPosition]);
+            prediction = new ScoredItem((object)classifications.elementAt(bestPosition), mypred[bestPosition]);
 
             success = true;
         }

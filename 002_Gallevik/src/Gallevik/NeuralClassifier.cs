@@ -168,30 +168,30 @@ namespace Gallevik
 
         // The array length is 20, and only 19 slots are filled. Slot 19 stays 0.0 as the target
         // slot, which classification does not read.
-        double[] d = new double[instances.numAttributes()];//создаем экземпляр набора данных
-        int n = 0;
-        d[n++] = feature1;
-        d[n++] = feature2;
-        d[n++] = feature3;
-        d[n++] = feature4;
-        d[n++] = feature5;
-        d[n++] = feature6;
-        d[n++] = feature7;
-        d[n++] = feature8;
-        d[n++] = feature9;
-        d[n++] = feature10;
-        d[n++] = feature11;
-        d[n++] = feature12;
-        d[n++] = feature13;
-        d[n++] = feature14;
-        d[n++] = feature15;
-        d[n++] = feature16;
-        d[n++] = feature17;
-        d[n++] = feature18;
-        d[n++] = feature19;
+        double[] values = new double[instances.numAttributes()];//создаем экземпляр набора данных
+        int index = 0;
+        values[index++] = feature1;
+        values[index++] = feature2;
+        values[index++] = feature3;
+        values[index++] = feature4;
+        values[index++] = feature5;
+        values[index++] = feature6;
+        values[index++] = feature7;
+        values[index++] = feature8;
+        values[index++] = feature9;
+        values[index++] = feature10;
+        values[index++] = feature11;
+        values[index++] = feature12;
+        values[index++] = feature13;
+        values[index++] = feature14;
+        values[index++] = feature15;
+        values[index++] = feature16;
+        values[index++] = feature17;
+        values[index++] = feature18;
+        values[index++] = feature19;
         // The instance is added to the dataset so that it gets the attribute header before being
         // classified. The weight is 1.0.
-        instances.add(new Instance(1.0, d));
+        instances.add(new Instance(1.0, values));
         var value = model.classifyInstance(instances.lastInstance());//обрабатываем результат и сохраняем готовый сегмент у себя
         // The first argument is the negated prediction. For example, a value of 0.7 gives (-0.7,
         // 0.7).
