@@ -328,10 +328,10 @@ sealed class FallPredictor : PredictorBase
             // Weight 1. Adding the row to the dataset gives it the attribute header the classifier
             // needs, and lastInstance returns that row.
             dataset.add(new Instance(1, instanceValue1));
-            double rEstimate = (double) mlp.classifyInstance(dataset.lastInstance());
+            double rEstimate = mlp.classifyInstance(dataset.lastInstance());
             // Stores the negated estimate as the object and the raw estimate as the score: 2.5
             // gives (-2.5, 2.5).
-            directive = new ScoredItem((object)(-1.0 * rEstimate), rEstimate);
+            directive = new ScoredItem(-1.0 * rEstimate, rEstimate);
             result = true;
         }catch(Exception e){
             result = false;

@@ -194,7 +194,7 @@ sealed class NeuralPredictor : PredictorBase
 
             // The score is the winning probability, 0.7 in the example above. An empty
             // distribution makes this index throw, and the catch turns that into false.
-            prediction = new ScoredItem((object)classifications.elementAt(bestPosition), mypred[bestPosition]);
+            prediction = new ScoredItem(classifications.elementAt(bestPosition), mypred[bestPosition]);
 
             success = true;
         }

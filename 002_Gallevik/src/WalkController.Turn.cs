@@ -43,7 +43,7 @@ internal sealed partial class WalkController
         double period = 0.45, gain = 8.0;
         // time counts 50 steps per second. Step 45 gives 0.9 s, which is two full cycles of the
         // 0.45 s period.
-        time = (((double)step) / 50.0);
+        time = step / 50.0;
 
         int startStep = 0;
         if (step < startStep) { return StepResult.Running; }
@@ -152,7 +152,7 @@ internal sealed partial class WalkController
         // true.
         double period = -0.26, gain = 8.0;
         if (State.IsStanding) { gain = 4.0; }
-        time = (((double)step) / 50.0);
+        time = step / 50.0;
         bool facing;
         // From step 2 on, the turn ends with Success as soon as State.IsFacing(target) holds.
         // Steps 0 and 1 never return early.
@@ -368,7 +368,7 @@ internal sealed partial class WalkController
         // Gain 2 is a quarter of the 8 used by the turning methods, and it also drives the arm
         // pose. The 0.35 s period is 17.5 steps per cycle.
         double period = 0.35, gain = 2.0;
-        time = (((double)step) / 50.0);
+        time = step / 50.0;
         int startStep = 0;
         if (step < startStep) { return StepResult.Running; }
         // Here the side is chosen only once, at step 0 or 1, rather than every 10 steps.

@@ -13,7 +13,7 @@ using TinMan;
       double distance = Geometry.Distance(this.pose.GetEstimatedPosition(), target);
       double period = 0.32;
       // Steps count 50 per second, so the 0.32 s period spans 16 steps; at step 8 the phase is π.
-      double seconds = (double) step / 50.0;
+      double seconds = step / 50.0;
       // First call of a run: clear the turn state and pick PreferTurn. turnPreference 1 forces
       // Turn, 2 forces SmallTurn, anything else turns only when the target is over 1.0 away.
       if (step == 1)
@@ -80,11 +80,11 @@ using TinMan;
       }
       // Boost to 10 only when the ball is under 0.3 away, the heading is below π/2 or above 3π/2,
       // and Gain is exactly 8.0; a fixed gain such as 7.9 never boosts.
-      if (this.State.BallPolar.HasValue && this.State.BallPolar.Value.Distance < 0.3 && (this.pose.GetNormalisedHeading() < 1.5707963267948966 || this.pose.GetNormalisedHeading() > 4.7123889803846897) && (double) this.Gain == 8.0)
+      if (this.State.BallPolar.HasValue && this.State.BallPolar.Value.Distance < 0.3 && (this.pose.GetNormalisedHeading() < 1.5707963267948966 || this.pose.GetNormalisedHeading() > 4.7123889803846897) && this.Gain == 8.0)
         gain = this.Gain = 10.0;
       // Leave the boost only past 0.4; the 0.3–0.4 band keeps the gain from flipping between 8 and
       // 10 each cycle. With no ball perceived the boost stays.
-      if ((double) this.Gain == 10.0 && this.State.BallPolar.HasValue && this.State.BallPolar.Value.Distance > 0.4)
+      if (this.Gain == 10.0 && this.State.BallPolar.HasValue && this.State.BallPolar.Value.Distance > 0.4)
         gain = this.Gain = 8.0;
       // Slot layout here is offset by two from UpdateWalkPose (LLJ1 in slot 2, not 0); slots 0 and
       // 1 are not refreshed here, so they keep what UpdateWalkPose last stored.
@@ -146,7 +146,7 @@ using TinMan;
       }
       else if (this.State.BallPolar.HasValue)
       {
-        if ((double) this.Gain < 5.0 && Math.Abs(this.State.BallPolar.Value.Theta.Degrees) < 10.0)
+        if (this.Gain < 5.0 && Math.Abs(this.State.BallPolar.Value.Theta.Degrees) < 10.0)
         {
           // With the ball within 10° of straight ahead and Gain still below 5, the rolls stay
           // unbiased.
@@ -172,7 +172,7 @@ using TinMan;
           this.targetAngles[12] = 0.03 + 0.03 * Math.Sin(6.283185307179586 * seconds / period - 1.5707963267948966 - 0.3) + 0.01;
         }
       }
-      else if (Math.Abs(this.pose.GetNormalisedHeading() - this.targetHeading) < 0.13 || Math.Abs(this.pose.GetNormalisedHeading() - this.targetHeading) > 6.15 || (double) this.Gain < 5.0)
+      else if (Math.Abs(this.pose.GetNormalisedHeading() - this.targetHeading) < 0.13 || Math.Abs(this.pose.GetNormalisedHeading() - this.targetHeading) > 6.15 || this.Gain < 5.0)
       {
         // Reached when the heading is within 0.13 rad of the target, or more than 6.15 apart (the
         // same near-alignment across the 0/2π seam, e.g. 0.05 vs 6.25), or while Gain is below 5;
@@ -205,7 +205,7 @@ using TinMan;
       this.State.SpeedFactor = this.Gain;
       this.State.SteerBias = period;
       // Logs step, Gain and NextBehaviour, separated by a looked-up string.
-      Console.WriteLine(string.Concat(new object[] { (object) step, StringTable.Lookup(-2094384635), (object) this.Gain, StringTable.Lookup(-2094384635), (object) this.State.NextBehaviour }));
+      Console.WriteLine(string.Concat(new object[] { step, StringTable.Lookup(-2094384635), this.Gain, StringTable.Lookup(-2094384635), this.State.NextBehaviour }));
       this.State.TurnLimit = this.Gain;
       this.State.SpeedLimit = this.Gain;
       this.State.NoiseLevel = period;
@@ -318,7 +318,7 @@ using TinMan;
     {
       // Same timing as UpdateGait2: 50 steps per second, 16-step cycle.
       double period = 0.32;
-      double seconds = (double) step / 50.0;
+      double seconds = step / 50.0;
       double gain;
       if (!armsDown)
       {

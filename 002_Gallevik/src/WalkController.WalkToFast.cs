@@ -236,7 +236,7 @@ internal sealed partial class WalkController
 			{
                 // Proportional control turns each target into a speed. For example, gain 8, target
                 // 0.5 and current 0.3 give 1.6 rad/s.
-                this.angleErrors[i] = (double)(gain * (this.targetAngles[i] - this.currentAngles[i]));
+                this.angleErrors[i] = gain * (this.targetAngles[i] - this.currentAngles[i]);
 			}
 
 			this.State.SpeedFactor = this.Gain;
