@@ -126,12 +126,12 @@ using TinMan;
       this.headingError = this.targetHeading - heading;
       // Only errors below −π are folded by adding 2π; e.g. target −3.0 and heading 3.0 give −6.0,
       // folded to about 0.28, so the sign flips to positive.
-      if (this.headingError < -3.141592653589793)
+      if (this.headingError < -Math.PI)
         this.headingError = 6.283185307179586 + this.headingError;
       // Maps a negative angle t to 2π + t, e.g. −0.5 becomes about 5.78, to suit the 0.13 and 6.15
       // tests below.
       if (this.targetHeading < 0.0)
-        this.targetHeading = 3.141592653589793 + (3.141592653589793 + this.targetHeading);
+        this.targetHeading = Math.PI + (Math.PI + this.targetHeading);
       if (this.State.NextBehaviour == PlayerMotion.DynamicRightTurn)
       {
         // Replaces only slot 6 with a wider swing of −0.6..0.2 rad; slot 5 keeps its default.
@@ -379,7 +379,7 @@ using TinMan;
       this.targetAngles[4] = -0.03;
       // Swings −1.17..−0.44 rad; slot 6 adds π for the opposite phase.
       this.targetAngles[5] = -0.805 + 0.365 * Math.Sin(6.283185307179586 * seconds / period + 0.14);
-      this.targetAngles[6] = -0.805 + 0.365 * Math.Sin(6.283185307179586 * seconds / period + 3.141592653589793 + 0.14);
+      this.targetAngles[6] = -0.805 + 0.365 * Math.Sin(6.283185307179586 * seconds / period + Math.PI + 0.14);
       // Swings 0.11..0.78 rad, with the sides again half a cycle apart.
       this.targetAngles[7] = 0.445 + 0.335 * Math.Sin(6.283185307179586 * seconds / period + 1.5707963267948966 + 1.09);
       this.targetAngles[8] = 0.445 + 0.335 * Math.Sin(6.283185307179586 * seconds / period - 1.5707963267948966 + 1.09);
@@ -395,7 +395,7 @@ using TinMan;
         this.targetAngles[2] = 0.36 + 0.545 * Math.Sin(6.283185307179586 * seconds / period - 1.5707963267948966 + 0.07);
         this.targetAngles[1] = 0.36 + 0.545 * Math.Sin(6.283185307179586 * seconds / period + 1.5707963267948966 + 0.07);
         this.targetAngles[6] = -0.805 + 0.365 * Math.Sin(6.283185307179586 * seconds / period + 0.14);
-        this.targetAngles[5] = -0.805 + 0.365 * Math.Sin(6.283185307179586 * seconds / period + 3.141592653589793 + 0.14);
+        this.targetAngles[5] = -0.805 + 0.365 * Math.Sin(6.283185307179586 * seconds / period + Math.PI + 0.14);
         this.targetAngles[8] = 0.445 + 0.335 * Math.Sin(6.283185307179586 * seconds / period + 1.5707963267948966 + 1.09);
         this.targetAngles[7] = 0.445 + 0.335 * Math.Sin(6.283185307179586 * seconds / period - 1.5707963267948966 + 1.09);
       }
