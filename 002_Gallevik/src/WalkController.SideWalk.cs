@@ -240,7 +240,6 @@ internal sealed partial class WalkController
     public StepResult RunIdleSequence(ISimulationContext context, PerceptorState percepts, int cycle, double time, Vector3 ballPosition, double gain, double yaw, bool useGivenGain)
     {
 
-        StepResult move = StepResult.Moving;
         // Cycle 1 marks a fresh run and clears Finished and LastStep. A run that begins at any
         // other cycle keeps the state left by the previous run.
         if (cycle == 1)
@@ -258,7 +257,7 @@ internal sealed partial class WalkController
             // is unfinished.
             ApproachBall(context, percepts, cycle, time, ballPosition, gain, yaw, useGivenGain);
             LastStep = cycle;
-            return move;
+            return StepResult.Moving;
         }
         return StepResult.Completed;
     }

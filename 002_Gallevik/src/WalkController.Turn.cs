@@ -153,13 +153,11 @@ internal sealed partial class WalkController
         double period = -0.26, gain = 8.0;
         if (State.IsStanding) { gain = 4.0; }
         time = step / 50.0;
-        bool facing;
         // From step 2 on, the turn ends with Success as soon as State.IsFacing(target) holds.
         // Steps 0 and 1 never return early.
         if (step > 1)
         {
-            facing = State.IsFacing(target);
-            if (facing) { return StepResult.Success; }
+            if (State.IsFacing(target)) { return StepResult.Success; }
         }
         // Runs only at the start. The side is taken from the raw heading error before
         // targetHeading is moved into 0..2π (for example, -π/2 becomes 3π/2). State.TargetHeading
@@ -244,12 +242,10 @@ internal sealed partial class WalkController
         double currentHeading = pose.GetNormalisedHeading() * 180 / Math.PI;
         if (State.IsStanding) { gain = 4.0; }
         double time = step / 50.0;
-        bool nearTarget;
         if (step > 1.0)
         {
             // From step 2 on, Success is returned as soon as State.IsNearTarget() holds.
-            nearTarget = State.IsNearTarget();
-            if (nearTarget) { return StepResult.Success; }
+            if (State.IsNearTarget()) { return StepResult.Success; }
         }
         if (step <= 1.0)
         {

@@ -9,7 +9,6 @@ using TinMan;
     public StepResult UpdateGait2(ISimulationContext context, PerceptorState state, int step, double time, Vector3 target, double maxGain, double stepLength, double fixedGain, bool turnFirst, bool useFixedGain, int turnPreference)
     {
       double gain = 0.0;
-      StepResult result = StepResult.Running;
       double distance = Geometry.Distance(this.pose.GetEstimatedPosition(), target);
       double period = 0.32;
       // Steps count 50 per second, so the 0.32 s period spans 16 steps; at step 8 the phase is π.
@@ -45,7 +44,7 @@ using TinMan;
           this.ApproachAndKick(context, state, step, seconds, target, 2.0, 0.44, false);
         }
         this.LastStep = step;
-        return result;
+        return StepResult.Running;
       }
       // Clears a leftover turn request once the turn phase is over.
       if (this.State.NextBehaviour == PlayerMotion.Turn || this.State.NextBehaviour == PlayerMotion.SmallTurn)

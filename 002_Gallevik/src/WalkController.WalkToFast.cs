@@ -8,7 +8,6 @@ internal sealed partial class WalkController
     public StepResult StepMotion(TinMan.ISimulationContext context, TinMan.PerceptorState perceptorState, int simTime, double phase, TinMan.Vector3 target, double reservedA, double reservedB, double kickGain, bool turnFirst, bool isStepping, int turnDirection)
 	{
         double gain = 0.0;
-        StepResult result = StepResult.InProgress;
 
 		double distance;
 		double period;
@@ -66,7 +65,7 @@ internal sealed partial class WalkController
 			}
 
 			LastStep = simTime;
-			return result;
+			return StepResult.InProgress;
 		}
 
         // Once past the turn phase, a leftover Turn or SmallTurn request is cleared to Idle.
