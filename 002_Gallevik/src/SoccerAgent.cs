@@ -1856,12 +1856,12 @@ internal class SoccerAgent : AgentBase<NaoBody>
 
             case PlayerMotion.GetupFromBack:
                 Logger.Write("GetupFromBack, oe =" + ActionFrame);
-                ActionResult = Walker.ApplyCrouchTable(ActionFrame, fallState.Value);
+                ActionResult = Walker.GetUpFromBack(ActionFrame, fallState.Value);
                 break;
 
             case PlayerMotion.GetupFromBelly:
                 Logger.Write("GetupFromBelly, oe =" + ActionFrame);
-                ActionResult = Walker.ApplyTransitionPose(ActionFrame, fallState.Value);
+                ActionResult = Walker.GetUpFromBelly(ActionFrame, fallState.Value);
                 break;
 
             case PlayerMotion.Stop:
@@ -1919,11 +1919,11 @@ internal class SoccerAgent : AgentBase<NaoBody>
                 break;
 
             case PlayerMotion.DiveLeft:
-                ActionResult = Walker.ApplyBalanceCorrection(ActionFrame, BallPosition.Value);
+                ActionResult = Walker.DiveLeft(ActionFrame, BallPosition.Value);
                 break;
 
             case PlayerMotion.DiveRight:
-                ActionResult = Walker.SelectStrategy(ActionFrame, BallPosition.Value);
+                ActionResult = Walker.DiveRight(ActionFrame, BallPosition.Value);
                 break;
         }
 

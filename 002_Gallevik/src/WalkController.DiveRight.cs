@@ -9,7 +9,7 @@ sealed partial class WalkController
     /// second RAJ1 target is added, and above 200 an extra return can fire. A NaN distance fails
     /// every comparison, so no pose is set and GOALIE is returned.
     /// </summary>
-    public StepResult SelectStrategy(double distance, Vector3 position)
+    public StepResult DiveRight(double distance, Vector3 position)
     {
 
         if (distance <= 30)

@@ -179,14 +179,14 @@ internal sealed partial class WalkController
         // returns FAILURE without commanding any joint.
         StepResult result = StepResult.FAILURE;
         if (fall == ActionArgs.RIGHT)
-            result = ApplyTransitionPose(ticks, fall);
+            result = GetUpFromBelly(ticks, fall);
         else if (fall == ActionArgs.LEFT)
-            result = ApplyCrouchTable(ticks, fall);
+            result = GetUpFromBack(ticks, fall);
         return result;
     }
 
     //Reads in from the arrays to find the unroll for the rolling technique
-    public StepResult ApplyTransitionPose(int ticks, ActionArgs fall)
+    public StepResult GetUpFromBelly(int ticks, ActionArgs fall)
     {
         // Table joints get 1.5 times this value, so 7.5.
         int ratemultiplier = 5; //Sets the gain of the joints
@@ -261,7 +261,7 @@ internal sealed partial class WalkController
     }
 
     //Reads in from the arrays to find the unroll for the standup up technique
-    public StepResult ApplyCrouchTable(int ticks, ActionArgs fall)
+    public StepResult GetUpFromBack(int ticks, ActionArgs fall)
     {
         // The tick-2 arm raise uses gain 10, while table joints get 1.5 times that, so 15.
         int ratemultiplier = 10; //Sets the gain of the joints
@@ -339,7 +339,7 @@ internal sealed partial class WalkController
 
     
     //Sets the limbs for the tackle according to the distance
-    public StepResult ApplyBalanceCorrection(double distance, Vector3 position)
+    public StepResult DiveLeft(double distance, Vector3 position)
     {
         // For any numeric distance exactly one of this block and the next one runs. Here only
         // seven joints are commanded, at gain 20 or 25 on the arms and left leg and gain 5 on the
