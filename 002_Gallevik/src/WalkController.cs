@@ -11,7 +11,7 @@ internal sealed partial class WalkController
     private double[] angleErrors;
 
     private ParticleLocaliser pose;
-    private DebugLogger config;
+    private DebugLogger logger;
 
     public bool Finished;
 
@@ -36,7 +36,7 @@ internal sealed partial class WalkController
     /// <summary>
     /// Constructor
     /// </summary>
-    public WalkController(NaoBody body, ParticleLocaliser pose, DebugLogger config, SoccerAgent state)
+    public WalkController(NaoBody body, ParticleLocaliser pose, DebugLogger logger, SoccerAgent state)
     {
         this.State = state;
         this.robot = body;
@@ -48,7 +48,7 @@ internal sealed partial class WalkController
             this.targetAngles[0] = 0.0;
         }
         this.pose = pose;
-        this.config = config;
+        this.logger = logger;
         this.Finished = false;
         this.Phase = TurnSide.None;
         this.headingError = 0.0;
