@@ -303,31 +303,31 @@ sealed class FallPredictor : PredictorBase
 
             // Length 20, but only 19 values are filled. The class slot at index 19 stays at the
             // default 0.0.
-            double[] instanceValue1 = new double[dataset.numAttributes()];
+            double[] instanceValues = new double[dataset.numAttributes()];
             int index = 0;
-            instanceValue1[index++] = f_angleToGoal_angle;
-            instanceValue1[index++] = f_angleToGoal_distance;
-            instanceValue1[index++] = f_angleToBall_angle;
-            instanceValue1[index++] = f_angleToBall_distance;
-            instanceValue1[index++] = f_angleToTeammate1_angle;
-            instanceValue1[index++] = f_angleToTeammate1_distance;
-            instanceValue1[index++] = f_angleToTeammate2_angle;
-            instanceValue1[index++] = f_angleToTeammate2_distance;
-            instanceValue1[index++] = f_angleToTeammate3_angle;
-            instanceValue1[index++] = f_angleToTeammate3_distance;
-            instanceValue1[index++] = f_angleToLandmarkYellow1_angle;
-            instanceValue1[index++] = f_angleToLandmarkYellow1_distance;
-            instanceValue1[index++] = f_angleToLandmarkYellow2_angle;
-            instanceValue1[index++] = f_angleToLandmarkYellow2_distance;
-            instanceValue1[index++] = f_angleToLandmarkBlue1_angle;
-            instanceValue1[index++] = f_angleToLandmarkBlue1_distance;
-            instanceValue1[index++] = f_angleToLandmarkBlue2_angle;
-            instanceValue1[index++] = f_angleToLandmarkBlue2_distance;
-            instanceValue1[index++] = f_fallenAngle;
+            instanceValues[index++] = f_angleToGoal_angle;
+            instanceValues[index++] = f_angleToGoal_distance;
+            instanceValues[index++] = f_angleToBall_angle;
+            instanceValues[index++] = f_angleToBall_distance;
+            instanceValues[index++] = f_angleToTeammate1_angle;
+            instanceValues[index++] = f_angleToTeammate1_distance;
+            instanceValues[index++] = f_angleToTeammate2_angle;
+            instanceValues[index++] = f_angleToTeammate2_distance;
+            instanceValues[index++] = f_angleToTeammate3_angle;
+            instanceValues[index++] = f_angleToTeammate3_distance;
+            instanceValues[index++] = f_angleToLandmarkYellow1_angle;
+            instanceValues[index++] = f_angleToLandmarkYellow1_distance;
+            instanceValues[index++] = f_angleToLandmarkYellow2_angle;
+            instanceValues[index++] = f_angleToLandmarkYellow2_distance;
+            instanceValues[index++] = f_angleToLandmarkBlue1_angle;
+            instanceValues[index++] = f_angleToLandmarkBlue1_distance;
+            instanceValues[index++] = f_angleToLandmarkBlue2_angle;
+            instanceValues[index++] = f_angleToLandmarkBlue2_distance;
+            instanceValues[index++] = f_fallenAngle;
             
             // Weight 1. Adding the row to the dataset gives it the attribute header the classifier
             // needs, and lastInstance returns that row.
-            dataset.add(new Instance(1, instanceValue1));
+            dataset.add(new Instance(1, instanceValues));
             double rEstimate = mlp.classifyInstance(dataset.lastInstance());
             // Stores the negated estimate as the object and the raw estimate as the score: 2.5
             // gives (-2.5, 2.5).
