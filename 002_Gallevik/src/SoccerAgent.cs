@@ -1830,7 +1830,7 @@ internal class SoccerAgent : AgentBase<NaoBody>
                 break;
 
             case PlayerMotion.SideWalkRight:
-                SidewalkPlayer sideWalkRight = (SidewalkPlayer)action;
+                SideWalkRightAction sideWalkRight = (SideWalkRightAction)action;
                 ActionResult = Walker.ApplyAlternateCrouchPose(null, Percepts, ActionFrame, SimulationTime, LastTargetPosition.Value, sideWalkRight.GetX());
                 break;
 
@@ -1954,10 +1954,10 @@ internal class SoccerAgent : AgentBase<NaoBody>
             #region Настройка параметров конструкторов.
 
             case PlayerMotion.BackKickLeft:
-                behaviour = new BackKickLeftPlayer();
+                behaviour = new BackKickLeftAction();
                 break;
             case PlayerMotion.BackKickRight:
-                behaviour = new BackKickRightBinding();
+                behaviour = new BackKickRightAction();
                 break;
             case PlayerMotion.BackWalk:
                 behaviour = new BackWalkAction(parameters);
@@ -1981,13 +1981,13 @@ internal class SoccerAgent : AgentBase<NaoBody>
                 behaviour = new GetupFromBellyAction();
                 break;
             case PlayerMotion.Idle:
-                behaviour = new IdleStateWorker();
+                behaviour = new IdleAction();
                 break;
             case PlayerMotion.KickLeft:
                 behaviour = new KickLeftAction2();
                 break;
             case PlayerMotion.KickLeftLong:
-                behaviour = new KickLeftLongHolder();
+                behaviour = new KickLeftLongAction();
                 break;
             case PlayerMotion.KickRight:
                 behaviour = new RightKickBinding();
@@ -1996,13 +1996,13 @@ internal class SoccerAgent : AgentBase<NaoBody>
                 behaviour = new LeftDeltaKickAction();
                 break;
             case PlayerMotion.RightDeltaKick:
-                behaviour = new RightDeltaKickPlayer();
+                behaviour = new RightDeltaKickAction();
                 break;
             case PlayerMotion.SideWalkLeft:
                 behaviour = new SideWalkAction(parameters);
                 break;
             case PlayerMotion.SideWalkRight:
-                behaviour = new SidewalkPlayer(parameters);
+                behaviour = new SideWalkRightAction(parameters);
                 break;
             case PlayerMotion.SKickLeft:
                 behaviour = new KickLeftAction();

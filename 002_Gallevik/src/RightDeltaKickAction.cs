@@ -3,9 +3,9 @@ using TinMan;
 /// <summary>
 /// Wrapper whose value is always the right delta kick motion.
 /// </summary>
-class RightDeltaKickPlayer : ValueWrapper
+class RightDeltaKickAction : ValueWrapper
 {
-    public RightDeltaKickPlayer() : base()
+    public RightDeltaKickAction() : base()
     {
         Value = PlayerMotion.RightDeltaKick;
     }

@@ -4,12 +4,12 @@ using System;
 /// Wraps the sidewalk-right motion with a target position; every constructor applies the defaults
 /// first.
 /// </summary>
-class SidewalkPlayer : ValueWrapper
+class SideWalkRightAction : ValueWrapper
 {
     double positionX;
     double positionY;
 
-    public SidewalkPlayer() : base()
+    public SideWalkRightAction() : base()
     {
         SetDefaults();
     }
@@ -17,7 +17,7 @@ class SidewalkPlayer : ValueWrapper
     /// <summary>
     /// Only the first two arguments are read, as X then Y, and missing ones keep the defaults.
     /// </summary>
-    public SidewalkPlayer(params string[] args) : base()
+    public SideWalkRightAction(params string[] args) : base()
     {
         SetDefaults();
         if (args.Length > 0)
@@ -30,7 +30,7 @@ class SidewalkPlayer : ValueWrapper
         }
     }
 
-    public SidewalkPlayer(double x, double y):base()
+    public SideWalkRightAction(double x, double y):base()
     {
         SetDefaults();
         positionX = x;

@@ -1,8 +1,8 @@
 using weka.core;
 
-sealed class KickLeftLongHolder : ValueWrapper
+sealed class KickLeftLongAction : ValueWrapper
 {
-    public KickLeftLongHolder()
+    public KickLeftLongAction()
     {
         // Set once here; nothing in this sealed class changes it later.
         Value = PlayerMotion.KickLeftLong;

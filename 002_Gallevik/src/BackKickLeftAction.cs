@@ -3,11 +3,11 @@ using TinMan;
 /// <summary>
 /// Wrapper whose value is always the back kick left motion.
 /// </summary>
-class BackKickLeftPlayer : ValueWrapper
+class BackKickLeftAction : ValueWrapper
 {
-    public BackKickLeftPlayer():base()
+    public BackKickLeftAction():base()
     {
         Value = PlayerMotion.BackKickLeft;
     }
 
-}//class BackKickLeftPlayer
+}//class BackKickLeftAction
