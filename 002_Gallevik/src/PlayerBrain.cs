@@ -296,7 +296,7 @@ class PlayerBrain : SoccerAgent {
         if (ballDistance < 0.8) {
             if (opponentFar && KickEvaluator.IsPointNearLine(BallPosition.Value, Localizer.GetPosition(), Localizer.GetHeading()) && !KickEvaluator.IsBallNearAndInFront())
             {
-                action = new TurnTowardsBallAction2(Localizer.GetPosition().X + 2, Localizer.GetPosition().Y, 0);
+                action = new TurnTowardsBallAction(Localizer.GetPosition().X + 2, Localizer.GetPosition().Y, 0);
 
                 StartBehaviour(BallPosition.Value, null, false, ref action);
                 return;
@@ -305,7 +305,7 @@ class PlayerBrain : SoccerAgent {
 
         if (ballDistance < 0.8 && KickEvaluator.IsPointNearLine(BallPosition.Value, Localizer.GetPosition(), Localizer.GetHeading()) && KickEvaluator.IsBallBlockingPath())
         {
-            action = new TurnTowardsBallAction2(Localizer.GetPosition().X + 2, Localizer.GetPosition().Y, 0);
+            action = new TurnTowardsBallAction(Localizer.GetPosition().X + 2, Localizer.GetPosition().Y, 0);
 
             StartBehaviour(BallPosition.Value, null, false, ref action);
             return;
@@ -315,7 +315,7 @@ class PlayerBrain : SoccerAgent {
         // heading is more than 70 degrees off +X. A missing opponent is treated like a far one.
         if (ballDistance < 0.8 && (opponentDistance > 2 || !opponent.HasValue) && KickEvaluator.IsPointNearLine(BallPosition.Value, Localizer.GetPosition(), Localizer.GetHeading()) && Localizer.GetHeading() > 1.2217304763960306 && Localizer.GetHeading() < 5.061454830783555)
         {
-            action = new TurnTowardsBallAction2(Localizer.GetPosition().X + 2, Localizer.GetPosition().Y, 0);
+            action = new TurnTowardsBallAction(Localizer.GetPosition().X + 2, Localizer.GetPosition().Y, 0);
 
             StartBehaviour(BallPosition.Value, null, false, ref action);
             return;
@@ -437,7 +437,7 @@ class PlayerBrain : SoccerAgent {
         // The near-ball radius widens from 0.5 m to 0.8 m once 5 or more steps have been walked.
         if (Walker.StepCount < 5 && ballDistance < 0.5 || Walker.StepCount >= 5 && ballDistance < 0.8) {
             if (KickEvaluator.IsPointNearLine(BallPosition.Value, Localizer.GetPosition(), Localizer.GetHeading())) {
-                action = new TurnTowardsBallAction2(SituationChecks.OpponentGoalCentre.X, SituationChecks.OpponentGoalCentre.Y, 0);
+                action = new TurnTowardsBallAction(SituationChecks.OpponentGoalCentre.X, SituationChecks.OpponentGoalCentre.Y, 0);
 
                 StartBehaviour(BallPosition.Value, null, false, ref action);
                 return;

@@ -1842,14 +1842,14 @@ internal class SoccerAgent : AgentBase<NaoBody>
 
             case PlayerMotion.TurnTowardsBall:
                 {
-                    TurnTowardsBallAction2 turnTowardsBall = (TurnTowardsBallAction2)action;
+                    TurnTowardsBallAction turnTowardsBall = (TurnTowardsBallAction)action;
                     Logger.Write("m = " + LastTargetPosition.ToString() + ", oe = " + ActionFrame);
                     ActionResult = Walker.RunHeadingStep(null, Percepts, LastTargetPosition.Value, ActionFrame, 8, 0.45, turnTowardsBall.Angle(), turnTowardsBall.Offset(), turnTowardsBall.Priority());
                 }
                 break;
             case PlayerMotion.TurnTowardsBall2:
                 {
-                    TurnTowardsBallAction turnTowardsBall2 = (TurnTowardsBallAction)action;
+                    TurnTowardsBall2Action turnTowardsBall2 = (TurnTowardsBall2Action)action;
                     ActionResult = Walker.RunGaitStep(null, Percepts, LastTargetPosition.Value, ActionFrame, 8, 0.45, turnTowardsBall2.TurnRate(), turnTowardsBall2.MinDistance(), turnTowardsBall2.Mode());
                 }
                 break;
@@ -2023,10 +2023,10 @@ internal class SoccerAgent : AgentBase<NaoBody>
                 behaviour = new TurnAction(parameters);
                 break;
             case PlayerMotion.TurnTowardsBall:
-                behaviour = new TurnTowardsBallAction2(parameters);
+                behaviour = new TurnTowardsBallAction(parameters);
                 break;
             case PlayerMotion.TurnTowardsBall2:
-                behaviour = new TurnTowardsBallAction(parameters);
+                behaviour = new TurnTowardsBall2Action(parameters);
                 break;
             case PlayerMotion.WalkTo:
                 behaviour = new WalkToAction(parameters);

@@ -1,80 +1,90 @@
 using System;
+using TinMan;
 
 /// <summary>
-/// Carries PlayerMotion.TurnTowardsBall2. TurnRate reads angle, MinDistance reads distance, and
-/// Mode reads rottype; the mode setter is SetMode. Defaults are 10.5, 0 and 0.
+/// 指定球员在球的位置作旋转
 /// </summary>
 sealed class TurnTowardsBallAction : ValueWrapper
 {
-    double angle;
-    double distance;
-    int rottype;
+	private double angle;
 
-    public TurnTowardsBallAction()
-    {
-        initialisePublicPropertiesToDefault();
-    }
+	private double offset;
 
-    /// <summary>
-    /// Positional parsing. The third argument must be an integer string: "1.5" throws
-    /// FormatException.
-    /// </summary>
-    public TurnTowardsBallAction(params string[] args)
-    {
-        initialisePublicPropertiesToDefault();
-        if (args.Length > 0)
-        {
-            angle = Convert.ToDouble(args[0]);
-            if (args.Length > 1)
-            {
-                distance = Convert.ToDouble(args[1]);
-                if (args.Length > 2)
-                {
-                    rottype = Convert.ToInt32(args[2]);
-                }
-            }
-        }
-    }
+	private int priority;
 
-    public TurnTowardsBallAction(double angle, double distance, int rottype)
-    {
-        // Defaults run first so Value is set before the three fields are overwritten.
-        initialisePublicPropertiesToDefault();
+	public TurnTowardsBallAction()
+	{
+		this.Initialize();
+	}
 
-        this.angle = angle;
-        this.distance = distance;
-        this.rottype = rottype;
-    }
+	/// <summary>
+	/// Arguments are read by position as angle, offset, then priority. Any that are missing keep
+	/// the Initialize defaults, and unparsable text throws.
+	/// </summary>
+	public TurnTowardsBallAction(params string[] args)
+	{
+		this.Initialize();
+		if (args.Length > 0)
+		{
+			this.angle = Convert.ToDouble(args[0]);
+			if (args.Length > 1)
+			{
+				this.offset = Convert.ToDouble(args[1]);
+				if (args.Length > 2)
+				{
+					this.priority = Convert.ToInt32(args[2]);
+				}
+			}
+		}
+	}
 
-    public double TurnRate()
-    {
-        return angle;
-    }
-    public void TurnRate(double angle)
-    {
-        this.angle = angle;
-    }
-    public double MinDistance()
-    {
-        return distance;
-    }
-    public void MinDistance(double distance)
-    {
-        this.distance = distance;
-    }
-    public int Mode()
-    {
-        return rottype;
-    }
-    public void SetMode(int rottype)
-    {
-        this.rottype = rottype;
-    }
-    private void initialisePublicPropertiesToDefault()
-    {
-        Value = PlayerMotion.TurnTowardsBall2;
-        angle = 10.5;
-        distance = 0;
-        rottype = 0;
-    }
-}
+	public TurnTowardsBallAction(double angle, double offset, int priority)
+	{
+		this.Initialize();
+		this.angle = angle;
+		this.offset = offset;
+		this.priority = priority;
+	}
+
+	public double Angle()
+	{
+		return this.angle;
+	}
+
+	public void Angle(double value)
+	{
+		this.angle = value;
+	}
+
+	public double Offset()
+	{
+		return this.offset;
+	}
+
+	public void Offset(double value)
+	{
+		this.offset = value;
+	}
+
+	public int Priority()
+	{
+		return this.priority;
+	}
+
+	public void Priority(int value)
+	{
+		this.priority = value;
+	}
+
+	/// <summary>
+	/// This runs before any explicit values are applied. The defaults are angle 10.5, offset 0 and
+	/// priority 0.
+	/// </summary>
+	private void Initialize()
+	{
+		this.Value = PlayerMotion.TurnTowardsBall;
+		this.angle = 10.5;
+		this.offset = 0.0;
+		this.priority = 0;
+	}
+} // TurnTowardsBallAction
