@@ -4,12 +4,12 @@ using System.Globalization;
 using System.Resources;
 
 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0"), global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-internal sealed class Resources2 {
+internal sealed class Resources {
 	private static ResourceManager resourceManager;
 
 	private static CultureInfo resourceCulture;
 
-	internal Resources2() {
+	internal Resources() {
 	}
 
 	/// <summary>
@@ -17,7 +17,7 @@ internal sealed class Resources2 {
 	/// </summary>
 	internal static ResourceManager ResourceManager() {
 		if (ReferenceEquals(resourceManager, null)) {
-			ResourceManager manager = new ResourceManager(StringTable.Lookup(-2094385881), typeof(Resources2).Assembly);
+			ResourceManager manager = new ResourceManager(StringTable.Lookup(-2094385881), typeof(Resources).Assembly);
 			resourceManager = manager;
 		}
 
