@@ -13,11 +13,11 @@ public sealed class ParticleLocaliser
 
     /// <summary>
     /// Rows for landmarks not seen this frame keep old readings, so every reader checks the
-    /// matching c_particleOutlier entry first.
+    /// matching c_landmarkSeen entry first.
     /// </summary>
-    private double[,] c_vectFlags;               // perceived distance and angle to each landmark
+    private double[,] c_landmarkReadings;        // perceived distance and angle to each landmark
     private double[,] c_particles;               // particle filter
-    private bool[] c_particleOutlier;            // landmarks seen this frame
+    private bool[] c_landmarkSeen;               // landmarks seen this frame
     private double[] c_weights;                  // normalised weighting of each particle
 
     public int localisationState;                // 2 = from landmark pairs, 1 = from a single landmark, 0 = none
@@ -33,7 +33,7 @@ public sealed class ParticleLocaliser
     private double c_sumWeightX;                 // weighted particle sums
     private double c_sumWeightY;
 
-    private int c_measurements;                  // number of particles
+    private int c_particleCount;                 // number of particles
     private double c_velocity;                   // assumed movement per frame while walking
 
     private double c_fieldWidth;
@@ -87,14 +87,14 @@ public sealed class ParticleLocaliser
     /// </summary>
     public ParticleLocaliser()
     {
-        c_vectFlags = new double[8, 2];
-        c_particleOutlier = new bool[8];
+        c_landmarkReadings = new double[8, 2];
+        c_landmarkSeen = new bool[8];
         localisationState = 0;
         // This count sizes both c_particles and c_weights. Only columns 0 and 1 of a particle (X
         // and Y) are ever written.
-        c_measurements = 50;
-        c_particles = new double[c_measurements, 3];
-        c_weights = new double[c_measurements];
+        c_particleCount = 50;
+        c_particles = new double[c_particleCount, 3];
+        c_weights = new double[c_particleCount];
         c_velocity = 0.02;
         random = new Random();
 
@@ -178,9 +178,9 @@ public sealed class ParticleLocaliser
             c_outputData = outputData;
             c_teamSide = fieldSide;
 
-            // Visibility is rebuilt every frame, but c_vectFlags is not cleared.
+            // Visibility is rebuilt every frame, but c_landmarkReadings is not cleared.
             for (int i = 0; i < 8; i++)
-                c_particleOutlier[i] = false;
+                c_landmarkSeen[i] = false;
 
             localisationState = 0;
 
@@ -206,64 +206,64 @@ public sealed class ParticleLocaliser
                     // The Right landmarks map to rows 0-3 and the Left ones to rows 4-7.
                     if (landMark.Landmark == TinMan.Landmark.GoalRightBottom)
                     {
-                        c_particleOutlier[0] = true;
-                        c_vectFlags[0, 0] = landMark.PolarPosition.Distance;
-                        c_vectFlags[0, 1] = landMark.PolarPosition.Theta.Radians;
+                        c_landmarkSeen[0] = true;
+                        c_landmarkReadings[0, 0] = landMark.PolarPosition.Distance;
+                        c_landmarkReadings[0, 1] = landMark.PolarPosition.Theta.Radians;
                     }
                     else if (landMark.Landmark == TinMan.Landmark.GoalRightTop)
                     {
-                        c_particleOutlier[1] = true;
-                        c_vectFlags[1, 0] = landMark.PolarPosition.Distance;
-                        c_vectFlags[1, 1] = landMark.PolarPosition.Theta.Radians;
+                        c_landmarkSeen[1] = true;
+                        c_landmarkReadings[1, 0] = landMark.PolarPosition.Distance;
+                        c_landmarkReadings[1, 1] = landMark.PolarPosition.Theta.Radians;
                     }
                     else if (landMark.Landmark == TinMan.Landmark.FlagRightTop)
                     {
-                        c_particleOutlier[2] = true;
-                        c_vectFlags[2, 0] = landMark.PolarPosition.Distance;
-                        c_vectFlags[2, 1] = landMark.PolarPosition.Theta.Radians;
+                        c_landmarkSeen[2] = true;
+                        c_landmarkReadings[2, 0] = landMark.PolarPosition.Distance;
+                        c_landmarkReadings[2, 1] = landMark.PolarPosition.Theta.Radians;
                     }
                     else if (landMark.Landmark == TinMan.Landmark.FlagRightBottom)
                     {
-                        c_particleOutlier[3] = true;
-                        c_vectFlags[3, 0] = landMark.PolarPosition.Distance;
-                        c_vectFlags[3, 1] = landMark.PolarPosition.Theta.Radians;
+                        c_landmarkSeen[3] = true;
+                        c_landmarkReadings[3, 0] = landMark.PolarPosition.Distance;
+                        c_landmarkReadings[3, 1] = landMark.PolarPosition.Theta.Radians;
                     }
                     else if (landMark.Landmark == TinMan.Landmark.GoalLeftBottom)
                     {
-                        c_particleOutlier[4] = true;
-                        c_vectFlags[4, 0] = landMark.PolarPosition.Distance;
-                        c_vectFlags[4, 1] = landMark.PolarPosition.Theta.Radians;
+                        c_landmarkSeen[4] = true;
+                        c_landmarkReadings[4, 0] = landMark.PolarPosition.Distance;
+                        c_landmarkReadings[4, 1] = landMark.PolarPosition.Theta.Radians;
                     }
                     else if (landMark.Landmark == TinMan.Landmark.GoalLeftTop)
                     {
-                        c_particleOutlier[5] = true;
-                        c_vectFlags[5, 0] = landMark.PolarPosition.Distance;
-                        c_vectFlags[5, 1] = landMark.PolarPosition.Theta.Radians;
+                        c_landmarkSeen[5] = true;
+                        c_landmarkReadings[5, 0] = landMark.PolarPosition.Distance;
+                        c_landmarkReadings[5, 1] = landMark.PolarPosition.Theta.Radians;
                     }
                     else if (landMark.Landmark == TinMan.Landmark.FlagLeftTop)
                     {
-                        c_particleOutlier[6] = true;
-                        c_vectFlags[6, 0] = landMark.PolarPosition.Distance;
-                        c_vectFlags[6, 1] = landMark.PolarPosition.Theta.Radians;
+                        c_landmarkSeen[6] = true;
+                        c_landmarkReadings[6, 0] = landMark.PolarPosition.Distance;
+                        c_landmarkReadings[6, 1] = landMark.PolarPosition.Theta.Radians;
                     }
                     else if (landMark.Landmark == TinMan.Landmark.FlagLeftBottom)
                     {
-                        c_particleOutlier[7] = true;
-                        c_vectFlags[7, 0] = landMark.PolarPosition.Distance;
-                        c_vectFlags[7, 1] = landMark.PolarPosition.Theta.Radians;
+                        c_landmarkSeen[7] = true;
+                        c_landmarkReadings[7, 0] = landMark.PolarPosition.Distance;
+                        c_landmarkReadings[7, 1] = landMark.PolarPosition.Theta.Radians;
                     }
                 }
 
                 // Right-side landmarks take priority. When none of the eight is seen, c_side keeps
                 // its previous value.
-                if (c_particleOutlier[0] || c_particleOutlier[1] || c_particleOutlier[2] || c_particleOutlier[3])
+                if (c_landmarkSeen[0] || c_landmarkSeen[1] || c_landmarkSeen[2] || c_landmarkSeen[3])
                 {
                     if (fieldSide == TinMan.FieldSide.Left)
                         c_side = GoalSide.LEFT;
                     else
                         c_side = GoalSide.RIGHT;
                 }
-                else if (c_particleOutlier[4] || c_particleOutlier[5] || c_particleOutlier[6] || c_particleOutlier[7])
+                else if (c_landmarkSeen[4] || c_landmarkSeen[5] || c_landmarkSeen[6] || c_landmarkSeen[7])
                 {
                     if (fieldSide == TinMan.FieldSide.Left)
                         c_side = GoalSide.RIGHT;
@@ -279,35 +279,35 @@ public sealed class ParticleLocaliser
                  *  
                  */
 
-                if (c_particleOutlier[0] && c_particleOutlier[3])
+                if (c_landmarkSeen[0] && c_landmarkSeen[3])
                 {
                     // Subtracting the two circle equations cancels X: d3^2 - d0^2 = (y + h)^2 - (y
                     // + 1.05)^2 with h = c_halfWidth, which is linear in y. Here 1.1025 is 1.05^2
                     // and 2.1 is 2 x 1.05.
-                    estimatedY = Math.Pow(c_vectFlags[3, 0], 2) - Math.Pow(c_vectFlags[0, 0], 2) - Math.Pow(c_halfWidth, 2) + 1.1025;
+                    estimatedY = Math.Pow(c_landmarkReadings[3, 0], 2) - Math.Pow(c_landmarkReadings[0, 0], 2) - Math.Pow(c_halfWidth, 2) + 1.1025;
                     estimatedY /= c_fieldWidth - 2.1;
                     // temp is the constant term of x^2 - c_fieldLength*x + temp = 0, which is (x -
                     // c_halfLength)^2 = d0^2 - (y + 1.05)^2 expanded.
-                    double temp = -Math.Pow(c_vectFlags[0, 0], 2) + Math.Pow(estimatedY + 1.05, 2) + Math.Pow(c_halfLength, 2);
+                    double temp = -Math.Pow(c_landmarkReadings[0, 0], 2) + Math.Pow(estimatedY + 1.05, 2) + Math.Pow(c_halfLength, 2);
 
                     // The discriminant c_fieldLength^2 - 4*temp is positive only when temp <
                     // c_halfLength^2. Otherwise the circles do not meet and this pair adds no
                     // slot.
                     if (temp < Math.Pow(c_halfLength, 2))
                     {
-                        double interY = (c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
-                        double interYn = (c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interX = (c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interXn = (c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
 
                         // The roots are c_halfLength plus or minus s; the one nearer the centre
                         // line is kept.
-                        if (Math.Abs(interY) < Math.Abs(interYn))
-                            estimatedX = interY;
+                        if (Math.Abs(interX) < Math.Abs(interXn))
+                            estimatedX = interX;
                         else
-                            estimatedX = interYn;
+                            estimatedX = interXn;
 
                         // The field bearing from the estimate to the landmark, minus the perceived
                         // angle, gives the body heading. direction is removed afterwards.
-                        estimatedHeading = Math.Atan2(landmarkCoordinates[0, 1] - estimatedY, landmarkCoordinates[0, 0] - estimatedX) - c_vectFlags[0, 1];
+                        estimatedHeading = Math.Atan2(landmarkCoordinates[0, 1] - estimatedY, landmarkCoordinates[0, 0] - estimatedX) - c_landmarkReadings[0, 1];
                         // Every solved pair rescatters all particles, so they end up around the
                         // last solved pair's estimate, not the average.
                         ScatterParticles();
@@ -337,25 +337,25 @@ public sealed class ParticleLocaliser
                     }
                 }
 
-                if (c_particleOutlier[0] && c_particleOutlier[1])
+                if (c_landmarkSeen[0] && c_landmarkSeen[1])
                 {
                     // Both posts share the goal line, so d0^2 - d1^2 = (y + 1.05)^2 - (y - 1.05)^2
                     // = 4.2*y. Example: d0 = 5 and d1 = 4 give y = 9 / 4.2, about 2.14.
-                    estimatedY = Math.Pow(c_vectFlags[0, 0], 2) - Math.Pow(c_vectFlags[1, 0], 2);
+                    estimatedY = Math.Pow(c_landmarkReadings[0, 0], 2) - Math.Pow(c_landmarkReadings[1, 0], 2);
                     estimatedY /= 4.2;
-                    double temp = Math.Pow(estimatedY + 1.05, 2) + Math.Pow(c_halfLength, 2) - Math.Pow(c_vectFlags[0, 0], 2);
+                    double temp = Math.Pow(estimatedY + 1.05, 2) + Math.Pow(c_halfLength, 2) - Math.Pow(c_landmarkReadings[0, 0], 2);
 
                     if (temp < Math.Pow(c_halfLength, 2))
                     {
-                        double interY = (c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
-                        double interYn = (c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interX = (c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interXn = (c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
 
-                        if (Math.Abs(interY) < Math.Abs(interYn))
-                            estimatedX = interY;
+                        if (Math.Abs(interX) < Math.Abs(interXn))
+                            estimatedX = interX;
                         else
-                            estimatedX = interYn;
+                            estimatedX = interXn;
 
-                        estimatedHeading = Math.Atan2(landmarkCoordinates[0, 1] - estimatedY, landmarkCoordinates[0, 0] - estimatedX) - c_vectFlags[0, 1];
+                        estimatedHeading = Math.Atan2(landmarkCoordinates[0, 1] - estimatedY, landmarkCoordinates[0, 0] - estimatedX) - c_landmarkReadings[0, 1];
                         ScatterParticles();
 
                         localisationState = 2;
@@ -379,25 +379,25 @@ public sealed class ParticleLocaliser
                     }
                 }
 
-                if (c_particleOutlier[1] && c_particleOutlier[2])
+                if (c_landmarkSeen[1] && c_landmarkSeen[2])
                 {
                     // Post at y = 1.05 and flag at y = c_halfWidth give d1^2 - d2^2 =
                     // 2y(c_halfWidth - 1.05) + 1.1025 - c_halfWidth^2, solved here for y.
-                    estimatedY = Math.Pow(c_vectFlags[1, 0], 2) - Math.Pow(c_vectFlags[2, 0], 2) + Math.Pow(c_halfWidth, 2) - 1.1025;
+                    estimatedY = Math.Pow(c_landmarkReadings[1, 0], 2) - Math.Pow(c_landmarkReadings[2, 0], 2) + Math.Pow(c_halfWidth, 2) - 1.1025;
                     estimatedY /= c_fieldWidth - 2.1;
-                    double temp = Math.Pow(estimatedY - 1.05, 2) + Math.Pow(c_halfLength, 2) - Math.Pow(c_vectFlags[1, 0], 2);
+                    double temp = Math.Pow(estimatedY - 1.05, 2) + Math.Pow(c_halfLength, 2) - Math.Pow(c_landmarkReadings[1, 0], 2);
 
                     if (temp < Math.Pow(c_halfLength, 2))
                     {
-                        double interY = (c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
-                        double interYn = (c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interX = (c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interXn = (c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
 
-                        if (Math.Abs(interY) < Math.Abs(interYn))
-                            estimatedX = interY;
+                        if (Math.Abs(interX) < Math.Abs(interXn))
+                            estimatedX = interX;
                         else
-                            estimatedX = interYn;
+                            estimatedX = interXn;
 
-                        estimatedHeading = Math.Atan2(landmarkCoordinates[1, 1] - estimatedY, landmarkCoordinates[1, 0] - estimatedX) - c_vectFlags[1, 1];
+                        estimatedHeading = Math.Atan2(landmarkCoordinates[1, 1] - estimatedY, landmarkCoordinates[1, 0] - estimatedX) - c_landmarkReadings[1, 1];
                         ScatterParticles();
 
                         localisationState = 2;
@@ -421,27 +421,27 @@ public sealed class ParticleLocaliser
                     }
                 }
 
-                if (c_particleOutlier[4] && c_particleOutlier[7])
+                if (c_landmarkSeen[4] && c_landmarkSeen[7])
                 {
                     // Same algebra as the 0 and 3 pair, applied to the own goal line.
-                    estimatedY = Math.Pow(c_vectFlags[7, 0], 2) - Math.Pow(c_vectFlags[4, 0], 2) - Math.Pow(c_halfWidth, 2) + 1.1025;
+                    estimatedY = Math.Pow(c_landmarkReadings[7, 0], 2) - Math.Pow(c_landmarkReadings[4, 0], 2) - Math.Pow(c_halfWidth, 2) + 1.1025;
                     estimatedY /= c_fieldWidth - 2.1;
-                    double temp = Math.Pow(estimatedY + 1.05, 2) + Math.Pow(c_halfLength, 2) - Math.Pow(c_vectFlags[4, 0], 2);
+                    double temp = Math.Pow(estimatedY + 1.05, 2) + Math.Pow(c_halfLength, 2) - Math.Pow(c_landmarkReadings[4, 0], 2);
 
                     if (temp < Math.Pow(c_halfLength, 2))
                     {
                         // The own-side quadratic is x^2 + c_fieldLength*x + temp = 0, which puts
                         // the goal line at -c_halfLength. Its roots are -c_halfLength plus or
                         // minus s.
-                        double interY = (-c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
-                        double interYn = (-c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interX = (-c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interXn = (-c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
 
-                        if (Math.Abs(interY) < Math.Abs(interYn))
-                            estimatedX = interY;
+                        if (Math.Abs(interX) < Math.Abs(interXn))
+                            estimatedX = interX;
                         else
-                            estimatedX = interYn;
+                            estimatedX = interXn;
 
-                        estimatedHeading = Math.Atan2(landmarkCoordinates[4, 1] - estimatedY, landmarkCoordinates[4, 0] - estimatedX) - c_vectFlags[4, 1];
+                        estimatedHeading = Math.Atan2(landmarkCoordinates[4, 1] - estimatedY, landmarkCoordinates[4, 0] - estimatedX) - c_landmarkReadings[4, 1];
                         ScatterParticles();
 
                         localisationState = 2;
@@ -465,24 +465,24 @@ public sealed class ParticleLocaliser
                     }
                 }
 
-                if (c_particleOutlier[4] && c_particleOutlier[5])
+                if (c_landmarkSeen[4] && c_landmarkSeen[5])
                 {
                     // Same algebra as the 0 and 1 pair, applied to the own goal posts.
-                    estimatedY = Math.Pow(c_vectFlags[4, 0], 2) - Math.Pow(c_vectFlags[5, 0], 2);
+                    estimatedY = Math.Pow(c_landmarkReadings[4, 0], 2) - Math.Pow(c_landmarkReadings[5, 0], 2);
                     estimatedY /= 4.2;
-                    double temp = Math.Pow(estimatedY + 1.05, 2) + Math.Pow(c_halfLength, 2) - Math.Pow(c_vectFlags[4, 0], 2);
+                    double temp = Math.Pow(estimatedY + 1.05, 2) + Math.Pow(c_halfLength, 2) - Math.Pow(c_landmarkReadings[4, 0], 2);
 
                     if (temp < Math.Pow(c_halfLength, 2))
                     {
-                        double interY = (-c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
-                        double interYn = (-c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interX = (-c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interXn = (-c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
 
-                        if (Math.Abs(interY) < Math.Abs(interYn))
-                            estimatedX = interY;
+                        if (Math.Abs(interX) < Math.Abs(interXn))
+                            estimatedX = interX;
                         else
-                            estimatedX = interYn;
+                            estimatedX = interXn;
 
-                        estimatedHeading = Math.Atan2(landmarkCoordinates[4, 1] - estimatedY, landmarkCoordinates[4, 0] - estimatedX) - c_vectFlags[4, 1];
+                        estimatedHeading = Math.Atan2(landmarkCoordinates[4, 1] - estimatedY, landmarkCoordinates[4, 0] - estimatedX) - c_landmarkReadings[4, 1];
                         ScatterParticles();
 
                         localisationState = 2;
@@ -506,24 +506,24 @@ public sealed class ParticleLocaliser
                     }
                 }
 
-                if (c_particleOutlier[5] && c_particleOutlier[6])
+                if (c_landmarkSeen[5] && c_landmarkSeen[6])
                 {
                     // Same algebra as the 1 and 2 pair, applied to the own goal line.
-                    estimatedY = Math.Pow(c_vectFlags[5, 0], 2) - Math.Pow(c_vectFlags[6, 0], 2) + Math.Pow(c_halfWidth, 2) - 1.1025;
+                    estimatedY = Math.Pow(c_landmarkReadings[5, 0], 2) - Math.Pow(c_landmarkReadings[6, 0], 2) + Math.Pow(c_halfWidth, 2) - 1.1025;
                     estimatedY /= c_fieldWidth - 2.1;
-                    double temp = Math.Pow(estimatedY - 1.05, 2) + Math.Pow(c_halfLength, 2) - Math.Pow(c_vectFlags[5, 0], 2);
+                    double temp = Math.Pow(estimatedY - 1.05, 2) + Math.Pow(c_halfLength, 2) - Math.Pow(c_landmarkReadings[5, 0], 2);
 
                     if (temp < Math.Pow(c_halfLength, 2))
                     {
-                        double interY = (-c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
-                        double interYn = (-c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interX = (-c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interXn = (-c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
 
-                        if (Math.Abs(interY) < Math.Abs(interYn))
-                            estimatedX = interY;
+                        if (Math.Abs(interX) < Math.Abs(interXn))
+                            estimatedX = interX;
                         else
-                            estimatedX = interYn;
+                            estimatedX = interXn;
 
-                        estimatedHeading = Math.Atan2(landmarkCoordinates[5, 1] - estimatedY, landmarkCoordinates[5, 0] - estimatedX) - c_vectFlags[5, 1];
+                        estimatedHeading = Math.Atan2(landmarkCoordinates[5, 1] - estimatedY, landmarkCoordinates[5, 0] - estimatedX) - c_landmarkReadings[5, 1];
                         ScatterParticles();
 
                         localisationState = 2;
@@ -548,16 +548,16 @@ public sealed class ParticleLocaliser
                 }
 
                 // pairs along the same touchline
-                if (c_particleOutlier[2] && c_particleOutlier[6])
+                if (c_landmarkSeen[2] && c_landmarkSeen[6])
                 {
                     // Flags 2 and 6 share Y, so d6^2 - d2^2 = (x + c_halfLength)^2 - (x -
                     // c_halfLength)^2 = 2*c_fieldLength*x. Example: c_halfLength = 10, d6 = 15 and
                     // d2 = 5 give x = 200 / 40 = 5.
-                    estimatedX = Math.Pow(c_vectFlags[6, 0], 2) - Math.Pow(c_vectFlags[2, 0], 2);
+                    estimatedX = Math.Pow(c_landmarkReadings[6, 0], 2) - Math.Pow(c_landmarkReadings[2, 0], 2);
                     estimatedX /= c_fieldLength * 2;
                     // Here the unknown is Y: y^2 - c_fieldWidth*y + temp = 0, real only when temp
                     // < c_halfWidth^2. The roots stored in interX and interXn are Y values.
-                    double temp = Math.Pow(estimatedX - c_halfLength, 2) + Math.Pow(c_halfWidth, 2) - Math.Pow(c_vectFlags[2, 0], 2);
+                    double temp = Math.Pow(estimatedX - c_halfLength, 2) + Math.Pow(c_halfWidth, 2) - Math.Pow(c_landmarkReadings[2, 0], 2);
 
                     if (temp < Math.Pow(c_halfWidth, 2))
                     {
@@ -569,7 +569,7 @@ public sealed class ParticleLocaliser
                         else
                             estimatedY = interXn;
 
-                        estimatedHeading = Math.Atan2(landmarkCoordinates[2, 1] - estimatedY, landmarkCoordinates[2, 0] - estimatedX) - c_vectFlags[2, 1];
+                        estimatedHeading = Math.Atan2(landmarkCoordinates[2, 1] - estimatedY, landmarkCoordinates[2, 0] - estimatedX) - c_landmarkReadings[2, 1];
                         ScatterParticles();
 
                         localisationState = 2;
@@ -593,13 +593,13 @@ public sealed class ParticleLocaliser
                     }
                 }
 
-                if (c_particleOutlier[3] && c_particleOutlier[7])
+                if (c_landmarkSeen[3] && c_landmarkSeen[7])
                 {
                     // Same algebra as the 2 and 6 pair along the negative touchline. The Y roots
                     // are -c_halfWidth plus or minus s.
-                    estimatedX = Math.Pow(c_vectFlags[7, 0], 2) - Math.Pow(c_vectFlags[3, 0], 2);
+                    estimatedX = Math.Pow(c_landmarkReadings[7, 0], 2) - Math.Pow(c_landmarkReadings[3, 0], 2);
                     estimatedX /= c_fieldLength * 2;
-                    double temp = Math.Pow(estimatedX - c_halfLength, 2) + Math.Pow(c_halfWidth, 2) - Math.Pow(c_vectFlags[3, 0], 2);
+                    double temp = Math.Pow(estimatedX - c_halfLength, 2) + Math.Pow(c_halfWidth, 2) - Math.Pow(c_landmarkReadings[3, 0], 2);
 
                     if (temp < Math.Pow(c_halfWidth, 2))
                     {
@@ -611,7 +611,7 @@ public sealed class ParticleLocaliser
                         else
                             estimatedY = interXn;
 
-                        estimatedHeading = Math.Atan2(landmarkCoordinates[3, 1] - estimatedY, landmarkCoordinates[3, 0] - estimatedX) - c_vectFlags[3, 1];
+                        estimatedHeading = Math.Atan2(landmarkCoordinates[3, 1] - estimatedY, landmarkCoordinates[3, 0] - estimatedX) - c_landmarkReadings[3, 1];
                         ScatterParticles();
 
                         localisationState = 2;
@@ -636,26 +636,26 @@ public sealed class ParticleLocaliser
                 }
 
                 // diagonals
-                if (c_particleOutlier[0] && c_particleOutlier[2])
+                if (c_landmarkSeen[0] && c_landmarkSeen[2])
                 {
                     // Post at y = -1.05 and flag at y = c_halfWidth give d0^2 - d2^2 =
                     // 2y(c_halfWidth + 1.05) + 1.1025 - c_halfWidth^2, hence the divisor
                     // c_fieldWidth + 2.1.
-                    estimatedY = Math.Pow(c_vectFlags[0, 0], 2) - Math.Pow(c_vectFlags[2, 0], 2) + Math.Pow(c_halfWidth, 2) - 1.1025;
+                    estimatedY = Math.Pow(c_landmarkReadings[0, 0], 2) - Math.Pow(c_landmarkReadings[2, 0], 2) + Math.Pow(c_halfWidth, 2) - 1.1025;
                     estimatedY /= c_fieldWidth + 2.1;
-                    double temp = -Math.Pow(c_vectFlags[0, 0], 2) + Math.Pow(estimatedY + 1.05, 2) + Math.Pow(c_halfLength, 2);
+                    double temp = -Math.Pow(c_landmarkReadings[0, 0], 2) + Math.Pow(estimatedY + 1.05, 2) + Math.Pow(c_halfLength, 2);
 
                     if (temp < Math.Pow(c_halfLength, 2))
                     {
-                        double interY = (c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
-                        double interYn = (c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interX = (c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interXn = (c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
 
-                        if (Math.Abs(interY) < Math.Abs(interYn))
-                            estimatedX = interY;
+                        if (Math.Abs(interX) < Math.Abs(interXn))
+                            estimatedX = interX;
                         else
-                            estimatedX = interYn;
+                            estimatedX = interXn;
 
-                        estimatedHeading = Math.Atan2(landmarkCoordinates[0, 1] - estimatedY, landmarkCoordinates[0, 0] - estimatedX) - c_vectFlags[0, 1];
+                        estimatedHeading = Math.Atan2(landmarkCoordinates[0, 1] - estimatedY, landmarkCoordinates[0, 0] - estimatedX) - c_landmarkReadings[0, 1];
                         ScatterParticles();
 
                         localisationState = 2;
@@ -679,25 +679,25 @@ public sealed class ParticleLocaliser
                     }
                 }
 
-                if (c_particleOutlier[1] && c_particleOutlier[3])
+                if (c_landmarkSeen[1] && c_landmarkSeen[3])
                 {
                     // Post at y = 1.05 and flag at y = -c_halfWidth give d3^2 - d1^2 =
                     // 2y(c_halfWidth + 1.05) + c_halfWidth^2 - 1.1025.
-                    estimatedY = Math.Pow(c_vectFlags[3, 0], 2) - Math.Pow(c_vectFlags[1, 0], 2) - Math.Pow(c_halfWidth, 2) + 1.1025;
+                    estimatedY = Math.Pow(c_landmarkReadings[3, 0], 2) - Math.Pow(c_landmarkReadings[1, 0], 2) - Math.Pow(c_halfWidth, 2) + 1.1025;
                     estimatedY /= c_fieldWidth + 2.1;
-                    double temp = -Math.Pow(c_vectFlags[1, 0], 2) + Math.Pow(estimatedY - 1.05, 2) + Math.Pow(c_halfLength, 2);
+                    double temp = -Math.Pow(c_landmarkReadings[1, 0], 2) + Math.Pow(estimatedY - 1.05, 2) + Math.Pow(c_halfLength, 2);
 
                     if (temp < Math.Pow(c_halfLength, 2))
                     {
-                        double interY = (c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
-                        double interYn = (c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interX = (c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interXn = (c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
 
-                        if (Math.Abs(interY) < Math.Abs(interYn))
-                            estimatedX = interY;
+                        if (Math.Abs(interX) < Math.Abs(interXn))
+                            estimatedX = interX;
                         else
-                            estimatedX = interYn;
+                            estimatedX = interXn;
 
-                        estimatedHeading = Math.Atan2(landmarkCoordinates[1, 1] - estimatedY, landmarkCoordinates[1, 0] - estimatedX) - c_vectFlags[1, 1];
+                        estimatedHeading = Math.Atan2(landmarkCoordinates[1, 1] - estimatedY, landmarkCoordinates[1, 0] - estimatedX) - c_landmarkReadings[1, 1];
                         ScatterParticles();
 
                         localisationState = 2;
@@ -721,26 +721,26 @@ public sealed class ParticleLocaliser
                     }
                 }
 
-                if (c_particleOutlier[2] && c_particleOutlier[3])
+                if (c_landmarkSeen[2] && c_landmarkSeen[3])
                 {
                     // Flags at plus and minus c_halfWidth give d3^2 - d2^2 = 4*c_halfWidth*y =
                     // 2*c_fieldWidth*y. Example: c_halfWidth = 7, d3 = 9 and d2 = 5 give y = 56 /
                     // 28 = 2.
-                    estimatedY = Math.Pow(c_vectFlags[3, 0], 2) - Math.Pow(c_vectFlags[2, 0], 2);
+                    estimatedY = Math.Pow(c_landmarkReadings[3, 0], 2) - Math.Pow(c_landmarkReadings[2, 0], 2);
                     estimatedY /= c_fieldWidth * 2;
-                    double temp = -Math.Pow(c_vectFlags[2, 0], 2) + Math.Pow(estimatedY - c_halfWidth, 2) + Math.Pow(c_halfLength, 2);
+                    double temp = -Math.Pow(c_landmarkReadings[2, 0], 2) + Math.Pow(estimatedY - c_halfWidth, 2) + Math.Pow(c_halfLength, 2);
 
                     if (temp < Math.Pow(c_halfLength, 2))
                     {
-                        double interY = (c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
-                        double interYn = (c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interX = (c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interXn = (c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
 
-                        if (Math.Abs(interY) < Math.Abs(interYn))
-                            estimatedX = interY;
+                        if (Math.Abs(interX) < Math.Abs(interXn))
+                            estimatedX = interX;
                         else
-                            estimatedX = interYn;
+                            estimatedX = interXn;
 
-                        estimatedHeading = Math.Atan2(landmarkCoordinates[2, 1] - estimatedY, landmarkCoordinates[2, 0] - estimatedX) - c_vectFlags[2, 1];
+                        estimatedHeading = Math.Atan2(landmarkCoordinates[2, 1] - estimatedY, landmarkCoordinates[2, 0] - estimatedX) - c_landmarkReadings[2, 1];
                         ScatterParticles();
 
                         localisationState = 2;
@@ -764,24 +764,24 @@ public sealed class ParticleLocaliser
                     }
                 }
 
-                if (c_particleOutlier[4] && c_particleOutlier[6])
+                if (c_landmarkSeen[4] && c_landmarkSeen[6])
                 {
                     // Same algebra as the 0 and 2 pair, applied to the own goal line.
-                    estimatedY = Math.Pow(c_vectFlags[4, 0], 2) - Math.Pow(c_vectFlags[6, 0], 2) + Math.Pow(c_halfWidth, 2) - 1.1025;
+                    estimatedY = Math.Pow(c_landmarkReadings[4, 0], 2) - Math.Pow(c_landmarkReadings[6, 0], 2) + Math.Pow(c_halfWidth, 2) - 1.1025;
                     estimatedY /= c_fieldWidth + 2.1;
-                    double temp = -Math.Pow(c_vectFlags[4, 0], 2) + Math.Pow(estimatedY + 1.05, 2) + Math.Pow(c_halfLength, 2);
+                    double temp = -Math.Pow(c_landmarkReadings[4, 0], 2) + Math.Pow(estimatedY + 1.05, 2) + Math.Pow(c_halfLength, 2);
 
                     if (temp < Math.Pow(c_halfLength, 2))
                     {
-                        double interY = (-c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
-                        double interYn = (-c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interX = (-c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interXn = (-c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
 
-                        if (Math.Abs(interY) < Math.Abs(interYn))
-                            estimatedX = interY;
+                        if (Math.Abs(interX) < Math.Abs(interXn))
+                            estimatedX = interX;
                         else
-                            estimatedX = interYn;
+                            estimatedX = interXn;
 
-                        estimatedHeading = Math.Atan2(landmarkCoordinates[4, 1] - estimatedY, landmarkCoordinates[4, 0] - estimatedX) - c_vectFlags[4, 1];
+                        estimatedHeading = Math.Atan2(landmarkCoordinates[4, 1] - estimatedY, landmarkCoordinates[4, 0] - estimatedX) - c_landmarkReadings[4, 1];
                         ScatterParticles();
 
                         localisationState = 2;
@@ -805,24 +805,24 @@ public sealed class ParticleLocaliser
                     }
                 }
 
-                if (c_particleOutlier[5] && c_particleOutlier[7])
+                if (c_landmarkSeen[5] && c_landmarkSeen[7])
                 {
                     // Same algebra as the 1 and 3 pair, applied to the own goal line.
-                    estimatedY = Math.Pow(c_vectFlags[7, 0], 2) - Math.Pow(c_vectFlags[5, 0], 2) - Math.Pow(c_halfWidth, 2) + 1.1025;
+                    estimatedY = Math.Pow(c_landmarkReadings[7, 0], 2) - Math.Pow(c_landmarkReadings[5, 0], 2) - Math.Pow(c_halfWidth, 2) + 1.1025;
                     estimatedY /= c_fieldWidth + 2.1;
-                    double temp = -Math.Pow(c_vectFlags[5, 0], 2) + Math.Pow(estimatedY - 1.05, 2) + Math.Pow(c_halfLength, 2);
+                    double temp = -Math.Pow(c_landmarkReadings[5, 0], 2) + Math.Pow(estimatedY - 1.05, 2) + Math.Pow(c_halfLength, 2);
 
                     if (temp < Math.Pow(c_halfLength, 2))
                     {
-                        double interY = (-c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
-                        double interYn = (-c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interX = (-c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interXn = (-c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
 
-                        if (Math.Abs(interY) < Math.Abs(interYn))
-                            estimatedX = interY;
+                        if (Math.Abs(interX) < Math.Abs(interXn))
+                            estimatedX = interX;
                         else
-                            estimatedX = interYn;
+                            estimatedX = interXn;
 
-                        estimatedHeading = Math.Atan2(landmarkCoordinates[5, 1] - estimatedY, landmarkCoordinates[5, 0] - estimatedX) - c_vectFlags[5, 1];
+                        estimatedHeading = Math.Atan2(landmarkCoordinates[5, 1] - estimatedY, landmarkCoordinates[5, 0] - estimatedX) - c_landmarkReadings[5, 1];
                         ScatterParticles();
 
                         localisationState = 2;
@@ -846,24 +846,24 @@ public sealed class ParticleLocaliser
                     }
                 }
 
-                if (c_particleOutlier[6] && c_particleOutlier[7])
+                if (c_landmarkSeen[6] && c_landmarkSeen[7])
                 {
                     // Same algebra as the 2 and 3 pair, applied to the own goal line.
-                    estimatedY = Math.Pow(c_vectFlags[7, 0], 2) - Math.Pow(c_vectFlags[6, 0], 2);
+                    estimatedY = Math.Pow(c_landmarkReadings[7, 0], 2) - Math.Pow(c_landmarkReadings[6, 0], 2);
                     estimatedY /= c_fieldWidth * 2;
-                    double temp = -Math.Pow(c_vectFlags[6, 0], 2) + Math.Pow(estimatedY - c_halfWidth, 2) + Math.Pow(c_halfLength, 2);
+                    double temp = -Math.Pow(c_landmarkReadings[6, 0], 2) + Math.Pow(estimatedY - c_halfWidth, 2) + Math.Pow(c_halfLength, 2);
 
                     if (temp < Math.Pow(c_halfLength, 2))
                     {
-                        double interY = (-c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
-                        double interYn = (-c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interX = (-c_fieldLength + Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
+                        double interXn = (-c_fieldLength - Math.Sqrt(Math.Pow(c_fieldLength, 2) - 4 * temp)) / 2;
 
-                        if (Math.Abs(interY) < Math.Abs(interYn))
-                            estimatedX = interY;
+                        if (Math.Abs(interX) < Math.Abs(interXn))
+                            estimatedX = interX;
                         else
-                            estimatedX = interYn;
+                            estimatedX = interXn;
 
-                        estimatedHeading = Math.Atan2(landmarkCoordinates[6, 1] - estimatedY, landmarkCoordinates[6, 0] - estimatedX) - c_vectFlags[6, 1];
+                        estimatedHeading = Math.Atan2(landmarkCoordinates[6, 1] - estimatedY, landmarkCoordinates[6, 0] - estimatedX) - c_landmarkReadings[6, 1];
                         ScatterParticles();
 
                         localisationState = 2;
@@ -938,21 +938,21 @@ public sealed class ParticleLocaliser
                     localisationState = 1;
 
                     // only a single landmark is visible - use it to weight the particles
-                    if (c_particleOutlier[0])
+                    if (c_landmarkSeen[0])
                         MoveAndWeightParticles(0, landmarkCoordinates[0, 0], landmarkCoordinates[0, 1], direction);
-                    else if (c_particleOutlier[1])
+                    else if (c_landmarkSeen[1])
                         MoveAndWeightParticles(1, landmarkCoordinates[1, 0], landmarkCoordinates[1, 1], direction);
-                    else if (c_particleOutlier[2])
+                    else if (c_landmarkSeen[2])
                         MoveAndWeightParticles(2, landmarkCoordinates[2, 0], landmarkCoordinates[2, 1], direction);
-                    else if (c_particleOutlier[3])
+                    else if (c_landmarkSeen[3])
                         MoveAndWeightParticles(3, landmarkCoordinates[3, 0], landmarkCoordinates[3, 1], direction);
-                    else if (c_particleOutlier[4])
+                    else if (c_landmarkSeen[4])
                         MoveAndWeightParticles(4, landmarkCoordinates[4, 0], landmarkCoordinates[4, 1], direction);
-                    else if (c_particleOutlier[5])
+                    else if (c_landmarkSeen[5])
                         MoveAndWeightParticles(5, landmarkCoordinates[5, 0], landmarkCoordinates[5, 1], direction);
-                    else if (c_particleOutlier[6])
+                    else if (c_landmarkSeen[6])
                         MoveAndWeightParticles(6, landmarkCoordinates[6, 0], landmarkCoordinates[6, 1], direction);
-                    else if (c_particleOutlier[7])
+                    else if (c_landmarkSeen[7])
                         MoveAndWeightParticles(7, landmarkCoordinates[7, 0], landmarkCoordinates[7, 1], direction);
                     else
                     {
@@ -963,7 +963,7 @@ public sealed class ParticleLocaliser
                         if (moveType == PlayerMotion.WalkTo)
                         {
                             // no landmark in sight - move the particles along the current heading
-                            for (int i = 0; i < c_measurements; i++)
+                            for (int i = 0; i < c_particleCount; i++)
                             {
                                 // Particles advance c_velocity (0.02) per frame along the last
                                 // estimatedHeading, not along direction.
@@ -976,7 +976,7 @@ public sealed class ParticleLocaliser
                             // is (0, 0).
                             c_sumWeightX = 0;
                             c_sumWeightY = 0;
-                            for (int i = 0; i < c_measurements; i++)
+                            for (int i = 0; i < c_particleCount; i++)
                             {
                                 c_sumWeightX += c_particles[i, 0] * c_weights[i];
                                 c_sumWeightY += c_particles[i, 1] * c_weights[i];
@@ -1011,7 +1011,7 @@ public sealed class ParticleLocaliser
     {
         // random.Next(-50, 50) excludes 50, so each offset lies between -0.50 and 0.49 in steps of
         // 0.01. Weights are not reset here.
-        for (int i = 0; i < c_measurements; i++)
+        for (int i = 0; i < c_particleCount; i++)
         {
             c_particles[i, 0] = estimatedX + (float)random.Next(-50, 50) / 100.0;
             c_particles[i, 1] = estimatedY + (float)random.Next(-50, 50) / 100.0;
@@ -1039,7 +1039,7 @@ public sealed class ParticleLocaliser
 
         // Movement uses estimatedHeading from before this update; currentDir only enters the final
         // heading step.
-        for (int i = 0; i < c_measurements; i++)
+        for (int i = 0; i < c_particleCount; i++)
         {
             // move all particles along the current heading
             c_particles[i, 0] = c_particles[i, 0] + c_velocity * Math.Cos(estimatedHeading);
@@ -1047,13 +1047,13 @@ public sealed class ParticleLocaliser
 
             // squared error between expected and perceived distance to the landmark
             double dist = Math.Sqrt(Math.Pow(c_particles[i, 0] - landmarkX, 2) + Math.Pow(c_particles[i, 1] - landmarkY, 2));
-            c_weights[i] = Math.Pow(c_vectFlags[landmark, 0] - dist, 2);
+            c_weights[i] = Math.Pow(c_landmarkReadings[landmark, 0] - dist, 2);
 
             if (maxWeight < c_weights[i])
                 maxWeight = c_weights[i];
         }
 
-        for (int i = 0; i < c_measurements; i++)
+        for (int i = 0; i < c_particleCount; i++)
         {
             // Example: errors 0.04, 0.01 and 0.09 give max 0.09 and raw weights 0.05, 0.08 and 0.
             // Their sum is 0.13, so they normalise to 0.385, 0.615 and 0.
@@ -1062,9 +1062,9 @@ public sealed class ParticleLocaliser
         }
 
         // normalising weights of all particles; when every error is the same, all weigh the same
-        for (int i = 0; i < c_measurements; i++)
+        for (int i = 0; i < c_particleCount; i++)
         {
-            c_weights[i] = weightSum > 0 ? c_weights[i] / weightSum : 1.0 / c_measurements;
+            c_weights[i] = weightSum > 0 ? c_weights[i] / weightSum : 1.0 / c_particleCount;
             c_sumWeightX += c_particles[i, 0] * c_weights[i];
             c_sumWeightY += c_particles[i, 1] * c_weights[i];
         }
@@ -1077,7 +1077,7 @@ public sealed class ParticleLocaliser
         // The heading comes from the bearing to the same landmark from the new estimate, minus its
         // perceived angle. The range check keeps the row index within the eight landmarks.
         if (landmark >= 0 && landmark < 8)
-            estimatedHeading = Math.Atan2(landmarkCoordinates[landmark, 1] - estimatedY, landmarkCoordinates[landmark, 0] - estimatedX) - c_vectFlags[landmark, 1];
+            estimatedHeading = Math.Atan2(landmarkCoordinates[landmark, 1] - estimatedY, landmarkCoordinates[landmark, 0] - estimatedX) - c_landmarkReadings[landmark, 1];
 
         estimatedHeading -= currentDir;
 
