@@ -1013,8 +1013,8 @@ public sealed class ParticleLocaliser
         // 0.01. Weights are not reset here.
         for (int i = 0; i < c_particleCount; i++)
         {
-            c_particles[i, 0] = estimatedX + (float)random.Next(-50, 50) / 100.0;
-            c_particles[i, 1] = estimatedY + (float)random.Next(-50, 50) / 100.0;
+            c_particles[i, 0] = estimatedX + random.Next(-50, 50) / 100.0;
+            c_particles[i, 1] = estimatedY + random.Next(-50, 50) / 100.0;
         }
     }
 

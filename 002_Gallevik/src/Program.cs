@@ -40,7 +40,7 @@ public sealed class Program {
 		} catch (Exception ex) {
 			// Any failure, including a non-numeric shirt number, is only printed, and Main then
 			// returns normally.
-			Console.WriteLine(StringTable.Lookup(-2094385870), (object)ex.Message);
+			Console.WriteLine(StringTable.Lookup(-2094385870), ex.Message);
 		}
 	}
 }
