@@ -71,12 +71,12 @@ public sealed class ParticleLocaliser
         // post at 1.05, flag at TouchlineY, flag at NegativeTouchlineY.
         landmarkCoordinates = new double[,]
         {
-            { SituationChecks.OpponentGoalLineX, -1.05 },
-            { SituationChecks.OpponentGoalLineX, 1.05 },
+            { SituationChecks.OpponentGoalLineX, SituationChecks.NegativeGoalPostHalfWidth },
+            { SituationChecks.OpponentGoalLineX, SituationChecks.GoalPostHalfWidth },
             { SituationChecks.OpponentGoalLineX, SituationChecks.TouchlineY },
             { SituationChecks.OpponentGoalLineX, SituationChecks.NegativeTouchlineY },
-            { SituationChecks.OwnGoalLineX, -1.05 },
-            { SituationChecks.OwnGoalLineX, 1.05 },
+            { SituationChecks.OwnGoalLineX, SituationChecks.NegativeGoalPostHalfWidth },
+            { SituationChecks.OwnGoalLineX, SituationChecks.GoalPostHalfWidth },
             { SituationChecks.OwnGoalLineX, SituationChecks.TouchlineY },
             { SituationChecks.OwnGoalLineX, SituationChecks.NegativeTouchlineY }
         };
