@@ -2051,8 +2051,8 @@ internal class SoccerAgent : AgentBase<NaoBody>
         Vector3? value;
         int i;
         HeardMessage message;
-        string s;
-        string[] str;
+        string text;
+        string[] parts;
 
         try
         {
@@ -2065,21 +2065,21 @@ internal class SoccerAgent : AgentBase<NaoBody>
                 for (i = 0; i < this.Percepts.HeardMessages.Count(); i++)
                 {
                     message = this.Percepts.HeardMessages.ElementAt(i);
-                    s = message.Text;
+                    text = message.Text;
 
                     // A report splits on 'S' into a tag, X and Y. A matching tag with fewer pieces
                     // throws into the catch below.
-                    str = s.Split('S');
+                    parts = text.Split('S');
 
-                    if (str[0] == StringTable.Lookup(-2094383794))
+                    if (parts[0] == StringTable.Lookup(-2094383794))
                     {
-                        str[1] = str[1].Replace('d', '.');
-                        str[1] = str[1].Replace('n', '-');
-                        str[2] = str[2].Replace('d', '.');
-                        str[2] = str[2].Replace('n', '-');
+                        parts[1] = parts[1].Replace('d', '.');
+                        parts[1] = parts[1].Replace('n', '-');
+                        parts[2] = parts[2].Replace('d', '.');
+                        parts[2] = parts[2].Replace('n', '-');
 
-                        this.HeardX = this.HeardX + Convert.ToDouble(str[1]);
-                        this.HeardY = this.HeardY + Convert.ToDouble(str[2]);
+                        this.HeardX = this.HeardX + Convert.ToDouble(parts[1]);
+                        this.HeardY = this.HeardY + Convert.ToDouble(parts[2]);
 
                         this.HeardCount++;
                     }
@@ -2120,7 +2120,7 @@ internal class SoccerAgent : AgentBase<NaoBody>
 
             int i;
             HeardMessage message;
-            string ss;
+            string text;
             int number;
             double posX;
             double posY;
@@ -2188,26 +2188,26 @@ internal class SoccerAgent : AgentBase<NaoBody>
                 for (i = 0; i < this.Percepts.HeardMessages.Count(); i++)
                 {
                     message = this.Percepts.HeardMessages.ElementAt(i);
-                    ss = message.Text;
+                    text = message.Text;
 
-                    ss = ss.Replace('d', '.');
-                    ss = ss.Replace('n', '-');
+                    text = text.Replace('d', '.');
+                    text = text.Replace('n', '-');
 
-                    string[] str = ss.Split('S');
+                    string[] parts = text.Split('S');
 
                     // Parsing mirrors the sender's widths: number at 2–3, X at 4–7, Y at 8–11,
                     // heading at 12–14, role code at 15 and LastAction at 16–17. The 20 the sender
                     // added is taken off again. The 'd'/'n' swap-back has already run, and "BP"
                     // contains neither letter, so the prefix test still matches.
-                    if (ss.StartsWith("BP"))
+                    if (text.StartsWith("BP"))
                     {
-                        number = Convert.ToInt32(ss.Substring(2, 2));
-                        posX = Convert.ToDouble(ss.Substring(4, 4)) - 20;
-                        posY = Convert.ToDouble(ss.Substring(8, 4)) - 20;
-                        heading = Convert.ToDouble(ss.Substring(12, 3));
-                        rank = Convert.ToInt32(ss.Substring(15, 1));
+                        number = Convert.ToInt32(text.Substring(2, 2));
+                        posX = Convert.ToDouble(text.Substring(4, 4)) - 20;
+                        posY = Convert.ToDouble(text.Substring(8, 4)) - 20;
+                        heading = Convert.ToDouble(text.Substring(12, 3));
+                        rank = Convert.ToInt32(text.Substring(15, 1));
 
-                        KickIndices[number] = Convert.ToInt32(ss.Substring(16, 2));
+                        KickIndices[number] = Convert.ToInt32(text.Substring(16, 2));
 
                         if (number <= SituationChecks.PlayerCount)
                         {
@@ -2218,11 +2218,11 @@ internal class SoccerAgent : AgentBase<NaoBody>
                             LandmarkTracks[number].range = Percepts.SimulationTime.TotalSeconds;
                         }
                     }
-                    else if (str[0] == "BM")
+                    else if (parts[0] == "BM")
                     {
-                        ballNumber = Convert.ToInt32(str[1]);
-                        ballX = Convert.ToDouble(str[2]);
-                        ballY = Convert.ToDouble(str[3]);
+                        ballNumber = Convert.ToInt32(parts[1]);
+                        ballX = Convert.ToDouble(parts[2]);
+                        ballY = Convert.ToDouble(parts[3]);
 
                         HeardBall.offset = new Vector3(ballX, ballY, 0);
                         HeardBall.number = ballNumber;
@@ -2253,47 +2253,47 @@ internal class SoccerAgent : AgentBase<NaoBody>
         int numberLevel = 20;
         int numberExit = 1;
 
-        double[] w1 = new double[numberLevel];
-        double[] w2 = new double[numberLevel];
-        double[] w3 = new double[numberExit];
-        double[] w3s = new double[numberExit];
+        double[] hiddenSums = new double[numberLevel];
+        double[] hiddenOutputs = new double[numberLevel];
+        double[] outputSums = new double[numberExit];
+        double[] outputs = new double[numberExit];
 
-        string wq = "5.000000,-1.154822,5.031901,-1.170950,1.686812,3.609026,3.852320,-0.478432,2.479345,-1.156136,2.357171,2.481169,4.204864,3.183342,3.152769,-3.458002,-1.990691,-0.980707,0.789627,-0.414120,2.043366,2.123887,1.310686,1.084848,24.391524,2.685128,-2.830594,-1.862336,-1.131177,1.278437,1.008899,-3.835090,-0.389742,-0.634110,-0.729119,-0.330088,28.796999,0.148970,0.933830,-0.234731,-0.238653,-0.034218,-0.120962,-38.945567,53.563766,7.333358,4.514861,-0.064979,5.496751,0.396762,24.599106,7.701201,-6.130250,-0.945485,0.096168,1.546824,-0.128306,-14.695574,-2.165508,0.347814,0.068151,0.335118,-1.733330,-0.088337,16.857737,-1.629954,2.427061,-0.803032,3.031890,4.127795,-3.679017,20.055762,-4.160858,5.037445,-3.978139,-17.293113,-6.353127,42.871593,23.000000,3.000000";
-        string[] stqr = wq.Split(',');
-        double[] weights = new double[stqr.Length];
+        string weightList = "5.000000,-1.154822,5.031901,-1.170950,1.686812,3.609026,3.852320,-0.478432,2.479345,-1.156136,2.357171,2.481169,4.204864,3.183342,3.152769,-3.458002,-1.990691,-0.980707,0.789627,-0.414120,2.043366,2.123887,1.310686,1.084848,24.391524,2.685128,-2.830594,-1.862336,-1.131177,1.278437,1.008899,-3.835090,-0.389742,-0.634110,-0.729119,-0.330088,28.796999,0.148970,0.933830,-0.234731,-0.238653,-0.034218,-0.120962,-38.945567,53.563766,7.333358,4.514861,-0.064979,5.496751,0.396762,24.599106,7.701201,-6.130250,-0.945485,0.096168,1.546824,-0.128306,-14.695574,-2.165508,0.347814,0.068151,0.335118,-1.733330,-0.088337,16.857737,-1.629954,2.427061,-0.803032,3.031890,4.127795,-3.679017,20.055762,-4.160858,5.037445,-3.978139,-17.293113,-6.353127,42.871593,23.000000,3.000000";
+        string[] weightTexts = weightList.Split(',');
+        double[] weights = new double[weightTexts.Length];
 
-        for (int s = 0; s < stqr.Length; s++)
+        for (int s = 0; s < weightTexts.Length; s++)
         {
-            weights[s] = Convert.ToDouble(stqr[s]);
+            weights[s] = Convert.ToDouble(weightTexts[s]);
         }
 
-        double[] w = new double[3];
+        double[] inputs = new double[3];
         // Each input is scaled toward 0..1: distance over 0.7, angle from -95..95 and bearing from
         // -110..110. Example: angle 0 and bearing 0 both give 0.5, and distance 0.35 gives 0.5.
-        w[0] = distance / 0.7;
-        w[1] = (angle - (-95)) / 190;
-        w[2] = (bearing - (-110)) / 220;
+        inputs[0] = distance / 0.7;
+        inputs[1] = (angle - (-95)) / 190;
+        inputs[2] = (bearing - (-110)) / 220;
 
         // A 3-20-1 network with sigmoid units and no bias terms. Input weights sit at index
         // s2*20+s (0–59) and hidden-to-output weights at 60–79.
         for (int s = 0; s < numberLevel; s++)
         {
-            w1[s] = 0;
+            hiddenSums[s] = 0;
             for (int s2 = 0; s2 < number; s2++)
             {
-                w1[s] = w1[s] + w[s2] * weights[s2 * numberLevel + s];
+                hiddenSums[s] = hiddenSums[s] + inputs[s2] * weights[s2 * numberLevel + s];
             }
 
-            w2[s] = 1 / (1 + Math.Exp(w1[s] * (-1)));
+            hiddenOutputs[s] = 1 / (1 + Math.Exp(hiddenSums[s] * (-1)));
         }
 
         for (int s = 0; s < numberLevel; s++)
         {
-            w3[0] = w3[0] + w2[s] * weights[numberLevel * number + s];
+            outputSums[0] = outputSums[0] + hiddenOutputs[s] * weights[numberLevel * number + s];
         }
 
-        w3s[0] = 1 / (1 + Math.Exp(w3[0] * (-1)));
-        double y = w3s[0];
+        outputs[0] = 1 / (1 + Math.Exp(outputSums[0] * (-1)));
+        double y = outputs[0];
 
         // The sigmoid output in (0, 1) is mapped onto (-75, 75), so an output of 0.5 returns 0.
         y = y * 150 - 75;
@@ -2304,7 +2304,7 @@ internal class SoccerAgent : AgentBase<NaoBody>
     /// <summary>
     /// Переносит робота в заданную точку и задает начальные позиции партнеров.
     /// </summary>
-    private void BeamPlayer(int players, double x, double y, double theta)
+    private void BeamPlayer(int number, double x, double y, double theta)
     {
         // The localiser estimate is set to the beam pose so it starts from there.
         Context.Beam(x, y, Angle.FromDegrees(theta));
@@ -2314,10 +2314,10 @@ internal class SoccerAgent : AgentBase<NaoBody>
 
         // Entries 1–9 are overwritten right after, so only entries 10 and above keep the passed
         // pose. A range of 1 counts as fresh until sim time passes 6 s without reports.
-        LandmarkTracks[players].offset = new Vector3(x, y, 0);
-        LandmarkTracks[players].heading = theta;
-        LandmarkTracks[players].rank = 0;
-        LandmarkTracks[players].range = 1;
+        LandmarkTracks[number].offset = new Vector3(x, y, 0);
+        LandmarkTracks[number].heading = theta;
+        LandmarkTracks[number].rank = 0;
+        LandmarkTracks[number].range = 1;
         LandmarkTracks[1].offset = new Vector3(-10, 0, 0);
         LandmarkTracks[1].rank = 0;
         LandmarkTracks[1].range = 1;
@@ -2365,21 +2365,21 @@ internal class SoccerAgent : AgentBase<NaoBody>
     /// True when the point lies within 10° of the heading. During SmallTurn, TiltZ must also be
     /// within 10 of TargetHeading.
     /// </summary>
-    public bool IsFacing(Vector3 ba)
+    public bool IsFacing(Vector3 point)
     {
-        double ll = Geometry.Angle(Localizer.GetEstimatedPosition(), ba);
-        double mm = Localizer.GetNormalisedHeading();
+        double bearing = Geometry.Angle(Localizer.GetEstimatedPosition(), point);
+        double heading = Localizer.GetNormalisedHeading();
 
-        double rr = ll - mm;
-        if (rr < -Math.PI) rr = 2 * Math.PI + rr;
+        double difference = bearing - heading;
+        if (difference < -Math.PI) difference = 2 * Math.PI + difference;
 
         if (CurrentBehaviour != PlayerMotion.SmallTurn)
         {
-            if (Math.Abs(rr * 180 / Math.PI) < 10) return true;
+            if (Math.Abs(difference * 180 / Math.PI) < 10) return true;
             return false;
         }
 
-        if (Math.Abs(TiltZ - TargetHeading) < 10 && Math.Abs(rr * 180 / Math.PI) < 10) return true;
+        if (Math.Abs(TiltZ - TargetHeading) < 10 && Math.Abs(difference * 180 / Math.PI) < 10) return true;
         return false;
     }
 
@@ -2398,26 +2398,26 @@ internal class SoccerAgent : AgentBase<NaoBody>
     /// </summary>
     public string ClassifyForce(PerceptorState state)
     {
-        int c = 0;
+        int count = 0;
 
-        c = state.ForceStates.Count();
+        count = state.ForceStates.Count();
 
-        if (c == 2)
+        if (count == 2)
         {
             return StringTable.Lookup(-2094384704);
         }
 
-        if (c == 1)
+        if (count == 1)
         {
-            ForceState b = state.ForceStates.ElementAt(0);
+            ForceState forceState = state.ForceStates.ElementAt(0);
 
-            if (b.Label == "Belly")
+            if (forceState.Label == "Belly")
             {
                 return "ll";
             }
         }
 
-        if (c == 1)
+        if (count == 1)
         {
             if (state.ForceStates.ElementAt(0).Label == "Back")
             {
@@ -2496,7 +2496,7 @@ internal class SoccerAgent : AgentBase<NaoBody>
         return false;
     }
 
-    public bool IsWalkingPoseWithLabels(double[] qs, string[] a)
+    public bool IsWalkingPoseWithLabels(double[] qs, string[] labels)
     {
         if (CurrentBehaviour == PlayerMotion.WalkTo)
         {
@@ -2511,9 +2511,9 @@ internal class SoccerAgent : AgentBase<NaoBody>
             }
 
             // When the samples do not fall strictly, the oldest and newest force labels both being
-            // the two-contact label also counts. a needs at least five entries, as ForceHistory
+            // the two-contact label also counts. labels needs at least five entries, as ForceHistory
             // has.
-            if (a[0] == StringTable.Lookup(-2094384704) && a[4] == StringTable.Lookup(-2094384704))
+            if (labels[0] == StringTable.Lookup(-2094384704) && labels[4] == StringTable.Lookup(-2094384704))
             {
                 return true;
             }
@@ -2531,7 +2531,7 @@ internal class SoccerAgent : AgentBase<NaoBody>
                 return false;
             }
 
-            if (a[0] == StringTable.Lookup(-2094384704) && a[4] == StringTable.Lookup(-2094384704))
+            if (labels[0] == StringTable.Lookup(-2094384704) && labels[4] == StringTable.Lookup(-2094384704))
             {
                 return true;
             }
@@ -2546,11 +2546,11 @@ internal class SoccerAgent : AgentBase<NaoBody>
     /// </summary>
     public string ClassifyForceSimple(PerceptorState state)
     {
-        int c = 0;
+        int count = 0;
 
-        c = state.ForceStates.Count();
+        count = state.ForceStates.Count();
 
-        if (c == 2)
+        if (count == 2)
         {
             return "ll";
         }
@@ -2562,9 +2562,9 @@ internal class SoccerAgent : AgentBase<NaoBody>
     {
         // The bearing is field-relative, with the heading not subtracted, and is checked against
         // ±1.31.
-        double test = Geometry.Angle(Localizer.GetEstimatedPosition(), BallPosition.Value);
+        double bearing = Geometry.Angle(Localizer.GetEstimatedPosition(), BallPosition.Value);
 
-        if (Math.Abs(test) <= 1.31) return true;
+        if (Math.Abs(bearing) <= 1.31) return true;
 
         return false;
     }
