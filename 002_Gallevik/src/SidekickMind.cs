@@ -24,39 +24,39 @@ sealed class SidekickMind : PlayerBrain
     /// Last five ball distances from the goalie, oldest in slot 0. They feed the approach speed.
     /// </summary>
     private double[] distToCompare = new double[5];
-    private Vector3? myCloserVector = null;
-    private double myCloserDistance;
-    private int bestpost;
-    private Vector3? defVector = new Vector3(0, 0, 0);
-    private Vector3 ourGoal = new Vector3(0, 0, 0);
-    private Vector3 previousBallVector = new Vector3(0, 0, 0);
+    private Vector3? nearestTeammatePosition = null;
+    private double nearestTeammateDistance;
+    private int nearestTeammate;
+    private Vector3? nearestOpponentPosition = new Vector3(0, 0, 0);
+    private Vector3 leftLinePoint = new Vector3(0, 0, 0);
+    private Vector3 rightLinePoint = new Vector3(0, 0, 0);
     private double tickCounter = 0;
 
     /// <summary>
-    /// These three track the nearest opponent to the ball. defVector falls back to the origin when
+    /// These three track the nearest opponent to the ball. nearestOpponentPosition falls back to the origin when
     /// none is found, so it is never empty after the lookup.
     /// </summary>
-    private double previousGoalPostAngleVector = -1.0;
-    private double defaultGoalPostDistanceToPlayer = 100;
-    bool hold_time = false;
+    private double nearestOpponent = -1.0;
+    private double nearestOpponentDistance = 100;
+    bool returningToGoal = false;
 
     /// <summary>
     /// Frame numbers of the last position and distance samples, used to tell whether this cycle
     /// directly follows the previous one.
     /// </summary>
-    double dist_to_ball2 = 0;
-    double dist_to_target2 = 0;
+    double lastPositionFrame = 0;
+    double lastDistanceFrame = 0;
     /// <summary>
     /// Starting values keep shotIncoming false until a real prediction exists: speed -1 fails every
     /// "&gt; 0.5" test and 10 lies outside the ±1.0 crossing window.
     /// </summary>
-    double dist_to_target3 = -1;
-    double dist_to_target4 = 10;
-    double dist_to_target5 = 10;
+    double approachSpeed = -1;
+    double goalLineCrossingY = 10;
+    double goalieCrossingY = 10;
 
     bool new_shoot = false;
-    bool Go_center_field = false;
-    bool check_previous = false;
+    bool clearingBall = false;
+    bool awayFromCentre = false;
 
     private bool was_closetoball = true;
     private bool was_clear = false;
@@ -66,29 +66,29 @@ sealed class SidekickMind : PlayerBrain
     /// <summary>
     /// Constructor function.
     /// </summary>
-    /// <param name="numSkillsArg"></param>
-    public SidekickMind(int numSkillsArg)
-        : base(numSkillsArg)
+    /// <param name="uniformNumber"></param>
+    public SidekickMind(int uniformNumber)
+        : base(uniformNumber)
     {
     }
 
     //returns the largest value in the given column
-    public double normalize(double[,] trajectoryArray, int field)
+    public double ColumnMax(double[,] trajectoryArray, int field)
     {
         // Starting at -1, this returns -1 for an empty array or a column whose values are all -1
         // or less.
-        double foodMax = -1;
+        double columnMax = -1;
 
         //Find max value for current coordinate
         for (int i = 0; i < trajectoryArray.GetLength(0); i++)
         {
-            if (trajectoryArray[i, field] > foodMax)
+            if (trajectoryArray[i, field] > columnMax)
             {
-                foodMax = trajectoryArray[i, field];
+                columnMax = trajectoryArray[i, field];
             }
         }
 
-        return foodMax;
+        return columnMax;
     }
 
     //gives us the difference between closest and prefer
@@ -296,7 +296,7 @@ sealed class SidekickMind : PlayerBrain
     }
     
     //is the ball inside the wide box in front of the goalie
-    public bool GoalieToLeft()
+    public bool IsBallInFront()
     {
         double x1 = Localizer.GetPosition().X;
         double y1 = Localizer.GetPosition().Y;
@@ -350,7 +350,7 @@ sealed class SidekickMind : PlayerBrain
     /// Rectangle 0.6 m wide and 45 m (150 × 0.3) long behind the goalie. True when the ball lies
     /// inside it.
     /// </summary>
-    public bool Goalpost()
+    public bool IsBallBehind()
     {
         double x1 = Localizer.GetPosition().X;
         double y1 = Localizer.GetPosition().Y;
@@ -459,12 +459,12 @@ sealed class SidekickMind : PlayerBrain
         bool rightSide = false;
         bool inFront = false;
 
-        double distX = my_pos.X;
-        double distY = my_pos.Y;
-        double xMe = player.X;
-        double yMe = player.Y;
+        double myX = my_pos.X;
+        double myY = my_pos.Y;
+        double playerX = player.X;
+        double playerY = player.Y;
 
-        if (distX < xMe + 0.05)
+        if (myX < playerX + 0.05)
         {
             leftSide = true;
         }
@@ -474,17 +474,17 @@ sealed class SidekickMind : PlayerBrain
         double y;
         // Within 0.04 m in X the slope is not computed. Within 0.25 m in Y a heading-based
         // estimate is used; otherwise y = 10 puts the point outside every lane.
-        if (Math.Abs(xMe - distX) > 0.04)
+        if (Math.Abs(playerX - myX) > 0.04)
         {
-            m = (yMe - distY) / (xMe - distX);
-            b = distY - m * distX;
+            m = (playerY - myY) / (playerX - myX);
+            b = myY - m * myX;
             y = m * point.X + b;
         }
         else
         {
-            if (Math.Abs(yMe - distY) < 0.25)//player is within 0.25 m of x line catch
+            if (Math.Abs(playerY - myY) < 0.25)//player is within 0.25 m of x line catch
             {
-                y = Math.Abs(point.X - distX) * Math.Sin(Localizer.GetHeading());
+                y = Math.Abs(point.X - myX) * Math.Sin(Localizer.GetHeading());
             }
             else
             {
@@ -576,34 +576,34 @@ sealed class SidekickMind : PlayerBrain
                 return;
             }
 
-            // check_previous has hysteresis. It is cleared within 0.8 m of the centre line and set
+            // awayFromCentre has hysteresis. It is cleared within 0.8 m of the centre line and set
             // beyond 1.3 m, so between the two it keeps its last value and the goalie does not
             // flicker between tasks.
             if (Math.Abs(Localizer.GetPosition().Y) <= 0.8)
             {
-                check_previous = false;
+                awayFromCentre = false;
 
             }
 
             // Leaving the penalty area or the central band stops a clear that is under way.
             if (BallPosition.Value.X > SituationChecks.OwnPenaltyAreaX || Math.Abs(BallPosition.Value.Y) > 3)
             {
-                Go_center_field = false;
+                clearingBall = false;
             }
-            if (Math.Abs(Localizer.GetPosition().Y) > 1.3 && !Go_center_field)
+            if (Math.Abs(Localizer.GetPosition().Y) > 1.3 && !clearingBall)
             {
-                check_previous = true;
+                awayFromCentre = true;
             }
 
 
             if (BallPosition.HasValue)
             {
-                was_closetoball = GoalieToLeft();
-                was_clear = Goalpost();
+                was_closetoball = IsBallInFront();
+                was_clear = IsBallBehind();
                 new_shoot = isConnected();
-                // If the ball is unseen this cycle, bestpost keeps the previous cycle's value for
+                // If the ball is unseen this cycle, nearestTeammate keeps the previous cycle's value for
                 // the check below.
-                bestpost = KickEvaluator.FindNearestTeammate(BallPosition.Value, out myCloserVector, out myCloserDistance);
+                nearestTeammate = KickEvaluator.FindNearestTeammate(BallPosition.Value, out nearestTeammatePosition, out nearestTeammateDistance);
             }
 
             // Target spot half a metre in front of our goal line, used both for the return walk
@@ -611,17 +611,17 @@ sealed class SidekickMind : PlayerBrain
             Vector3 goalCentre = new Vector3(SituationChecks.OwnGoalLineX + 0.5, 0.0, 0.0);
             double ballDistance = Geometry.Distance(Localizer.GetPosition(), BallPosition.Value);
             double goalDistance = Geometry.Distance(Localizer.GetPosition(), goalCentre);
-            // hold_time sends the goalie back to goalCentre. It is set once it is more than 1.5 m
+            // returningToGoal sends the goalie back to goalCentre. It is set once it is more than 1.5 m
             // from both goal and ball while another player is nearest the ball, and it stays set
             // until the goalie is within 0.5 m of goalCentre.
-            if (goalDistance > 1.5 && ballDistance > 1.5 && bestpost != UniformNumber)
+            if (goalDistance > 1.5 && ballDistance > 1.5 && nearestTeammate != UniformNumber)
             {
-                hold_time = true;
-                Go_center_field = false;
+                returningToGoal = true;
+                clearingBall = false;
             }
             else if (goalDistance < 0.5)
             {
-                hold_time = false;
+                returningToGoal = false;
             }
 
             //this is the trigger for the clear action
@@ -629,11 +629,11 @@ sealed class SidekickMind : PlayerBrain
             {
                 TeamCoordinator.ClearingPlayer = TeamCoordinator.SelectClearingPlayer(this);
                 int clearingPlayer = TeamCoordinator.ClearingPlayer;
-                Go_center_field = false;
+                clearingBall = false;
                 if (clearingPlayer == 1)
                 {//this is the trigger for the sidemind to take turn to clear
-                    Go_center_field = true;
-                    hold_time = false;
+                    clearingBall = true;
+                    returningToGoal = false;
                 }
             }
 
@@ -643,7 +643,7 @@ sealed class SidekickMind : PlayerBrain
                 // position is written to slot 4 and then shifted into slot 3, so slots 3 and 4
                 // both hold it and slot 0 is three frames old. After any gap in sightings all five
                 // slots get the current position.
-                if (CycleFrame - dist_to_ball2 == 1)
+                if (CycleFrame - lastPositionFrame == 1)
                 {
                     previousVectors[4] = BallPosition.Value;
                     previousVectors[0] = previousVectors[1];
@@ -659,12 +659,12 @@ sealed class SidekickMind : PlayerBrain
                     previousVectors[3] = BallPosition.Value;
                     previousVectors[4] = BallPosition.Value;
                 }
-                dist_to_ball2 = CycleFrame;
+                lastPositionFrame = CycleFrame;
             }
 
             if (BallPolar.HasValue)
             {
-                if (CycleFrame - dist_to_target2 == 1)
+                if (CycleFrame - lastDistanceFrame == 1)
                 {
                     //previous ball distances
                     distToCompare[4] = BallPolar.Value.Distance;
@@ -682,7 +682,7 @@ sealed class SidekickMind : PlayerBrain
                     distToCompare[2] = BallPolar.Value.Distance;
                     distToCompare[3] = BallPolar.Value.Distance;
                 }
-                dist_to_target2 = CycleFrame;
+                lastDistanceFrame = CycleFrame;
             }
 
             // ball speed and where its path crosses the goal line
@@ -692,27 +692,27 @@ sealed class SidekickMind : PlayerBrain
                 double player_angle = Geometry.Angle(previousVectors[0], previousVectors[4]);
                 // Closing speed from the oldest and newest ball distances. Positive means the ball
                 // is approaching: 3.0 m falling to 2.7 m gives (3.0 - 2.7) / 0.1 = 3.0.
-                dist_to_target3 = (distToCompare[0] - distToCompare[4]) / 0.1;
+                approachSpeed = (distToCompare[0] - distToCompare[4]) / 0.1;
                 // Predicted Y where the ball's path crosses our goal line. A path along +X or -X
                 // (angle 0) gives the ball's current Y unchanged.
-                dist_to_target4 = getYDist(player_angle, previousVectors[4]);
+                goalLineCrossingY = getYDist(player_angle, previousVectors[4]);
                 // Predicted Y where the same path crosses the goalie's own X; this is the value
                 // compared with the goalie's Y to choose a dive or sidestep.
-                dist_to_target5 = getYDist_4(player_angle, previousVectors[4]);
+                goalieCrossingY = getYDist_4(player_angle, previousVectors[4]);
                 // Points 0.7 m to either side of the goalie; GetDifference compares the crossing Y
                 // with them.
-                previousBallVector = GetLineRightVector();
-                ourGoal = GetLineLeftVector();
+                rightLinePoint = GetLineRightVector();
+                leftLinePoint = GetLineLeftVector();
             }
 
             //nearest opponent
             if (BallPosition.HasValue)
             {
-                previousGoalPostAngleVector = KickEvaluator.FindNearestOpponent(BallPosition.Value, out defVector, out defaultGoalPostDistanceToPlayer);
-                // Null is replaced so later reads of defVector never see an empty value.
-                if (!defVector.HasValue)
+                nearestOpponent = KickEvaluator.FindNearestOpponent(BallPosition.Value, out nearestOpponentPosition, out nearestOpponentDistance);
+                // Null is replaced so later reads of nearestOpponentPosition never see an empty value.
+                if (!nearestOpponentPosition.HasValue)
                 {
-                    defVector = new Vector3(0, 0, 0);
+                    nearestOpponentPosition = new Vector3(0, 0, 0);
                 }
             }
 
@@ -1077,10 +1077,10 @@ sealed class SidekickMind : PlayerBrain
                         // needs both crossing predictions within 1.0 of the centre and the ball
                         // moving toward smaller X.
                         bool shotIncoming =
-                            (BallPosition.Value.X < SituationChecks.OwnGoalLineX + 3.5 && dist_to_target3 > 2.0 && Math.Abs(dist_to_target4) < 1.0 && Math.Abs(dist_to_target5) < 1.0 && IsGoalVectorRight(previousVectors[0], previousVectors[4]))
-                            || (BallPosition.Value.X < SituationChecks.OwnGoalLineX + 2.5 && dist_to_target3 > 1.5 && Math.Abs(dist_to_target4) < 1.0 && Math.Abs(dist_to_target5) < 1.0 && IsGoalVectorRight(previousVectors[0], previousVectors[4]))
-                            || (BallPosition.Value.X < SituationChecks.OwnGoalLineX + 2.0 && dist_to_target3 > 1.0 && Math.Abs(dist_to_target4) < 1.0 && Math.Abs(dist_to_target5) < 1.0 && IsGoalVectorRight(previousVectors[0], previousVectors[4]))
-                            || (BallPosition.Value.X < SituationChecks.OwnGoalLineX + 1.5 && BallPosition.Value.X > SituationChecks.OwnGoalLineX + 0.5 && dist_to_target3 > 0.5 && Math.Abs(dist_to_target4) < 1.0 && Math.Abs(dist_to_target5) < 1.0 && IsGoalVectorRight(previousVectors[0], previousVectors[4]));
+                            (BallPosition.Value.X < SituationChecks.OwnGoalLineX + 3.5 && approachSpeed > 2.0 && Math.Abs(goalLineCrossingY) < 1.0 && Math.Abs(goalieCrossingY) < 1.0 && IsGoalVectorRight(previousVectors[0], previousVectors[4]))
+                            || (BallPosition.Value.X < SituationChecks.OwnGoalLineX + 2.5 && approachSpeed > 1.5 && Math.Abs(goalLineCrossingY) < 1.0 && Math.Abs(goalieCrossingY) < 1.0 && IsGoalVectorRight(previousVectors[0], previousVectors[4]))
+                            || (BallPosition.Value.X < SituationChecks.OwnGoalLineX + 2.0 && approachSpeed > 1.0 && Math.Abs(goalLineCrossingY) < 1.0 && Math.Abs(goalieCrossingY) < 1.0 && IsGoalVectorRight(previousVectors[0], previousVectors[4]))
+                            || (BallPosition.Value.X < SituationChecks.OwnGoalLineX + 1.5 && BallPosition.Value.X > SituationChecks.OwnGoalLineX + 0.5 && approachSpeed > 0.5 && Math.Abs(goalLineCrossingY) < 1.0 && Math.Abs(goalieCrossingY) < 1.0 && IsGoalVectorRight(previousVectors[0], previousVectors[4]));
 
                         if (outOfPosition && CurrentBehaviour != PlayerMotion.TurnTowardsBall && !ballInGoalMouth)
                         {
@@ -1093,20 +1093,20 @@ sealed class SidekickMind : PlayerBrain
                             // Dive only when the crossing is 0.2 to 0.8 m from the goalie's Y.
                             // Under 0.2 m nothing is started. A third result of GetDifference
                             // within 0.8 m starts nothing either.
-                            if (StringTable.Lookup(-2094385548).Equals(GetDifference(dist_to_target5, previousBallVector, ourGoal)) && Math.Abs(Localizer.GetPosition().Y - dist_to_target5) >= 0.2 && Math.Abs(Localizer.GetPosition().Y - dist_to_target5) <= 0.8)
+                            if (StringTable.Lookup(-2094385548).Equals(GetDifference(goalieCrossingY, rightLinePoint, leftLinePoint)) && Math.Abs(Localizer.GetPosition().Y - goalieCrossingY) >= 0.2 && Math.Abs(Localizer.GetPosition().Y - goalieCrossingY) <= 0.8)
                             {
                                 StartBehaviour(PlayerMotion.DiveLeft, default(Vector3?), default(ActionArgs?), false, new string[0]);
                             }
-                            else if (StringTable.Lookup(-2094385561).Equals(GetDifference(dist_to_target5, previousBallVector, ourGoal)) && Math.Abs(Localizer.GetPosition().Y - dist_to_target5) >= 0.2 && Math.Abs(Localizer.GetPosition().Y - dist_to_target5) <= 0.8)
+                            else if (StringTable.Lookup(-2094385561).Equals(GetDifference(goalieCrossingY, rightLinePoint, leftLinePoint)) && Math.Abs(Localizer.GetPosition().Y - goalieCrossingY) >= 0.2 && Math.Abs(Localizer.GetPosition().Y - goalieCrossingY) <= 0.8)
                             {
                                 StartBehaviour(PlayerMotion.DiveRight, default(Vector3?), default(ActionArgs?), false, new string[0]);
                             }
-                            else if (StringTable.Lookup(-2094385596).Equals(GetDifference(dist_to_target5, previousBallVector, ourGoal)))
+                            else if (StringTable.Lookup(-2094385596).Equals(GetDifference(goalieCrossingY, rightLinePoint, leftLinePoint)))
                             {
                                 // Beyond 0.8 m, sidestep instead of diving. With goalie Y = 0.5
                                 // and a crossing at -0.4 the gap is 0.9, so the goalie walks
                                 // right; a crossing on the other side walks left.
-                                if (Localizer.GetPosition().Y - dist_to_target5 >= 0.8)
+                                if (Localizer.GetPosition().Y - goalieCrossingY >= 0.8)
                                 {
                                     StartBehaviour(PlayerMotion.SideWalkRight, new Vector3?(BallPosition.Value), default(ActionArgs?), false, new string[]
                                     {
@@ -1126,12 +1126,12 @@ sealed class SidekickMind : PlayerBrain
                         }
                         else
                         {
-                            if (hold_time)
+                            if (returningToGoal)
                             {
                                 ApproachAction action_Return = new ApproachAction(goalCentre);
                                 ExecuteCommand(action_Return);
                             }
-                            else if (Go_center_field)
+                            else if (clearingBall)
                             {
                                 ExecuteActionType(PlayerTask.ClearBallDefender);
                             }
@@ -1147,7 +1147,7 @@ sealed class SidekickMind : PlayerBrain
 
                                 ExecuteActionType(PlayerTask.BlockGoalGoalie);
                             }
-                            else if (check_previous)
+                            else if (awayFromCentre)
                             {
                                 ExecuteActionType(PlayerTask.SideWalkGoalie);
                             }
