@@ -1084,9 +1084,7 @@ sealed class SidekickMind : PlayerBrain
 
                         if (outOfPosition && CurrentBehaviour != PlayerMotion.TurnTowardsBall && !ballInGoalMouth)
                         {
-                            Vector3 my_pos = new Vector3(0, 0, 0);
-                            ApproachAction action_Stop = new ApproachAction(my_pos);
-                            ExecuteCommand(action_Stop);
+                            ExecuteCommand(new ApproachAction(new Vector3(0, 0, 0)));
                         }
                         else if (shotIncoming)
                         {
@@ -1128,8 +1126,7 @@ sealed class SidekickMind : PlayerBrain
                         {
                             if (returningToGoal)
                             {
-                                ApproachAction action_Return = new ApproachAction(goalCentre);
-                                ExecuteCommand(action_Return);
+                                ExecuteCommand(new ApproachAction(goalCentre));
                             }
                             else if (clearingBall)
                             {
@@ -1137,9 +1134,7 @@ sealed class SidekickMind : PlayerBrain
                             }
                             else if ((Localizer.GetPosition().X > SituationChecks.OwnGoalLineX + 0.8))
                             {
-                                Vector3 my_pos = new Vector3(15, 0, 0);
-                                GoBehindBallAction action_Walk = new GoBehindBallAction(my_pos);
-                                ExecuteCommand(action_Walk);
+                                ExecuteCommand(new GoBehindBallAction(new Vector3(15, 0, 0)));
                             }
                             else if (BallPosition.Value.X < SituationChecks.OwnGoalLineX / 4 &&
                                 (Math.Abs(BallPosition.Value.Y - Localizer.GetPosition().Y) > 0.3))
