@@ -782,7 +782,7 @@ sealed class SidekickMind : PlayerBrain
             {
                 if (CurrentBehaviour == PlayerMotion.WalkTo)
                 {
-                    StartBehaviour(PlayerMotion.WalkTo, LastTargetPosition, default(ActionArgs?), false, new string[]
+                    StartBehaviour(PlayerMotion.WalkTo, LastTargetPosition, null, false, new string[]
                     {
                         StringTable.Lookup(-2094383344),
                         StringTable.Lookup(-2094383245),
@@ -793,7 +793,7 @@ sealed class SidekickMind : PlayerBrain
                 }
                 else if (CurrentBehaviour == PlayerMotion.BackWalk)
                 {
-                    StartBehaviour(PlayerMotion.BackWalk, LastTargetPosition, default(ActionArgs?), false, new string[]
+                    StartBehaviour(PlayerMotion.BackWalk, LastTargetPosition, null, false, new string[]
                     {
                         WalkDistance.ToString(),
                         StringTable.Lookup(-2094383283),
@@ -802,7 +802,7 @@ sealed class SidekickMind : PlayerBrain
                 }
                 else if (CurrentBehaviour == PlayerMotion.SideWalkLeft || CurrentBehaviour == PlayerMotion.SideWalkRight)
                 {
-                    StartBehaviour(CurrentBehaviour, LastTargetPosition, default(ActionArgs?), false, new string[]
+                    StartBehaviour(CurrentBehaviour, LastTargetPosition, null, false, new string[]
                     {
                         StringTable.Lookup(-2094383429),
                         StringTable.Lookup(-2094383245)
@@ -810,7 +810,7 @@ sealed class SidekickMind : PlayerBrain
                 }
                 else if (CurrentBehaviour == PlayerMotion.Turn)
                 {
-                    StartBehaviour(PlayerMotion.Turn, LastTargetPosition, default(ActionArgs?), false, new string[]
+                    StartBehaviour(PlayerMotion.Turn, LastTargetPosition, null, false, new string[]
                     {
                         StringTable.Lookup(-2094383344),
                         StringTable.Lookup(-2094383245),
@@ -819,7 +819,7 @@ sealed class SidekickMind : PlayerBrain
                 }
                 else if (CurrentBehaviour == PlayerMotion.SmallTurn || CurrentBehaviour == PlayerMotion.SmallTurnBP)
                 {
-                    StartBehaviour(CurrentBehaviour, LastTargetPosition, default(ActionArgs?), false, new string[]
+                    StartBehaviour(CurrentBehaviour, LastTargetPosition, null, false, new string[]
                     {
                         StringTable.Lookup(-2094383429),
                         StringTable.Lookup(-2094383352),
@@ -828,7 +828,7 @@ sealed class SidekickMind : PlayerBrain
                 }
                 else if (CurrentBehaviour == PlayerMotion.TurnTowardsBall)
                 {
-                    StartBehaviour(PlayerMotion.TurnTowardsBall, new Vector3?(BallPosition.Value), default(ActionArgs?), false, new string[]
+                    StartBehaviour(PlayerMotion.TurnTowardsBall, BallPosition.Value, null, false, new string[]
                     {
                         StringTable.Lookup(-2094383437),
                         StringTable.Lookup(-2094383442)
@@ -878,7 +878,7 @@ sealed class SidekickMind : PlayerBrain
                     {
                         if (CurrentBehaviour == PlayerMotion.WalkTo)
                         {
-                            StartBehaviour(PlayerMotion.WalkTo, LastTargetPosition, default(ActionArgs?), false, new string[]
+                            StartBehaviour(PlayerMotion.WalkTo, LastTargetPosition, null, false, new string[]
                             {
                                 StringTable.Lookup(-2094383344),
                                 StringTable.Lookup(-2094383245),
@@ -889,7 +889,7 @@ sealed class SidekickMind : PlayerBrain
                         }
                         else if (CurrentBehaviour == PlayerMotion.BackWalk)
                         {
-                            StartBehaviour(PlayerMotion.BackWalk, LastTargetPosition, default(ActionArgs?), false, new string[]
+                            StartBehaviour(PlayerMotion.BackWalk, LastTargetPosition, null, false, new string[]
                             {
                                 WalkDistance.ToString(),
                                 StringTable.Lookup(-2094383283),
@@ -902,7 +902,7 @@ sealed class SidekickMind : PlayerBrain
                     {
                         if (PendingBehaviourType == PlayerMotion.Stop)
                         {
-                            StartBehaviour(CurrentBehaviour, LastTargetPosition, default(ActionArgs?), false, new string[]
+                            StartBehaviour(CurrentBehaviour, LastTargetPosition, null, false, new string[]
                             {
                                 StringTable.Lookup(-2094383429),
                                 StringTable.Lookup(-2094383245)
@@ -927,7 +927,7 @@ sealed class SidekickMind : PlayerBrain
                     {
                         if (PendingBehaviourType == PlayerMotion.Stop)
                         {
-                            StartBehaviour(CurrentBehaviour, new Vector3?(new Vector3(0.0, Localizer.GetPosition().Y, 0.0)), default(ActionArgs?), false, new string[]
+                            StartBehaviour(CurrentBehaviour, new Vector3(0.0, Localizer.GetPosition().Y, 0.0), null, false, new string[]
                             {
                                 StringTable.Lookup(-2094383429),
                                 StringTable.Lookup(-2094383352),
@@ -953,7 +953,7 @@ sealed class SidekickMind : PlayerBrain
                     {
                         if (PendingBehaviourType == PlayerMotion.Stop)
                         {
-                            StartBehaviour(PlayerMotion.SmallTurn, new Vector3?(new Vector3(0.0, Localizer.GetPosition().Y, 0.0)), default(ActionArgs?), false, new string[]
+                            StartBehaviour(PlayerMotion.SmallTurn, new Vector3(0.0, Localizer.GetPosition().Y, 0.0), null, false, new string[]
                             {
                                 StringTable.Lookup(-2094383429),
                                 StringTable.Lookup(-2094383352),
@@ -979,7 +979,7 @@ sealed class SidekickMind : PlayerBrain
                     {
                         if (PendingBehaviourType == PlayerMotion.Stop)
                         {
-                            StartBehaviour(PlayerMotion.Turn, new Vector3?(new Vector3(0.0, Localizer.GetPosition().Y, 0.0)), default(ActionArgs?), false, new string[]
+                            StartBehaviour(PlayerMotion.Turn, new Vector3(0.0, Localizer.GetPosition().Y, 0.0), null, false, new string[]
                             {
                                 StringTable.Lookup(-2094383344),
                                 StringTable.Lookup(-2094383245),
@@ -1047,19 +1047,19 @@ sealed class SidekickMind : PlayerBrain
                     // other decision is taken meanwhile.
                     if (CurrentBehaviour == PlayerMotion.RightDeltaKick)
                     {
-                        StartBehaviour(PlayerMotion.RightDeltaKick, default(Vector3?), default(ActionArgs?), false, new string[0]);
+                        StartBehaviour(PlayerMotion.RightDeltaKick, null, null, false, new string[0]);
                     }
                     else if (CurrentBehaviour == PlayerMotion.LeftDeltaKick)
                     {
-                        StartBehaviour(PlayerMotion.LeftDeltaKick, default(Vector3?), default(ActionArgs?), false, new string[0]);
+                        StartBehaviour(PlayerMotion.LeftDeltaKick, null, null, false, new string[0]);
                     }
                     else if (CurrentBehaviour == PlayerMotion.KickRight)
                     {
-                        StartBehaviour(PlayerMotion.KickRight, default(Vector3?), default(ActionArgs?), false, new string[0]);
+                        StartBehaviour(PlayerMotion.KickRight, null, null, false, new string[0]);
                     }
                     else if (CurrentBehaviour == PlayerMotion.KickLeft)
                     {
-                        StartBehaviour(PlayerMotion.KickLeft, default(Vector3?), default(ActionArgs?), false, new string[0]);
+                        StartBehaviour(PlayerMotion.KickLeft, null, null, false, new string[0]);
                     }
                     else
                     {
@@ -1093,11 +1093,11 @@ sealed class SidekickMind : PlayerBrain
                             // within 0.8 m starts nothing either.
                             if (StringTable.Lookup(-2094385548).Equals(GetDifference(goalieCrossingY, rightLinePoint, leftLinePoint)) && Math.Abs(Localizer.GetPosition().Y - goalieCrossingY) >= 0.2 && Math.Abs(Localizer.GetPosition().Y - goalieCrossingY) <= 0.8)
                             {
-                                StartBehaviour(PlayerMotion.DiveLeft, default(Vector3?), default(ActionArgs?), false, new string[0]);
+                                StartBehaviour(PlayerMotion.DiveLeft, null, null, false, new string[0]);
                             }
                             else if (StringTable.Lookup(-2094385561).Equals(GetDifference(goalieCrossingY, rightLinePoint, leftLinePoint)) && Math.Abs(Localizer.GetPosition().Y - goalieCrossingY) >= 0.2 && Math.Abs(Localizer.GetPosition().Y - goalieCrossingY) <= 0.8)
                             {
-                                StartBehaviour(PlayerMotion.DiveRight, default(Vector3?), default(ActionArgs?), false, new string[0]);
+                                StartBehaviour(PlayerMotion.DiveRight, null, null, false, new string[0]);
                             }
                             else if (StringTable.Lookup(-2094385596).Equals(GetDifference(goalieCrossingY, rightLinePoint, leftLinePoint)))
                             {
@@ -1106,7 +1106,7 @@ sealed class SidekickMind : PlayerBrain
                                 // right; a crossing on the other side walks left.
                                 if (Localizer.GetPosition().Y - goalieCrossingY >= 0.8)
                                 {
-                                    StartBehaviour(PlayerMotion.SideWalkRight, new Vector3?(BallPosition.Value), default(ActionArgs?), false, new string[]
+                                    StartBehaviour(PlayerMotion.SideWalkRight, BallPosition.Value, null, false, new string[]
                                     {
                                         StringTable.Lookup(-2094385731),
                                         StringTable.Lookup(-2094383245)
@@ -1114,7 +1114,7 @@ sealed class SidekickMind : PlayerBrain
                                 }
                                 else
                                 {
-                                    StartBehaviour(PlayerMotion.SideWalkLeft, new Vector3?(BallPosition.Value), default(ActionArgs?), false, new string[]
+                                    StartBehaviour(PlayerMotion.SideWalkLeft, BallPosition.Value, null, false, new string[]
                                     {
                                         StringTable.Lookup(-2094385731),
                                         StringTable.Lookup(-2094383245)
