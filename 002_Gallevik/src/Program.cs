@@ -32,7 +32,7 @@ public sealed class Program {
 			// rejected before a connection starts.
 			if (uniformNumber == 1) {
 				host.Run(new SidekickMind(uniformNumber));
-			} else if (uniformNumber > 1 && uniformNumber <= 11) {
+			} else if (uniformNumber > 1 && uniformNumber <= SituationChecks.PlayerCount) {
 				host.Run(new PlayerBrain(uniformNumber));
 			} else {
 				throw new ArgumentException(StringTable.Lookup(-2094385708));

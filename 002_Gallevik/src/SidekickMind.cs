@@ -166,7 +166,7 @@ sealed class SidekickMind : PlayerBrain
         double b = point_vector.Y - m * point_vector.X;
         // Crossing evaluated at the goalie's own X rather than the goal line.
         double placed_y_pos = m * Localizer.GetPosition().X + b;             
-        if (Math.Abs(placed_y_pos) < 1.05)
+        if (Math.Abs(placed_y_pos) < SituationChecks.GoalPostHalfWidth)
         {
             placed_y_pos = m * Localizer.GetPosition().X + b;
         }
@@ -191,7 +191,7 @@ sealed class SidekickMind : PlayerBrain
         // through (-9, 0.5) and (-8, 1.5) has m = 1, b = 9.5, so y = -1.0 at -10.5, and the
         // goalie's X is then used.
         double placed_y_pos = m * (-10.5) + b;
-        if (Math.Abs(placed_y_pos) < 1.05)
+        if (Math.Abs(placed_y_pos) < SituationChecks.GoalPostHalfWidth)
         {
             placed_y_pos = m * Localizer.GetPosition().X + b;
         }
@@ -1134,7 +1134,7 @@ sealed class SidekickMind : PlayerBrain
                             }
                             else if ((Localizer.GetPosition().X > SituationChecks.OwnGoalLineX + 0.8))
                             {
-                                ExecuteCommand(new GoBehindBallAction(new Vector3(15, 0, 0)));
+                                ExecuteCommand(new GoBehindBallAction(SituationChecks.OpponentGoalCentre));
                             }
                             else if (BallPosition.Value.X < SituationChecks.OwnGoalLineX / 4 &&
                                 (Math.Abs(BallPosition.Value.Y - Localizer.GetPosition().Y) > 0.3))
