@@ -9,16 +9,16 @@ class PlayerContext
 {
     protected PlayerBrain state;
 
-    protected WalkController brain;
+    protected WalkController walker;
 
     protected SituationChecks geometry;
 
     protected ParticleLocaliser localizer;
 
-    public PlayerContext(int agentID, PlayerBrain _state, WalkController _brain, ParticleLocaliser _localizer, SituationChecks _geometry)
+    public PlayerContext(int agentID, PlayerBrain _state, WalkController _walker, ParticleLocaliser _localizer, SituationChecks _geometry)
     {
         state = _state;
-        brain = _brain;
+        walker = _walker;
         localizer = _localizer;
         geometry = _geometry;
     }
