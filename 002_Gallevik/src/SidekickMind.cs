@@ -160,7 +160,7 @@ sealed class SidekickMind : PlayerBrain
         return placed_y_pos;
     }
 
-    public double getYDist_4(double player_angle, Vector3 point_vector)
+    public double getYDistAtGoalie(double player_angle, Vector3 point_vector)
     {
         double m = Math.Tan(player_angle);
         double b = point_vector.Y - m * point_vector.X;
@@ -689,16 +689,16 @@ sealed class SidekickMind : PlayerBrain
             if (BallPosition.HasValue && BallPolar.HasValue && Geometry.Distance(previousVectors[4], previousVectors[0]) > 0.0)
             {
 
-                double player_angle = Geometry.Angle(previousVectors[0], previousVectors[4]);
+                double ballDirection = Geometry.Angle(previousVectors[0], previousVectors[4]);
                 // Closing speed from the oldest and newest ball distances. Positive means the ball
                 // is approaching: 3.0 m falling to 2.7 m gives (3.0 - 2.7) / 0.1 = 3.0.
                 approachSpeed = (distToCompare[0] - distToCompare[4]) / 0.1;
                 // Predicted Y where the ball's path crosses our goal line. A path along +X or -X
                 // (angle 0) gives the ball's current Y unchanged.
-                goalLineCrossingY = getYDist(player_angle, previousVectors[4]);
+                goalLineCrossingY = getYDist(ballDirection, previousVectors[4]);
                 // Predicted Y where the same path crosses the goalie's own X; this is the value
                 // compared with the goalie's Y to choose a dive or sidestep.
-                goalieCrossingY = getYDist_4(player_angle, previousVectors[4]);
+                goalieCrossingY = getYDistAtGoalie(ballDirection, previousVectors[4]);
                 // Points 0.7 m to either side of the goalie; GetDifference compares the crossing Y
                 // with them.
                 rightLinePoint = GetLineRightVector();
