@@ -1825,7 +1825,7 @@ internal class SoccerAgent : AgentBase<NaoBody>
                 break;
 
             case PlayerMotion.SideWalkLeft:
-                SideWalkAction sideWalk = (SideWalkAction)action;
+                SideWalkLeftAction sideWalk = (SideWalkLeftAction)action;
                 ActionResult = Walker.ApplyCrouchPose(null, Percepts, ActionFrame, SimulationTime, LastTargetPosition.Value, sideWalk.Width());
                 break;
 
@@ -1999,7 +1999,7 @@ internal class SoccerAgent : AgentBase<NaoBody>
                 behaviour = new RightDeltaKickAction();
                 break;
             case PlayerMotion.SideWalkLeft:
-                behaviour = new SideWalkAction(parameters);
+                behaviour = new SideWalkLeftAction(parameters);
                 break;
             case PlayerMotion.SideWalkRight:
                 behaviour = new SideWalkRightAction(parameters);

@@ -4,12 +4,12 @@ using System;
 /// Carries PlayerMotion.SideWalkLeft. Width reads speed and Step reads time; they default to 8 and
 /// 0.45.
 /// </summary>
-sealed class SideWalkAction : ValueWrapper
+sealed class SideWalkLeftAction : ValueWrapper
 {
     private double speed;
     private double time;
 
-    public SideWalkAction()
+    public SideWalkLeftAction()
     {
         initialisePublicPropertiesToDefault();
     }
@@ -18,7 +18,7 @@ sealed class SideWalkAction : ValueWrapper
     /// Positional parsing: with one argument, time keeps 0.45. A non-numeric string throws
     /// FormatException.
     /// </summary>
-    public SideWalkAction(params string[] args)
+    public SideWalkLeftAction(params string[] args)
     {
         initialisePublicPropertiesToDefault();
         if (args.Length > 0)
@@ -31,7 +31,7 @@ sealed class SideWalkAction : ValueWrapper
         }
     }
 
-    public SideWalkAction(double speed, double time)
+    public SideWalkLeftAction(double speed, double time)
     {
         // Defaults run first so Value is set before speed and time are overwritten.
         initialisePublicPropertiesToDefault();
