@@ -224,10 +224,10 @@ class PlayerBrain : SoccerAgent {
 
         // The second out value of FindNearestOpponent is what DefendBallCarrier uses as the
         // opponent's distance from the ball. Here it gates the side kick at more than 2.
-        LastKickTime = KickEvaluator.FindNearestOpponent(BallPosition.Value, out NearestOpponent, out LastTurnTime);
+        NearestOpponentNumber = KickEvaluator.FindNearestOpponent(BallPosition.Value, out NearestOpponent, out NearestOpponentDistance);
         double ballDistance = Geometry.Distance(Localizer.GetPosition(), BallPosition.Value);
 
-        if (ballDistance < 1 && (BallPosition.Value.X > 7 || LastTurnTime > 2)) {
+        if (ballDistance < 1 && (BallPosition.Value.X > 7 || NearestOpponentDistance > 2)) {
             // try to kick the ball to a side
             if (BallPolar.HasValue)
             {
@@ -279,7 +279,7 @@ class PlayerBrain : SoccerAgent {
     /// instead of touching the ball. Otherwise the player approaches the ball.
     /// </summary>
     public void DefendBallCarrier() {
-        LastKickTime = KickEvaluator.FindNearestOpponent(BallPosition.Value, out NearestOpponent, out LastTurnTime);
+        NearestOpponentNumber = KickEvaluator.FindNearestOpponent(BallPosition.Value, out NearestOpponent, out NearestOpponentDistance);
 
         ValueWrapper action;
         double ballDistance = Geometry.Distance(Localizer.GetPosition(), BallPosition.Value);
@@ -328,7 +328,7 @@ class PlayerBrain : SoccerAgent {
         ValueWrapper action;
         double ballDistance = Geometry.Distance(Localizer.GetPosition(), BallPosition.Value);
 
-        LastKickTime = KickEvaluator.FindNearestOpponent(BallPosition.Value, out NearestOpponent, out LastTurnTime);
+        NearestOpponentNumber = KickEvaluator.FindNearestOpponent(BallPosition.Value, out NearestOpponent, out NearestOpponentDistance);
         double ballAngle = Geometry.Angle(Localizer.GetPosition(), BallPosition.Value);
         // The look-ahead point lies 2 m from the player toward the ball. The dribble branches
         // below judge that point, not the ball.
@@ -340,7 +340,7 @@ class PlayerBrain : SoccerAgent {
         // A kick needs all of these: ball within 0.8 m; ball between the two penalty-area X
         // limits; play not running or the opponent value above 1.5; and CanShootAtGoal accepting
         // the current HJ1 angle.
-        if (ballDistance < 0.8 && BallPosition.Value.X > SituationChecks.OwnPenaltyAreaX && BallPosition.Value.X < SituationChecks.OpponentPenaltyAreaX && (Percepts.PlayMode != PlayMode.PlayOn || LastTurnTime > 1.5) && KickEvaluator.CanShootAtGoal(0.12, base.Body.HJ1.Angle.Degrees))
+        if (ballDistance < 0.8 && BallPosition.Value.X > SituationChecks.OwnPenaltyAreaX && BallPosition.Value.X < SituationChecks.OpponentPenaltyAreaX && (Percepts.PlayMode != PlayMode.PlayOn || NearestOpponentDistance > 1.5) && KickEvaluator.CanShootAtGoal(0.12, base.Body.HJ1.Angle.Degrees))
         {
             if (BallPolar.HasValue) {
                 // The narrow delta kicks are tried first, so for bearings inside 9 degrees they
@@ -411,7 +411,7 @@ class PlayerBrain : SoccerAgent {
         // This branch accepts any +X progress, but only with the opponent value under 2 and the
         // ball below OpponentGoalLineX / 1.5. Example: a goal line at X = 9 gives a cutoff of X =
         // 6.
-        if (Math.Abs(aheadX) < SituationChecks.OpponentGoalLineX - 0.5 && Math.Abs(aheadY) < SituationChecks.TouchlineY && aheadX - Localizer.GetPosition().X > 0 && LastTurnTime < 2 && BallPosition.Value.X < SituationChecks.OpponentGoalLineX / 1.5) {
+        if (Math.Abs(aheadX) < SituationChecks.OpponentGoalLineX - 0.5 && Math.Abs(aheadY) < SituationChecks.TouchlineY && aheadX - Localizer.GetPosition().X > 0 && NearestOpponentDistance < 2 && BallPosition.Value.X < SituationChecks.OpponentGoalLineX / 1.5) {
             action = new WalkToAction(new string[] { StringTable.Lookup(-2094383344), StringTable.Lookup(-2094383245), StringTable.Lookup(-2094383344), StringTable.Lookup(-2094383274), StringTable.Lookup(-2094383353), StringTable.Lookup(-2094383429) });
 
             StartBehaviour(BallPosition.Value, null, false, ref action);

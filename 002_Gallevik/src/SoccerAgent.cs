@@ -241,8 +241,8 @@ internal class SoccerAgent : AgentBase<NaoBody>
     public string LogPath;
     public Vector3? NearestOpponent;
     public int BufferSize = 150;
-    public double LastKickTime;
-    public double LastTurnTime;
+    public double NearestOpponentNumber;
+    public double NearestOpponentDistance;
     public int KickCounter;
     public int ShotCounter;
     public int PassCounter;
@@ -424,8 +424,8 @@ internal class SoccerAgent : AgentBase<NaoBody>
         CanRetry = true;
         LogPath = "Log_" + UniformNumber.ToString() + "_" + DateTime.Now.Minute.ToString() + ".txt";
         NearestOpponent = new Vector3(0, 0, 0);
-        LastTurnTime = 100;
-        LastKickTime = -1;
+        NearestOpponentDistance = 100;
+        NearestOpponentNumber = -1;
 
         if (IsLoggingEnabled == true)
         {
