@@ -1984,13 +1984,13 @@ internal class SoccerAgent : AgentBase<NaoBody>
                 behaviour = new IdleAction();
                 break;
             case PlayerMotion.KickLeft:
-                behaviour = new KickLeftAction2();
+                behaviour = new KickLeftAction();
                 break;
             case PlayerMotion.KickLeftLong:
                 behaviour = new KickLeftLongAction();
                 break;
             case PlayerMotion.KickRight:
-                behaviour = new RightKickBinding();
+                behaviour = new KickRightAction();
                 break;
             case PlayerMotion.LeftDeltaKick:
                 behaviour = new LeftDeltaKickAction();
@@ -2005,10 +2005,10 @@ internal class SoccerAgent : AgentBase<NaoBody>
                 behaviour = new SideWalkRightAction(parameters);
                 break;
             case PlayerMotion.SKickLeft:
-                behaviour = new KickLeftAction();
+                behaviour = new SideKickLeftAction();
                 break;
             case PlayerMotion.SKickRight:
-                behaviour = new KickRightAction();
+                behaviour = new SideKickRightAction();
                 break;
             case PlayerMotion.SmallTurn:
                 behaviour = new SmallTurnProfile(parameters);

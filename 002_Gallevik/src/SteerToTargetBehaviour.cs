@@ -55,22 +55,22 @@ internal sealed class SteerToTargetBehaviour : Command
 }
 
 /// <summary>
-/// Only fixes Value to one kick motion; KickRightAction below differs only in the motion it holds.
+/// Only fixes Value to one kick motion; SideKickRightAction below differs only in the motion it holds.
 /// </summary>
-internal sealed class KickLeftAction : ValueWrapper
+internal sealed class SideKickLeftAction : ValueWrapper
 {
     #region Constructor
-    public KickLeftAction()
+    public SideKickLeftAction()
     {
         Value = PlayerMotion.SKickLeft;
     }
     #endregion
 }
 
-internal sealed class KickRightAction : ValueWrapper
+internal sealed class SideKickRightAction : ValueWrapper
 {
     #region Constructor
-    public KickRightAction()
+    public SideKickRightAction()
     {
         Value = PlayerMotion.SKickRight;
     }

@@ -1,8 +1,8 @@
 /// <summary>
 /// An action whose value is always PlayerMotion.KickLeft, set at construction.
 /// </summary>
-internal sealed class KickLeftAction2 : ValueWrapper {
-	public KickLeftAction2() {
+internal sealed class KickLeftAction : ValueWrapper {
+	public KickLeftAction() {
 		Value = PlayerMotion.KickLeft;
 	}
 }
