@@ -1794,7 +1794,7 @@ internal class SoccerAgent : AgentBase<NaoBody>
                 WalkToAction walkTo = (WalkToAction)action;
                 Logger.Write("m = " + LastTargetPosition.ToString() + ", oe = " + ActionFrame + StringTable.Lookup(-2094383391) + walkTo.Range());
 
-                ActionResult = Walker.UpdateGait2(null, Percepts, ActionFrame, SimulationTime, LastTargetPosition.Value, walkTo.Speed(), walkTo.Tolerance(), walkTo.Range(), walkTo.Enabled(), walkTo.Reversed(), walkTo.Priority());
+                ActionResult = Walker.WalkTo(null, Percepts, ActionFrame, SimulationTime, LastTargetPosition.Value, walkTo.Speed(), walkTo.Tolerance(), walkTo.Range(), walkTo.Enabled(), walkTo.Reversed(), walkTo.Priority());
 
                 break;
             #endregion Локомоторный статус ходьбы в определенную позицию.
@@ -1802,55 +1802,55 @@ internal class SoccerAgent : AgentBase<NaoBody>
             case PlayerMotion.WalkToFast:
                 WalkToFastAction walkToFast = (WalkToFastAction)action;
                 Logger.Write("m = " + LastTargetPosition.ToString() + ", oe = " + ActionFrame + StringTable.Lookup(-2094383391) + walkToFast.Range());
-                ActionResult = Walker.StepMotion(null, Percepts, ActionFrame, SimulationTime, LastTargetPosition.Value, walkToFast.Speed(), walkToFast.Tolerance(), walkToFast.Range(), walkToFast.Enabled(), walkToFast.Reversed(), walkToFast.Priority());
+                ActionResult = Walker.WalkToFast(null, Percepts, ActionFrame, SimulationTime, LastTargetPosition.Value, walkToFast.Speed(), walkToFast.Tolerance(), walkToFast.Range(), walkToFast.Enabled(), walkToFast.Reversed(), walkToFast.Priority());
 
                 break;
             case PlayerMotion.Turn:
                 TurnAction turn = (TurnAction)action;
                 Logger.Write("a = " + target.ToString() + ", oe = " + ActionFrame);
 
-                ActionResult = Walker.RunIdleSequence(null, Percepts, ActionFrame, SimulationTime, LastTargetPosition.Value, turn.Radius(), turn.Speed(), turn.Mirror());
+                ActionResult = Walker.Turn(null, Percepts, ActionFrame, SimulationTime, LastTargetPosition.Value, turn.Radius(), turn.Speed(), turn.Mirror());
 
                 break;
 
             case PlayerMotion.SmallTurn:
                 SmallTurnProfile smallTurn = (SmallTurnProfile)action;
                 Logger.Write("a = " + target.ToString() + ", oe = " + ActionFrame);
-                ActionResult = Walker.ApproachAndKick(null, Percepts, ActionFrame, SimulationTime, LastTargetPosition.Value, smallTurn.GetStepLength(), smallTurn.GetStepWidth(), smallTurn.GetBalanceEnabled());
+                ActionResult = Walker.SmallTurn(null, Percepts, ActionFrame, SimulationTime, LastTargetPosition.Value, smallTurn.GetStepLength(), smallTurn.GetStepWidth(), smallTurn.GetBalanceEnabled());
                 break;
 
             case PlayerMotion.SmallTurnBP:
                 SmallTurnBehavior smallTurnBehavior = (SmallTurnBehavior)action;
-                ActionResult = Walker.AlignAndKick(null, Percepts, ActionFrame, smallTurnBehavior.SecondaryGain(), LastTargetPosition.Value, smallTurnBehavior.PrimaryGain(), smallTurnBehavior.SecondaryGain(), smallTurnBehavior.IsEnabled());
+                ActionResult = Walker.SmallTurnBP(null, Percepts, ActionFrame, smallTurnBehavior.SecondaryGain(), LastTargetPosition.Value, smallTurnBehavior.PrimaryGain(), smallTurnBehavior.SecondaryGain(), smallTurnBehavior.IsEnabled());
                 break;
 
             case PlayerMotion.SideWalkLeft:
                 SideWalkLeftAction sideWalk = (SideWalkLeftAction)action;
-                ActionResult = Walker.ApplyCrouchPose(null, Percepts, ActionFrame, SimulationTime, LastTargetPosition.Value, sideWalk.Width());
+                ActionResult = Walker.SideWalkLeft(null, Percepts, ActionFrame, SimulationTime, LastTargetPosition.Value, sideWalk.Width());
                 break;
 
             case PlayerMotion.SideWalkRight:
                 SideWalkRightAction sideWalkRight = (SideWalkRightAction)action;
-                ActionResult = Walker.ApplyAlternateCrouchPose(null, Percepts, ActionFrame, SimulationTime, LastTargetPosition.Value, sideWalkRight.GetX());
+                ActionResult = Walker.SideWalkRight(null, Percepts, ActionFrame, SimulationTime, LastTargetPosition.Value, sideWalkRight.GetX());
                 break;
 
             case PlayerMotion.BackWalk:
                 BackWalkAction backWalk = (BackWalkAction)action;
                 Logger.Write("m = " + LastTargetPosition.ToString() + ", oe = " + ActionFrame);
-                ActionResult = Walker.UpdateWalkPose(null, Percepts, ActionFrame, SimulationTime, LastTargetPosition.Value, backWalk.Distance(), backWalk.Tolerance(), backWalk.Enabled());
+                ActionResult = Walker.BackWalk(null, Percepts, ActionFrame, SimulationTime, LastTargetPosition.Value, backWalk.Distance(), backWalk.Tolerance(), backWalk.Enabled());
                 break;
 
             case PlayerMotion.TurnTowardsBall:
                 {
                     TurnTowardsBallAction turnTowardsBall = (TurnTowardsBallAction)action;
                     Logger.Write("m = " + LastTargetPosition.ToString() + ", oe = " + ActionFrame);
-                    ActionResult = Walker.RunHeadingStep(null, Percepts, LastTargetPosition.Value, ActionFrame, 8, 0.45, turnTowardsBall.Angle(), turnTowardsBall.Offset(), turnTowardsBall.Priority());
+                    ActionResult = Walker.TurnTowardsBall(null, Percepts, LastTargetPosition.Value, ActionFrame, 8, 0.45, turnTowardsBall.Angle(), turnTowardsBall.Offset(), turnTowardsBall.Priority());
                 }
                 break;
             case PlayerMotion.TurnTowardsBall2:
                 {
                     TurnTowardsBall2Action turnTowardsBall2 = (TurnTowardsBall2Action)action;
-                    ActionResult = Walker.RunGaitStep(null, Percepts, LastTargetPosition.Value, ActionFrame, 8, 0.45, turnTowardsBall2.TurnRate(), turnTowardsBall2.MinDistance(), turnTowardsBall2.Mode());
+                    ActionResult = Walker.TurnTowardsBall2(null, Percepts, LastTargetPosition.Value, ActionFrame, 8, 0.45, turnTowardsBall2.TurnRate(), turnTowardsBall2.MinDistance(), turnTowardsBall2.Mode());
                 }
                 break;
 
@@ -1871,51 +1871,51 @@ internal class SoccerAgent : AgentBase<NaoBody>
 
             case PlayerMotion.KickRight:
                 Logger.Write("KickRight, oe =" + ActionFrame);
-                ActionResult = Walker.PlayKeyframesB(ActionFrame);
+                ActionResult = Walker.KickRight(ActionFrame);
                 break;
 
             case PlayerMotion.KickLeft:
                 Logger.Write("KickLeft, oe =" + ActionFrame);
-                ActionResult = Walker.PlayCrouchSequence(ActionFrame);
+                ActionResult = Walker.KickLeft(ActionFrame);
                 break;
 
             case PlayerMotion.KickLeftLong:
                 Logger.Write("KickLeft, oe =" + ActionFrame);
-                ActionResult = Walker.PlayKeyframeSequence(ActionFrame);
+                ActionResult = Walker.KickLeftLong(ActionFrame);
                 break;
 
             case PlayerMotion.BackKickRight:
                 Logger.Write("m = " + LastTargetPosition.ToString() + ", oe = " + ActionFrame);
-                ActionResult = Walker.ApplyTableByIndex(ActionFrame);
+                ActionResult = Walker.BackKickRight(ActionFrame);
                 break;
 
             case PlayerMotion.BackKickLeft:
                 Logger.Write("m = " + LastTargetPosition.ToString() + ", oe = " + ActionFrame);
-                ActionResult = Walker.SetPoseFromTable(ActionFrame);
+                ActionResult = Walker.BackKickLeft(ActionFrame);
                 break;
 
             case PlayerMotion.SKickLeft:
-                ActionResult = Walker.ApplyMirroredSpeedPose(ActionFrame);
+                ActionResult = Walker.SKickLeft(ActionFrame);
                 break;
 
             case PlayerMotion.SKickRight:
-                ActionResult = Walker.ApplyPoseWithSpeeds(ActionFrame);
+                ActionResult = Walker.SKickRight(ActionFrame);
                 break;
 
             case PlayerMotion.RightDeltaKick:
-                ActionResult = Walker.ApplyTableLeftFirst(ActionFrame);
+                ActionResult = Walker.RightDeltaKick(ActionFrame);
                 break;
 
             case PlayerMotion.LeftDeltaKick:
-                ActionResult = Walker.ApplyTableRightFirst(ActionFrame);
+                ActionResult = Walker.LeftDeltaKick(ActionFrame);
                 break;
 
             case PlayerMotion.FPassLeft:
-                ActionResult = Walker.ApplyStaticPose(ActionFrame);
+                ActionResult = Walker.FPassLeft(ActionFrame);
                 break;
 
             case PlayerMotion.FPassRight:
-                ActionResult = Walker.PlayBalanceSequence(ActionFrame);
+                ActionResult = Walker.FPassRight(ActionFrame);
                 break;
 
             case PlayerMotion.DiveLeft:

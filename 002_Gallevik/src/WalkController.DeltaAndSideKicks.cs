@@ -8,7 +8,7 @@ internal sealed partial class WalkController
 	/// phases up to step 110, then stance until step 129. It reports Stabilized from step 130 on
 	/// and Running before that.
 	/// </summary>
-	public StepResult ApplyStaticPose(int step)
+	public StepResult FPassLeft(int step)
 	{
 		// Every gain below is multiplied by this, so 1.0 becomes 1.5 and 5.0 becomes 7.5.
 		double gainScale = 1.5;
@@ -108,7 +108,7 @@ internal sealed partial class WalkController
 	/// Drives leg joints by speed toward sine targets for steps 0–1 and 20–49. It holds stance in
 	/// steps 2–19 and reports Stabilized from step 50.
 	/// </summary>
-	public StepResult ApplyPoseWithSpeeds(int step)
+	public StepResult SKickRight(int step)
 	{
 		// time is step / 50, so step 25 gives 0.5. The period is negative, so each sine's phase
 		// falls as time grows. One cycle spans 0.26 time units, or 13 steps.
@@ -187,10 +187,10 @@ internal sealed partial class WalkController
 	}
 
 	/// <summary>
-	/// Same wave as ApplyPoseWithSpeeds, with left and right indices swapped and four targets
+	/// Same wave as SKickRight, with left and right indices swapped and four targets
 	/// sign-flipped. Timing and return values are identical.
 	/// </summary>
-	public StepResult ApplyMirroredSpeedPose(int step)
+	public StepResult SKickLeft(int step)
 	{
 		double period = -.26,
 			gain = 25.0,
@@ -229,7 +229,7 @@ internal sealed partial class WalkController
 		robot.LAJ4.MoveToWithGain(Angle.FromRadians(-.52), gain);
 		robot.RAJ4.MoveToWithGain(Angle.FromRadians(.52), gain);
 		targetAngles[2] = -.05 - .18 * Math.Sin(2 * Math.PI * time / period + 2.575);
-		// The constants and sine terms from ApplyPoseWithSpeeds go here to the opposite side's
+		// The constants and sine terms from SKickRight go here to the opposite side's
 		// index: 3/4, 7/8, 9/10, 5/6 and 11/12 are exchanged.
 		targetAngles[3] = .4;
 		targetAngles[4] = .515;
@@ -271,7 +271,7 @@ internal sealed partial class WalkController
 	/// left leg, right leg. Stance runs before and after playback, and Stabilized is reported from
 	/// step 130.
 	/// </summary>
-	public StepResult ApplyTableLeftFirst(int step)
+	public StepResult RightDeltaKick(int step)
 	{
 		// Gain is 1.5 * 5 = 7.5 up to step 60, then 1.5 * 10 = 15.
 		int gainScale = 5;
@@ -321,10 +321,10 @@ internal sealed partial class WalkController
 	}
 
 	/// <summary>
-	/// Mirror of ApplyTableLeftFirst. Left and right joints trade columns, and columns 9, 13, 15
+	/// Mirror of RightDeltaKick. Left and right joints trade columns, and columns 9, 13, 15
 	/// and 19 are negated. The timing is the same, but the gain starts at 1.5 * 3 = 4.5.
 	/// </summary>
-	public StepResult ApplyTableRightFirst(int step)
+	public StepResult LeftDeltaKick(int step)
 	{
 		int gainScale = 3;
 		if (step < 20)
@@ -338,7 +338,7 @@ internal sealed partial class WalkController
 			{
 				gainScale = 10;
 			}
-			// Columns 0–3 feed the right arm here, where ApplyTableLeftFirst sends them to the
+			// Columns 0–3 feed the right arm here, where RightDeltaKick sends them to the
 			// left arm.
 			robot.RAJ1.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 0]), 1.5 * gainScale);
 			robot.RAJ2.MoveToWithGain(Angle.FromDegrees(MatrixBuffers.KickTable[row, 1]), 1.5 * gainScale);
@@ -378,7 +378,7 @@ internal sealed partial class WalkController
 	/// Plays KickTable rows by step number, with no offset. The zero pose is applied once, at step
 	/// 50.
 	/// </summary>
-	public StepResult ApplyTableByIndex(int step)
+	public StepResult BackKickRight(int step)
 	{
 		int gainScale = 3;
 		// The zero pose is sent only on the single call where step is exactly 50.

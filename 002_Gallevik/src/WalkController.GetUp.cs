@@ -5,7 +5,7 @@ using TinMan;
 internal sealed partial class WalkController
 {
     //Plays a pose from the table while moving the arms out of the way of the legs first
-    public StepResult SetPoseFromTable(int ticks)
+    public StepResult BackKickLeft(int ticks)
     {
         // Table joints are driven at 1.5 times this multiplier, so the gain is 9 at the default of
         // 6.

@@ -7,7 +7,7 @@ internal sealed partial class WalkController
     /// Plays a six-frame keyframed motion stored in one flat array. Call it once per simulation
     /// step with the current step. It returns Running until step 96 and Completed from then on.
     /// </summary>
-    public StepResult PlayKeyframeSequence(int step)
+    public StepResult KickLeftLong(int step)
     {
         // Six keyframes of 13 values each, 78 in all. Keyframe k starts at index 13k. Its first 11
         // values are joint targets in degrees, in the order used below. Index 13k+11 is that
@@ -440,7 +440,7 @@ internal sealed partial class WalkController
         // delays this stance call and the Completed result.
         if (step == startStep + (int) keyframes[12] + (int) keyframes[25] + (int) keyframes[38] + (int) keyframes[51] + (int) keyframes[64] + (int) keyframes[77])
         {
-            // Logs the same string-table entry that PlayCrouchSequence logs at its last frame.
+            // Logs the same string-table entry that KickLeft logs at its last frame.
             Console.WriteLine(StringTable.Lookup(-2094384538));
             MoveToStance(2.0);
         }
@@ -456,7 +456,7 @@ internal sealed partial class WalkController
     /// Crouch-and-return in three exact-step frames, at steps 10, 30 and 45. RLJ1 and LLJ1 are
     /// never commanded in this sequence.
     /// </summary>
-    public StepResult PlayCrouchSequence(int step)
+    public StepResult KickLeft(int step)
     {
         // A fixed gain; every speed is a multiple of it, for example 8.0 × 3.0 = 24 for LLJ3 at
         // step 30.
@@ -645,7 +645,7 @@ internal sealed partial class WalkController
     /// Unlike the other two sequences, each phase covers a range of steps and re-sends its targets
     /// on every call. A skipped step therefore does not drop a phase.
     /// </summary>
-    public StepResult PlayBalanceSequence(int step)
+    public StepResult FPassRight(int step)
     {
         // Fixed for the whole sequence. Speeds range from 1.0 × 1.5 = 1.5 up to 8.0 × 1.5 = 12.
         var gain = 1.5;

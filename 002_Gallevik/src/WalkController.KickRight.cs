@@ -94,7 +94,7 @@ internal sealed partial class WalkController
     /// Fixed-angle sequence. Times are written as offset minus 40, so the keyframes fire at ticks
     /// 10, 30 and 45 and Stand is reported from tick 60.
     /// </summary>
-    public StepResult PlayKeyframesB(int n)
+    public StepResult KickRight(int n)
     {
 		double SPEED=3.0;
 		int BASE_TIME=10;

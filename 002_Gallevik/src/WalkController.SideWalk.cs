@@ -237,7 +237,7 @@ internal sealed partial class WalkController
     /// <param name="yaw">The yaw passed on to the approach</param>
     /// <param name="useGivenGain">Passed on to the approach</param>
     /// <returns>What this player is doing</returns>
-    public StepResult RunIdleSequence(ISimulationContext context, PerceptorState percepts, int cycle, double time, Vector3 ballPosition, double gain, double yaw, bool useGivenGain)
+    public StepResult Turn(ISimulationContext context, PerceptorState percepts, int cycle, double time, Vector3 ballPosition, double gain, double yaw, bool useGivenGain)
     {
 
         // Cycle 1 marks a fresh run and clears Finished and LastStep. A run that begins at any
@@ -376,7 +376,7 @@ internal sealed partial class WalkController
     /// <param name="ballPosition">Global position of the ball</param>
     /// <param name="gain">How fast the joints follow the gait</param>
     /// <returns>The state of the step</returns>
-    public StepResult ApplyCrouchPose(ISimulationContext context, PerceptorState percepts, int cycle, double time, Vector3 ballPosition, double gain)
+    public StepResult SideWalkLeft(ISimulationContext context, PerceptorState percepts, int cycle, double time, Vector3 ballPosition, double gain)
     {
         // 0.45 s period, 22.5 cycles per stride, so the phase does not repeat on a whole cycle.
         double angularFrequency = 2 * Math.PI / 0.45;
@@ -450,12 +450,12 @@ internal sealed partial class WalkController
     /// <param name="ballPosition">Global position of the ball</param>
     /// <param name="gain">How fast the joints follow the gait</param>
     /// <returns>The state of the step</returns>
-    public StepResult ApplyAlternateCrouchPose(ISimulationContext context, PerceptorState percepts, int cycle, double time, Vector3 ballPosition, double gain)
+    public StepResult SideWalkRight(ISimulationContext context, PerceptorState percepts, int cycle, double time, Vector3 ballPosition, double gain)
     {
         double angularFrequency = 2 * Math.PI / 0.45;
         double seconds = cycle / 50.0;
 
-        // Same settling period as ApplyCrouchPose, but into the neutral pose, which differs only
+        // Same settling period as SideWalkLeft, but into the neutral pose, which differs only
         // in LLJ1 and RLJ1 at 0.
         if (cycle < 20)
         {

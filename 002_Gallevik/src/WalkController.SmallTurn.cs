@@ -7,7 +7,7 @@ sealed partial class WalkController
     /// <summary>
     /// Execute an action one step at a time.
     /// </summary>
-    public StepResult ApproachAndKick(ISimulationContext context, PerceptorState perceptorState, int iCounter, double SenseInterval, Vector3 TargetPosition, double TimeTakenLastSense, double Range, bool SkipAlignment)
+    public StepResult SmallTurn(ISimulationContext context, PerceptorState perceptorState, int iCounter, double SenseInterval, Vector3 TargetPosition, double TimeTakenLastSense, double Range, bool SkipAlignment)
     {
         // While phase is 1 to 9, each call holds stance and adds one to phase, so SucceededKick
         // comes when phase reaches 10. If iCounter is still below 10, phase jumps to 30 instead,
@@ -336,7 +336,7 @@ sealed partial class WalkController
         return StepResult.Running;
     }
 
-    public StepResult AlignAndKick(ISimulationContext context, PerceptorState perceptorState, int iCounter, double SenseInterval, Vector3 TargetPosition, double TimeTakenLastSense, double Range, bool SkipAlignment)
+    public StepResult SmallTurnBP(ISimulationContext context, PerceptorState perceptorState, int iCounter, double SenseInterval, Vector3 TargetPosition, double TimeTakenLastSense, double Range, bool SkipAlignment)
     {
         // The phase counter only advances while accelerometer states are present. Without them, a
         // call falls through to the alignment logic even with phase between 1 and 9.
@@ -404,7 +404,7 @@ sealed partial class WalkController
         if (!SkipAlignment)
         {
 
-            // Same projection as in ApproachAndKick: a point at the target's distance along the
+            // Same projection as in SmallTurn: a point at the target's distance along the
             // current heading.
             double Distancetmp = Geometry.Distance(pose.GetEstimatedPosition(), TargetPosition);
             Vector3 TargetDirectedVector = pose.GetEstimatedPosition();
@@ -415,7 +415,7 @@ sealed partial class WalkController
                 StartKick = true;
             }
 
-            // This uses a tighter band than ApproachAndKick: under 0.12 or over 6.16, about 2π
+            // This uses a tighter band than SmallTurn: under 0.12 or over 6.16, about 2π
             // minus 0.12.
             if (Math.Abs(pose.GetNormalisedHeading() - targetHeading) < 0.12 || Math.Abs(pose.GetNormalisedHeading() - targetHeading) > 6.16)
             {
@@ -424,7 +424,7 @@ sealed partial class WalkController
         }
         #endregion
 
-        // Both checks must hold here, unlike ApproachAndKick. Phase 1 then gives nine counted
+        // Both checks must hold here, unlike SmallTurn. Phase 1 then gives nine counted
         // calls before SucceededKick, if accelerometer data keeps arriving.
         if (StartKick && circleBall)
         {
@@ -497,7 +497,7 @@ sealed partial class WalkController
 
 
                 // In this mode slot 17 drives both LLJ1 and RLJ1, not slot 2 as in
-                // ApproachAndKick.
+                // SmallTurn.
                 targetAngles[17] = -0.26 + 0.675 * Math.Sin((2 * Math.PI) * Time / Period - 0.88); //LLH anhebung
                 targetAngles[3] = 0.6 - 0.26 * Math.Sin((2 * Math.PI) * Time / Period + 2.220); //LLH beugung
 
@@ -512,7 +512,7 @@ sealed partial class WalkController
 
                 targetAngles[11] = 0.0 + 0.32 * Math.Sin((2 * Math.PI) * Time / Period + 1);
                 #endregion
-                // As in ApproachAndKick, the right-circle values for slots 5, 6, 11 and 12 are
+                // As in SmallTurn, the right-circle values for slots 5, 6, 11 and 12 are
                 // negated.
                 targetAngles[5] = targetAngles[5] * -1;
                 targetAngles[6] = targetAngles[6] * -1;

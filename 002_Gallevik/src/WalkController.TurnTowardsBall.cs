@@ -38,7 +38,7 @@ internal sealed partial class WalkController
         HingeControlFunctions.MoveToWithGain(robot.RLJ6, Angle.FromRadians(0.056), gain);
     }
 
-    public StepResult RunGaitStep(ISimulationContext context, PerceptorState perception, Vector3 target, int step, double gain, double period, double originX, double originY, int sideMode)
+    public StepResult TurnTowardsBall2(ISimulationContext context, PerceptorState perception, Vector3 target, int step, double gain, double period, double originX, double originY, int sideMode)
     {
         // Step 300 still runs. Any larger step returns Complete without moving a joint.
         if (step > 300)
@@ -180,7 +180,7 @@ internal sealed partial class WalkController
     }
 
     /// <summary>
-    /// Same gait as RunGaitStep, except the warm-up uses MoveToStance2 and nothing is written to
+    /// Same gait as TurnTowardsBall2, except the warm-up uses MoveToStance2 and nothing is written to
     /// State.
     /// </summary>
     public StepResult RunSimpleStep(ISimulationContext context, PerceptorState perception, Vector3 target, int step, double gain, double period, double originX, double originY, int sideMode)
@@ -296,7 +296,7 @@ internal sealed partial class WalkController
     /// warm-up lasts only 3 steps, the leading leg is re-evaluated every 10 steps, and leg J1 is
     /// also commanded.
     /// </summary>
-    public StepResult RunHeadingStep(ISimulationContext context, PerceptorState perception, Vector3 target, int step, double gain, double period, double originX, double originY, int sideMode)
+    public StepResult TurnTowardsBall(ISimulationContext context, PerceptorState perception, Vector3 target, int step, double gain, double period, double originX, double originY, int sideMode)
     {
         if (step > 300)
         {

@@ -6,7 +6,7 @@ using TinMan;
     /// <summary>
     /// The execution code must run every cycle
     /// </summary>
-    public StepResult UpdateGait2(ISimulationContext context, PerceptorState state, int step, double time, Vector3 target, double maxGain, double stepLength, double fixedGain, bool turnFirst, bool useFixedGain, int turnPreference)
+    public StepResult WalkTo(ISimulationContext context, PerceptorState state, int step, double time, Vector3 target, double maxGain, double stepLength, double fixedGain, bool turnFirst, bool useFixedGain, int turnPreference)
     {
       double gain = 0.0;
       double distance = Geometry.Distance(this.pose.GetEstimatedPosition(), target);
@@ -36,12 +36,12 @@ using TinMan;
         if (this.PreferTurn)
         {
           this.State.NextBehaviour = PlayerMotion.Turn;
-          this.ApproachAndKick(context, state, step, seconds, target, 2.0, 0.44, false);
+          this.SmallTurn(context, state, step, seconds, target, 2.0, 0.44, false);
         }
         else
         {
           this.State.NextBehaviour = PlayerMotion.SmallTurn;
-          this.ApproachAndKick(context, state, step, seconds, target, 2.0, 0.44, false);
+          this.SmallTurn(context, state, step, seconds, target, 2.0, 0.44, false);
         }
         this.LastStep = step;
         return StepResult.Running;
@@ -85,8 +85,8 @@ using TinMan;
       // 10 each cycle. With no ball perceived the boost stays.
       if (this.Gain == 10.0 && this.State.BallPolar.HasValue && this.State.BallPolar.Value.Distance > 0.4)
         gain = this.Gain = 8.0;
-      // Slot layout here is offset by two from UpdateWalkPose (LLJ1 in slot 2, not 0); slots 0 and
-      // 1 are not refreshed here, so they keep what UpdateWalkPose last stored.
+      // Slot layout here is offset by two from BackWalk (LLJ1 in slot 2, not 0); slots 0 and
+      // 1 are not refreshed here, so they keep what BackWalk last stored.
       this.currentAngles[2] = this.robot.LLJ1.Angle.Radians;
       this.currentAngles[3] = this.robot.LLJ3.Angle.Radians;
       this.currentAngles[4] = this.robot.RLJ3.Angle.Radians;
@@ -218,7 +218,7 @@ using TinMan;
       this.State.LeftHipHistory[1] = 1.4;
       this.State.RightHipHistory[1] = 0.52;
       // targetAngles[0] and [1] are not written in this method, so these record whatever
-      // UpdateWalkPose last set.
+      // BackWalk last set.
       this.State.HipPitchHistory[1] = this.targetAngles[0];
       this.State.HipRollHistory[1] = this.targetAngles[3];
       this.State.KneePitchHistory[1] = this.targetAngles[1];
@@ -283,7 +283,7 @@ using TinMan;
 
     /// <summary>
     /// Drives every arm and leg hinge straight to a fixed standing pose at one gain. Leg values
-    /// match or are close to what UpdateWalkPose holds or centres on (±0.03 rolls, −0.805 for
+    /// match or are close to what BackWalk holds or centres on (±0.03 rolls, −0.805 for
     /// LLJ4/RLJ4), so that walk starts near its targets.
     /// </summary>
     public void ResetPose(double gain)
@@ -313,9 +313,9 @@ using TinMan;
     /// <summary>
     /// The execution code must run every cycle
     /// </summary>
-    public StepResult UpdateWalkPose(ISimulationContext context, PerceptorState state, int step, double time, Vector3 target, double maxGain, double stepLength, bool armsDown)
+    public StepResult BackWalk(ISimulationContext context, PerceptorState state, int step, double time, Vector3 target, double maxGain, double stepLength, bool armsDown)
     {
-      // Same timing as UpdateGait2: 50 steps per second, 16-step cycle.
+      // Same timing as WalkTo: 50 steps per second, 16-step cycle.
       double period = 0.32;
       double seconds = step / 50.0;
       double gain;

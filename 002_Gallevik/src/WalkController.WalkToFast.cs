@@ -2,10 +2,10 @@ internal sealed partial class WalkController
 {
     /// <summary>
     /// Runs one gait tick and always returns InProgress. A turn-first call hands the tick to
-    /// ApproachAndKick; otherwise it drives the leg joints by speed and records commanded and
+    /// SmallTurn; otherwise it drives the leg joints by speed and records commanded and
     /// measured angles in State.
     /// </summary>
-    public StepResult StepMotion(TinMan.ISimulationContext context, TinMan.PerceptorState perceptorState, int simTime, double phase, TinMan.Vector3 target, double reservedA, double reservedB, double kickGain, bool turnFirst, bool isStepping, int turnDirection)
+    public StepResult WalkToFast(TinMan.ISimulationContext context, TinMan.PerceptorState perceptorState, int simTime, double phase, TinMan.Vector3 target, double reservedA, double reservedB, double kickGain, bool turnFirst, bool isStepping, int turnDirection)
 	{
         double gain = 0.0;
 
@@ -56,12 +56,12 @@ internal sealed partial class WalkController
 			if(this.PreferTurn) 
 			{
 				this.State.NextBehaviour = PlayerMotion.Turn;
-				ApproachAndKick(context, perceptorState, simTime, phase, target, 2, 0.44, false); //2, 25 degree
+				SmallTurn(context, perceptorState, simTime, phase, target, 2, 0.44, false); //2, 25 degree
 			}
 			else
 			{
 				this.State.NextBehaviour = PlayerMotion.SmallTurn;
-				ApproachAndKick(context, perceptorState, simTime, phase, target, 2, 0.44, false); //2, 25 degree
+				SmallTurn(context, perceptorState, simTime, phase, target, 2, 0.44, false); //2, 25 degree
 			}
 
 			LastStep = simTime;

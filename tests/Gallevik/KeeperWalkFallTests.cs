@@ -49,7 +49,7 @@ public class KeeperWalkFallTests
     public void TurningGaitsDriveBothHips()
     {
         PlayerBrain brain = Match.Placed(new PlayerBrain(6), 0, 0, 90, 5, 5);
-        new WalkController(brain.Body, brain.Localizer, null, brain).RunIdleSequence(null, brain.Percepts, 31, 0, new Vector3(5, 0, 0), 0, 0, false);
+        new WalkController(brain.Body, brain.Localizer, null, brain).Turn(null, brain.Percepts, 31, 0, new Vector3(5, 0, 0), 0, 0, false);
         Assert.False(double.IsNaN(brain.Body.LLJ1.Speed.RadiansPerSecond));
         Assert.NotEqual(brain.Body.LLJ1.Speed.RadiansPerSecond, brain.Body.RLJ1.Speed.RadiansPerSecond);
         WalkController seeking = new WalkController(brain.Body, brain.Localizer, null, brain);
