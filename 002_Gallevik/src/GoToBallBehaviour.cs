@@ -455,7 +455,7 @@ internal sealed class GoToBallBehaviour : PlayerContext
 		// The ball circle starts 0.05 m behind the robot and its centre lies 0.45 m further
 		// forward, so the centre is 0.40 m ahead. With heading 0 at (0,0), a ball at (0.75, 0) is
 		// 0.35 m from the centre and counts as in front. The drawn radius is 0.45 m, but the test
-		// at line 406 uses 0.4 m.
+		// below uses 0.4 m.
 		ptX1 = position.X - (.05 * Math.Cos (localizer.GetNormalisedHeading ()));
 		ptY1 = localizer.GetEstimatedPosition ().Y - (.05 * Math.Sin (localizer.GetNormalisedHeading ()));
 		radius = .45;

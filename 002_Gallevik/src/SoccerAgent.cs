@@ -571,7 +571,8 @@ internal class SoccerAgent : AgentBase<NaoBody>
                     {
                         // In these three modes player 9 waits at (-2, 0) and IsKickOffDone stays
                         // true. Otherwise it is placed at the centre with the head pitched down,
-                        // and the cleared flag makes line 885 start KickLeftLong when play begins.
+                        // and the cleared flag makes the kick-off check below start KickLeftLong
+                        // when play begins.
                         if ((Context.TeamSide == FieldSide.Left && Percepts.PlayMode == PlayMode.GoalLeft) ||
                            (Context.TeamSide == FieldSide.Right && Percepts.PlayMode == PlayMode.GoalRight) ||
                            (Context.TeamSide == FieldSide.Right && Percepts.PlayMode == PlayMode.BeforeKickOff))
