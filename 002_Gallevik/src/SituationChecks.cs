@@ -159,8 +159,6 @@ sealed class SituationChecks
         }
     }
 
-    public int FindClosestPost(TinMan.Vector3 target, out TinMan.Vector3? closestLocation, out double closestDistance) { return FindNearestOpponent(target, out closestLocation, out closestDistance); }
-
     //nearest to Target from opp team
     public int FindNearestOpponent(TinMan.Vector3 target, out TinMan.Vector3? closestLocation, out double closestDistance)
     {
@@ -1410,8 +1408,6 @@ sealed class SituationChecks
     {
         return this.IsPointInQuad(point, new Vector3(OwnGoalLineX, 0.9, 0), new Vector3(OwnGoalLineX + 0.6, 0.9, 0), new Vector3(OwnGoalLineX + 0.6, 1.15, 0), new Vector3(OwnGoalLineX, 1.15, 0));
     }
-
-    public double GetLocationConfidence(Vector3 start, Vector3 end, double heading) { return GetAngleDifference(start, end, heading); }
 
     public double GetAngleDifference(Vector3 start, Vector3 end, double heading)
     {

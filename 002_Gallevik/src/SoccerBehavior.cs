@@ -44,7 +44,7 @@ internal sealed class SoccerBehavior : SoccerAgent
     bool ballInBackwardZone;
     bool kickBackwardClear;
     bool holdPosition;
-    int closestPostIndex;
+    int closestOpponentIndex;
 
     public SoccerBehavior(int team)
         : base(team)
@@ -920,27 +920,27 @@ internal sealed class SoccerBehavior : SoccerAgent
                     if (!(CurrentBehaviour == PlayerMotion.GetupFromBack) & !(CurrentBehaviour == PlayerMotion.GetupFromBelly) && BallPosition.HasValue)   //Calculating and moving there
                     {
                         double MyDis = Geometry.Distance(Localizer.GetSelfFieldPosition(), BallPosition.Value);
-                        Vector3? closestPost = null;
-                        double closestPostDist = 100;
+                        Vector3? closestOpponent = null;
+                        double closestOpponentDist = 100;
                         double xspeed;
 
-                        KickEvaluator.FindClosestPost(BallPosition.Value, out closestPost, out closestPostDist);
+                        KickEvaluator.FindNearestOpponent(BallPosition.Value, out closestOpponent, out closestOpponentDist);
                         // The approach speed depends on distance to the ball. Under 1 with the
-                        // nearest post 2 or more from the ball gives 0.15, under 1 near a post
+                        // nearest opponent 2 or more from the ball gives 0.15, under 1 near an opponent
                         // 0.4, under 2 0.4, under 4 0.5, and anything farther 0.6. Example: a ball
                         // 3 away gives 0.5. xspeed is only passed to IsSpeedCapped.
-                        if (MyDis < 1.0 && closestPostDist >= 2.0)
+                        if (MyDis < 1.0 && closestOpponentDist >= 2.0)
                         { xspeed = 0.15; }
-                        else if (MyDis < 1.0 && closestPostDist < 2.0) { xspeed = 0.4; }
+                        else if (MyDis < 1.0 && closestOpponentDist < 2.0) { xspeed = 0.4; }
                         else if (MyDis < 2.0) { xspeed = 0.4; }
                         else if (MyDis < 4.0) { xspeed = 0.5; }
                         else { xspeed = 0.6; }
 
-                        closestPost = null;
-                        closestPostDist = 100;
-                        // The post search is repeated with reset outputs so that closestPostIndex
+                        closestOpponent = null;
+                        closestOpponentDist = 100;
+                        // The opponent search is repeated with reset outputs so that closestOpponentIndex
                         // keeps its return value.
-                        closestPostIndex = KickEvaluator.FindClosestPost(BallPosition.Value, out closestPost, out closestPostDist);
+                        closestOpponentIndex = KickEvaluator.FindNearestOpponent(BallPosition.Value, out closestOpponent, out closestOpponentDist);
                         // isClosePoleX is never reassigned, so every kick gate below depends only
                         // on the ball polar and the readiness checks.
                         bool isClosePoleX = true;
@@ -1037,9 +1037,9 @@ internal sealed class SoccerBehavior : SoccerAgent
                             }
                             else if (BallPosition.Value.X > -8 && BallPosition.Value.X < -2)
                             {
-                                closestPost = null;
-                                closestPostDist = 100;
-                                closestPostIndex = KickEvaluator.FindClosestPost(BallPosition.Value, out closestPost, out closestPostDist);
+                                closestOpponent = null;
+                                closestOpponentDist = 100;
+                                closestOpponentIndex = KickEvaluator.FindNearestOpponent(BallPosition.Value, out closestOpponent, out closestOpponentDist);
                                 if (BallPosition.Value.X > Localizer.GetSelfFieldPosition().X)
                                 {
                                     // Farther than 2 from the ball, the robot swerves onto the
@@ -1853,7 +1853,7 @@ internal sealed class SoccerBehavior : SoccerAgent
             else
             {
                 foundGoalPoles[i, 1] = Geometry.Distance(post.offset, BallPosition.Value);
-                foundGoalPoles[i, 2] = KickEvaluator.GetLocationConfidence(post.offset, BallPosition.Value, post.heading);
+                foundGoalPoles[i, 2] = KickEvaluator.GetAngleDifference(post.offset, BallPosition.Value, post.heading);
                 if (post.rank == 1)
                     foundGoalPoles[i, 3] = 5.0;
             }
